@@ -1,0 +1,9 @@
+namespace ZALROVO.Interfaces.Logic
+{
+    /// <summary>
+    /// Inheriting ZALROVO Logic Interface for specific drives is used here
+    /// </summary>
+    public interface ILogicWithAxes
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+#pragma warning disable 1591
+namespace ZALROVO.Interfaces.Oscilloscope
+{
+    /// <summary>
+    /// interface to serve the user with the collection of EealChannels<see cref="IChannel"/> objects
+	/// </summary>
+    /// <para>Date: xx-10-13</para>
+    public interface IChannels
+    {
+        /// <summary>
+		/// Allows read access to a subordinate channel by the provided index.
+		/// </summary>
+		/// <remarks> It is important to be sure to give the correct index number. For more information about function behavior
+		/// see the documentation of the particular object.</remarks>
+		/// 	<para> Date:xx-10-13</para>
+
+        IChannel this[Int32 index] { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace BelriNor.SiP.Client
+{
+	internal delegate void ActionNoArgs();
+}

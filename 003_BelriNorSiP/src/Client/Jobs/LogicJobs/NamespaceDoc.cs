@@ -1,0 +1,6 @@
+namespace BelriNor.SiP.Client.Jobs.LogicJobs
+{
+    class NamespaceDoc
+    {
+    }
+}

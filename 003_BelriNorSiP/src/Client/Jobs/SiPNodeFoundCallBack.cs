@@ -1,0 +1,4 @@
+namespace BelriNor.SiP.Client.Jobs
+{
+    public delegate void SiPNodeFoundCallBack(SiPNode foundNode);
+}

@@ -1,0 +1,64 @@
+using System;
+using BelriNor.SiP.Internals.Pdu;
+namespace BelriNor.SiP.Client.Jobs
+{
+	public sealed class WriteDataBitsJob : WriteJob
+	{
+		private int _sendState;
+		private ushort _slaveIndex;
+		private ushort _slaveExtension;
+		private uint _eidn;
+		private uint _length;
+		private byte[] _data;
+		private byte[] _dataMask;
+
+		public IAsyncResult Begin (IConnection connection, ushort slaveIndex, uint eidn, uint length, 
+			byte[] data, byte[] dataMask, AsyncCallback userCallback = null, object asyncState = null)
+		{
+			// Slave extension defaults to 0.
+			return Begin (connection, slaveIndex, 0, eidn, length, data, dataMask, userCallback, asyncState);
+		}
+
+		public IAsyncResult Begin (IConnection connection, ushort slaveIndex, ushort slaveExtention, uint eidn, uint length, 
+			byte[] data, byte[] dataMask, AsyncCallback userCallback = null, object asyncState = null)
+		{
+			_sendState = 0;
+			_slaveIndex = slaveIndex;
+			_slaveExtension = slaveExtention;
+			_eidn = eidn;
+			_length = length;
+			_data = data;
+			_dataMask = dataMask;
+			return base.Begin (connection, userCallback, asyncState);
+		}
+
+		public override MessageType SendMessageType {
+			get { return MessageType.WriteDataBits; }
+		}
+
+		public override MessageType ReceiveMessageType {
+			get { return MessageType.WriteDataBitsResponse; }
+		}
+
+		public override void GetSendBuffer (out byte[] buffer, out int offset, out int numBytes)
+		{
+			offset = 0;
+			if (_sendState == 0) {
+				// The frame is the fixed header plus _length data bytes plus _length mask bytes.
+				// For example, length 4 gives FixLength + 8. Both data and dataMask are expected
+				// to hold at least _length bytes.
+				numBytes = PduWriteDataBitsRequest.FixLength + (int)_length + (int)_length;
+				buffer = new byte[numBytes];
+				PduWriteDataBitsRequest.Encode (buffer, offset, _slaveIndex, _slaveExtension, 
+					_eidn, _length, _data, _dataMask);
+				++ _sendState;
+			} else if (_sendState == 1) {
+				++_sendState;
+				buffer = null;
+				numBytes = 0;
+			} else {
+				throw new InvalidOperationException ();
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace BelriNor.SiP
+{
+    public enum DataLenCode : byte
+    {
+        Len1 = 0,
+        Len2 = 1,
+        Len4 = 2,
+        Len8 = 3
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+namespace BelriNor.SiP
+{
+    /// <summary>
+    /// BelriNor.SiP provides base structures
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace BelriNor.SiP
+{
+    public enum SymbolNodeType : int
+    {
+        Branch = 0,
+        Leafe,
+        Struct,
+        Array
+    }
+}

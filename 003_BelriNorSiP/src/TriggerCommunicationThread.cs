@@ -1,0 +1,4 @@
+namespace BelriNor.SiP
+{
+	internal delegate void TriggerCommunicationThread();
+}
