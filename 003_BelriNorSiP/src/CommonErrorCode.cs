@@ -8,6 +8,11 @@ namespace BelriNor.SiP
         NO_ERROR = 0,
 
         /// <summary>
+        /// Same as NO_ERROR.
+        /// </summary>
+        Ok = NO_ERROR,
+
+        /// <summary>
         /// A connection error has occurred.
         /// </summary>
         CONNECTION_ERROR = 1,

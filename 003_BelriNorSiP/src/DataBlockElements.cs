@@ -5,6 +5,7 @@ namespace BelriNor.SiP
 	[Flags()]
 	public enum DataBlockElements
 	{
+		None = 0x00,
 		DataStatus = 0x01,
 		Name = 0x02,
 		Attribute = 0x04,

@@ -9,6 +9,7 @@ namespace BelriNor.SiP
 		String = 0x04,
 		IDN = 0x05,
 		Float = 0x06,
-		SERCOSTime = 0x07
+		SERCOSTime = 0x07,
+		DateAndTime = SERCOSTime
 	}
 }

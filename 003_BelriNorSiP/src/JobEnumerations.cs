@@ -54,6 +54,8 @@ namespace BelriNor.SiP
 		BrowseOnSlaveInterfaceResponse = 108,
 		ReadSegment = 109,
 		ReadSegmentResponse = 110,
+		ExtendedMessage = 111,
+		ExtendedMessageResponse = 112,
 		RemoteService = 113,
 		RemoteServiceResponse = 114,
         ReadSymbolDescription = 131,

@@ -2,9 +2,7 @@ using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text;
-using CCLAssemblyBase;
 using BelriNor.SiP.Internals.Pdu;
-using BelriNor.SiP.InternalTypes;
 
 namespace BelriNor.SiP.Internals
 {

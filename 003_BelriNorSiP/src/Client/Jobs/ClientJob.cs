@@ -8,7 +8,7 @@ namespace BelriNor.SiP.Client.Jobs
     /// A request job that tracks its state, times, error codes and response timeout, and completes
     /// through a callback and a wait handle.
     /// </summary>
-    public abstract class ClientJob : Job, IClientJob, ITimeoutHandler
+    public abstract class ClientJob : Job, IClientJob, ITimeoutHandler, IAsyncResult, IDisposable
     {
         private static readonly LogHelper Log = new LogHelper(typeof(ClientJob));
 
