@@ -99,6 +99,28 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AnEmptyReplySectionIsNotAConnectionError()
+        {
+            using (var peer = new ScriptedPeer((tid, type, stream) =>
+            {
+                // two nameplate entries, the first with an empty value
+                byte[] reply = ScriptedPeer.Frame(tid, 90, 2).Concat(new byte[] { 1, 0, 0, 0, 0, 2, 1, 0, 0, 0, (byte)'X' }).ToArray();
+                stream.Write(reply, 0, reply.Length);
+            }))
+            using (var connection = Connect(peer, 5000))
+            using (var job = new NameplateJob())
+            {
+                job.Begin(connection);
+                CommonErrorCode error;
+                uint sercosError;
+                NameplateEntry[] entries;
+                job.End(out error, out sercosError, out entries);
+                Assert.Equal(CommonErrorCode.NO_ERROR, error);
+                Assert.Equal(new[] { "", "X" }, entries.Select(e => e.Value));
+            }
+        }
+
         /// <summary>Lets a job be begun only to reach its send buffers.</summary>
         private sealed class NullConnection : IConnection
         {

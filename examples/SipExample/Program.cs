@@ -18,8 +18,8 @@ namespace SipExample
         {
             var endPoint = new IPEndPoint(IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1"),
                 args.Length > 1 ? int.Parse(args[1]) : TCPConnection.SiPPort);
-            uint idn = Idn.EncodeDWord(args.Length > 2 ? args[2] : "P-0-1403.0.0");
-            string value = args.Length > 3 ? args[3] : "25";
+            uint idn = Idn.EncodeDWord(args.Length > 2 ? args[2] : "S-0-0091.0.0");
+            string value = args.Length > 3 ? args[3] : "2500";
 
             using (var connection = new TCPConnection(endPoint, true, 10000, 5000, 0))
             {

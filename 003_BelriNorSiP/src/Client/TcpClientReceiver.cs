@@ -110,7 +110,7 @@ namespace BelriNor.SiP.Client
                     if (dataBuf != null)
                     {
                         bytesRead = Read(dataBuf, offset, numBytes);
-                        if (bytesRead <= 0)
+                        if (bytesRead < numBytes)
                         {
                             OnError(CommonErrorCode.CONNECTION_ERROR);
                             break;

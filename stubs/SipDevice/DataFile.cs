@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.NetworkInformation;
+using BelriNor.SiP;
+using BelriNor.SiP.Client.Jobs;
+using BelriNor.SiP.Internals.Pdu;
+
+namespace SipDevice
+{
+    /// <summary>
+    /// Reads the stand-in's data file (the format is described in the header of parameters.txt):
+    /// parameter lines hold display text, which the library's own Idn and Attribute turn into the
+    /// wire form; keyword lines give the identity.
+    /// </summary>
+    internal static class DataFile
+    {
+        internal static void Load(string path, IPAddress listenAddress, out Dictionary<uint, Parameter> parameters,
+            out Identity identity)
+        {
+            parameters = new Dictionary<uint, Parameter>();
+            identity = new Identity();
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string line = lines[i].Trim();
+                if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal)) continue;
+                try
+                {
+                    if (line.IndexOf('|') >= 0) AddParameter(parameters, line);
+                    else SetIdentity(identity, line, listenAddress);
+                }
+                catch (Exception ex)
+                {
+                    throw new FormatException(string.Format("{0}:{1}: {2}", path, i + 1, ex.Message), ex);
+                }
+            }
+        }
+
+        /// <summary>IDN | name | attribute | unit | min | max | flags | value</summary>
+        private static void AddParameter(Dictionary<uint, Parameter> parameters, string line)
+        {
+            string[] fields = line.Split(new[] { '|' }, 8);
+            if (fields.Length != 8) throw new FormatException("8 fields separated by '|' expected");
+            for (int i = 0; i < fields.Length; i++) fields[i] = fields[i].Trim();
+
+            var parameter = new Parameter { Name = fields[1], Attribute = ParseHex(fields[2]), Unit = fields[3] };
+            var attribute = new BelriNor.SiP.Attribute(parameter.Attribute) { Culture = CultureInfo.InvariantCulture };
+            if (fields[4].Length > 0)
+            {
+                parameter.HasMinMax = true;
+                EncodeLimit(attribute, fields[4]).CopyTo(parameter.Min, 0);
+                EncodeLimit(attribute, fields[5]).CopyTo(parameter.Max, 0);
+            }
+            foreach (string flag in fields[6].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (flag == "ro") parameter.ReadOnly = true;
+                else if (flag.StartsWith("status=", StringComparison.Ordinal)) parameter.DataStatus = (ushort)ParseHex(flag.Substring(7));
+                else if (flag.StartsWith("maxlist=", StringComparison.Ordinal)) parameter.MaxListLength = uint.Parse(flag.Substring(8)) * (uint)attribute.DataLength;
+                else throw new FormatException("unknown flag " + flag);
+            }
+            if (attribute.IsList && attribute.Format != DisplayFormat.String)
+                attribute.Encode(fields[7].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), out parameter.Data);
+            else
+                attribute.Encode(fields[7], out parameter.Data);
+            parameters.Add(Idn.EncodeDWord(fields[0]), parameter);
+        }
+
+        private static byte[] EncodeLimit(BelriNor.SiP.Attribute attribute, string text)
+        {
+            byte[] data;
+            attribute.Encode(text, out data);
+            return data;
+        }
+
+        private static uint ParseHex(string text)
+        {
+            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) text = text.Substring(2);
+            return uint.Parse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>keyword = value; the word listen stands for the address the device listens on.</summary>
+        private static void SetIdentity(Identity identity, string line, IPAddress listenAddress)
+        {
+            int equals = line.IndexOf('=');
+            if (equals < 0) throw new FormatException("a parameter line or 'keyword = value' expected");
+            string key = line.Substring(0, equals).Trim();
+            string value = line.Substring(equals + 1).Trim();
+            string[] words = value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            switch (key)
+            {
+                case "displayname":
+                    identity.DisplayName = value;
+                    break;
+                case "hostname":
+                    identity.HostName = value;
+                    break;
+                case "mac":
+                    identity.Mac = PhysicalAddress.Parse(value.ToUpperInvariant());
+                    break;
+                case "subnet":
+                    identity.Subnet = IPAddress.Parse(value);
+                    break;
+                case "gateway":
+                    identity.Gateway = IPAddress.Parse(value);
+                    break;
+                case "watchdog":
+                    identity.Watchdog = uint.Parse(value);
+                    break;
+                case "nameplate":
+                    var id = (NameplateID)Enum.Parse(typeof(NameplateID), words[0]);
+                    identity.Nameplate.Add(new NameplateEntry(id, value.Substring(words[0].Length).Trim()));
+                    break;
+                case "interface":
+                    identity.Interfaces.Add(new SiPNodeInterface(PhysicalAddress.Parse(words[0].ToUpperInvariant()),
+                        words[1] == "listen" ? listenAddress : IPAddress.Parse(words[1]), byte.Parse(words[2])));
+                    break;
+                case "slave":
+                    identity.Slaves.Add(new SiPSlaveNode(IPAddress.Parse(words[0]), PhysicalAddress.Parse(words[1].ToUpperInvariant())));
+                    break;
+                default:
+                    throw new FormatException("unknown keyword " + key);
+            }
+        }
+    }
+
+    /// <summary>
+    /// What the network services answer with: display and host name, addresses, nameplate,
+    /// watchdog period, interfaces and slaves.
+    /// </summary>
+    internal sealed class Identity
+    {
+        internal string DisplayName = string.Empty;
+        internal string HostName = string.Empty;
+        internal PhysicalAddress Mac = new PhysicalAddress(new byte[6]);
+        internal IPAddress Subnet = IPAddress.Any;
+        internal IPAddress Gateway = IPAddress.Any;
+        internal uint Watchdog;
+        internal readonly List<NameplateEntry> Nameplate = new List<NameplateEntry>();
+        internal readonly List<SiPNodeInterface> Interfaces = new List<SiPNodeInterface>();
+        internal readonly List<SiPSlaveNode> Slaves = new List<SiPSlaveNode>();
+    }
+}
