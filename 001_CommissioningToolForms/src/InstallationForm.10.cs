@@ -1,19 +1,13 @@
 using ZALROVO.Enums;
 using ZALROVO.Interfaces;
-using ZALROVO.Interfaces.Motor;
 using ZALROVO.Interfaces.Parameter;
-using ZALROVO.Parameters;
-using SIP.Version2;
 using System;
 using System.IO;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using ZALROVO.Common;
-using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
 using iText.Layout;
-using iText.Layout.Borders;
 using iText.Layout.Element;
 using iText.Layout.Properties;
 

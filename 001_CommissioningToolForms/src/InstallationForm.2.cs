@@ -2,14 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
-using ZALROVO.Events;
 using ZALROVO.Interfaces;
-using ZALROVO.Helpers;
 using Commissioning_Tool.Base.Forms;
 using iText.Layout;
 using iText.Kernel.Pdf;
 using iText.Layout.Element;
-using iText.Kernel.Geom;
 using ZALROVO.ZALROVOConnection;
 using System.Net.NetworkInformation;
 

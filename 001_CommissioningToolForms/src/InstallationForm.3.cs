@@ -1,4 +1,3 @@
-using Commissioning_Tool.Classes;
 using System;
 using System.Windows.Forms;
 

@@ -13,9 +13,29 @@ namespace BelriNor.SiP
         Ok = NO_ERROR,
 
         /// <summary>
+        /// Same as NO_ERROR.
+        /// </summary>
+        NoError = NO_ERROR,
+
+        /// <summary>
+        /// Same as NO_ERROR.
+        /// </summary>
+        SuccessOk = NO_ERROR,
+
+        /// <summary>
+        /// Same as NO_ERROR.
+        /// </summary>
+        CompNoError = NO_ERROR,
+
+        /// <summary>
         /// A connection error has occurred.
         /// </summary>
         CONNECTION_ERROR = 1,
+
+        /// <summary>
+        /// Same as CONNECTION_ERROR: the connection is not in a state to serve the job.
+        /// </summary>
+        CompInvalidState = CONNECTION_ERROR,
 
         /// <summary>
         /// A timeout occurred.
@@ -23,9 +43,19 @@ namespace BelriNor.SiP
         TIMEOUT = 2,
 
         /// <summary>
+        /// Same as TIMEOUT.
+        /// </summary>
+        CompTimeout = TIMEOUT,
+
+        /// <summary>
         /// The device got a unknown message type.
         /// </summary>
         UNKNOWN_MESSAGE_TYPE = 3,
+
+        /// <summary>
+        /// Same as UNKNOWN_MESSAGE_TYPE.
+        /// </summary>
+        CompUnknownMessageType = UNKNOWN_MESSAGE_TYPE,
 
         /// <summary>
         /// A service error occurred.
@@ -33,13 +63,33 @@ namespace BelriNor.SiP
         SERVICE_SPECIFIC = 4,
 
         /// <summary>
+        /// Same as SERVICE_SPECIFIC: the drive answered with a SERCOS error code.
+        /// </summary>
+        S3Error = SERVICE_SPECIFIC,
+
+        /// <summary>
+        /// Same as SERVICE_SPECIFIC.
+        /// </summary>
+        CompServiceSpecific = SERVICE_SPECIFIC,
+
+        /// <summary>
         /// The PDU size is too large (for the device).
         /// </summary>
         PDU_TOO_LARGE = 5,
 
         /// <summary>
+        /// Same as PDU_TOO_LARGE.
+        /// </summary>
+        CompPDUTooLarge = PDU_TOO_LARGE,
+
+        /// <summary>
         /// The PDU size is mismatching.
         /// </summary>
-        PDU_SIZE_MISMATCH = 6
+        PDU_SIZE_MISMATCH = 6,
+
+        /// <summary>
+        /// Same as PDU_SIZE_MISMATCH.
+        /// </summary>
+        CompPDUSizeMismatch = PDU_SIZE_MISMATCH
     }
 }

@@ -12,6 +12,8 @@ namespace BelriNor.SiP
 		Unit = 0x08,
 		Min = 0x10,
 		Max = 0x20,
-		Data = 0x40
+		Data = 0x40,
+		Minimum = Min,
+		Maximum = Max
 	}
 }

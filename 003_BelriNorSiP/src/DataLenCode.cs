@@ -5,6 +5,7 @@ namespace BelriNor.SiP
         Len1 = 0,
         Len2 = 1,
         Len4 = 2,
-        Len8 = 3
+        Len8 = 3,
+        Byte2 = Len2
     }
 }

@@ -10,6 +10,11 @@ namespace BelriNor.SiP
 		IDN = 0x05,
 		Float = 0x06,
 		SERCOSTime = 0x07,
-		DateAndTime = SERCOSTime
+		DateAndTime = SERCOSTime,
+		Dat = DateAndTime,
+		Str = String,
+		Idn = IDN,
+		Bin = Binary,
+		Hex = HexaDecimal
 	}
 }

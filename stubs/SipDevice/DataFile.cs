@@ -18,10 +18,11 @@ namespace SipDevice
     internal static class DataFile
     {
         internal static void Load(string path, IPAddress listenAddress, out Dictionary<uint, Parameter> parameters,
-            out Identity identity)
+            out Identity identity, out List<Rule> rules)
         {
             parameters = new Dictionary<uint, Parameter>();
             identity = new Identity();
+            rules = new List<Rule>();
             string[] lines = File.ReadAllLines(path);
             for (int i = 0; i < lines.Length; i++)
             {
@@ -29,7 +30,8 @@ namespace SipDevice
                 if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal)) continue;
                 try
                 {
-                    if (line.IndexOf('|') >= 0) AddParameter(parameters, line);
+                    if (line.IndexOf('|') >= 0) AddParameter(parameters, line, listenAddress);
+                    else if (line.StartsWith("when ", StringComparison.Ordinal)) rules.Add(ParseRule(parameters, line));
                     else SetIdentity(identity, line, listenAddress);
                 }
                 catch (Exception ex)
@@ -40,7 +42,7 @@ namespace SipDevice
         }
 
         /// <summary>IDN | name | attribute | unit | min | max | flags | value</summary>
-        private static void AddParameter(Dictionary<uint, Parameter> parameters, string line)
+        private static void AddParameter(Dictionary<uint, Parameter> parameters, string line, IPAddress listenAddress)
         {
             string[] fields = line.Split(new[] { '|' }, 8);
             if (fields.Length != 8) throw new FormatException("8 fields separated by '|' expected");
@@ -61,11 +63,62 @@ namespace SipDevice
                 else if (flag.StartsWith("maxlist=", StringComparison.Ordinal)) parameter.MaxListLength = uint.Parse(flag.Substring(8)) * (uint)attribute.DataLength;
                 else throw new FormatException("unknown flag " + flag);
             }
-            if (attribute.IsList && attribute.Format != DisplayFormat.String)
-                attribute.Encode(fields[7].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), out parameter.Data);
+            if (fields[7] == "listen")
+                parameter.Data = listenAddress.GetAddressBytes();
             else
-                attribute.Encode(fields[7], out parameter.Data);
+                parameter.Data = Encode(parameter, fields[7]);
             parameters.Add(Idn.EncodeDWord(fields[0]), parameter);
+        }
+
+        /// <summary>Display text to the parameter's data; a list gives its elements separated by blanks.</summary>
+        internal static byte[] Encode(Parameter parameter, string text)
+        {
+            var attribute = new BelriNor.SiP.Attribute(parameter.Attribute) { Culture = CultureInfo.InvariantCulture };
+            byte[] data;
+            if (attribute.IsList && attribute.Format != DisplayFormat.String)
+                attribute.Encode(text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), out data);
+            else
+                attribute.Encode(text, out data);
+            return data;
+        }
+
+        /// <summary>
+        /// when IDN = value then IDN = value; status IDN = HEX; ... (the parameters named must stand
+        /// above the rule).
+        /// </summary>
+        private static Rule ParseRule(Dictionary<uint, Parameter> parameters, string line)
+        {
+            int then = line.IndexOf(" then ", StringComparison.Ordinal);
+            if (then < 0) throw new FormatException("when IDN = value then ... expected");
+            string idn, value;
+            SplitAssignment(line.Substring(5, then - 5), out idn, out value);
+            var rule = new Rule { Trigger = Idn.EncodeDWord(idn) };
+            rule.TriggerData = Encode(parameters[rule.Trigger], value);
+            foreach (string effect in line.Substring(then + 6).Split(';'))
+            {
+                SplitAssignment(effect, out idn, out value);
+                if (idn.StartsWith("status ", StringComparison.Ordinal))
+                {
+                    Parameter target = parameters[Idn.EncodeDWord(idn.Substring(7).Trim())];
+                    var status = (ushort)ParseHex(value);
+                    rule.Effects.Add(() => target.DataStatus = status);
+                }
+                else
+                {
+                    Parameter target = parameters[Idn.EncodeDWord(idn)];
+                    byte[] data = Encode(target, value);
+                    rule.Effects.Add(() => target.Data = data);
+                }
+            }
+            return rule;
+        }
+
+        private static void SplitAssignment(string text, out string left, out string right)
+        {
+            int equals = text.IndexOf('=');
+            if (equals < 0) throw new FormatException("IDN = value expected in " + text);
+            left = text.Substring(0, equals).Trim();
+            right = text.Substring(equals + 1).Trim();
         }
 
         private static byte[] EncodeLimit(BelriNor.SiP.Attribute attribute, string text)

@@ -21,7 +21,7 @@ namespace SipDevice
         public Device(IPAddress address, int port, string dataFile)
         {
             Address = address;
-            DataFile.Load(dataFile, address, out Parameters, out Identity);
+            DataFile.Load(dataFile, address, out Parameters, out Identity, out Rules);
             _listener = new TcpListener(address, port);
         }
 
@@ -44,6 +44,9 @@ namespace SipDevice
         internal readonly Dictionary<uint, Parameter> Parameters;
 
         internal readonly Identity Identity;
+
+        /// <summary>The data file's rules, applied after each data write in the same lock.</summary>
+        internal readonly List<Rule> Rules;
 
         public void Start()
         {

@@ -223,7 +223,7 @@ namespace SipDevice
             PduWriteDataRequest.Decode(Read(PduWriteDataRequest.FixLength), 0, out slaveIndex, out slaveExtension,
                 out eidn, out length);
             byte[] data = Read((int)length);
-            return Update(eidn, parameter => Store(parameter, data));
+            return Update(eidn, parameter => Store(eidn, parameter, data));
         }
 
         /// <summary>The bits the mask sets take the request's data, the others keep theirs.</summary>
@@ -243,7 +243,7 @@ namespace SipDevice
                     byte old = i < parameter.Data.Length ? parameter.Data[i] : (byte)0;
                     data[i] = (byte)((old & ~mask[i]) | (bits[i] & mask[i]));
                 }
-                Store(parameter, data);
+                Store(eidn, parameter, data);
             });
         }
 
@@ -311,12 +311,13 @@ namespace SipDevice
             return parameter;
         }
 
-        /// <summary>Every data write of a client comes through here.</summary>
-        private static void Store(Parameter parameter, byte[] data)
+        /// <summary>Every data write of a client comes through here; the data file's rules follow it.</summary>
+        private void Store(uint eidn, Parameter parameter, byte[] data)
         {
             uint error = parameter.CheckData(data);
             if (error != 0) throw new Refused(error);
             parameter.Data = data;
+            foreach (Rule rule in _device.Rules) rule.Apply(eidn, data);
         }
 
         #endregion

@@ -1010,6 +1010,49 @@ namespace ZALROVO.Axis
       doubleProperty.SetNewValue(velocityLimit);
     }
     /// <summary>
+    /// Frequency values belong to frequency converters; this drive has none.
+    /// </summary>
+    public double GetActualFrequency()
+    {
+      throw new NotSupportedException();
+    }
+    public double GetFrequencyLimitNeg()
+    {
+      throw new NotSupportedException();
+    }
+    public double GetFrequencyLimitPos()
+    {
+      throw new NotSupportedException();
+    }
+    public void SetFrequencyLimitNeg(double frequencyLimit)
+    {
+      throw new NotSupportedException();
+    }
+    public void SetFrequencyLimitPos(double frequencyLimit)
+    {
+      throw new NotSupportedException();
+    }
+    public double GetInterpolatedPosition()
+    {
+      throw new NotImplementedException();
+    }
+    public double GetInterpolatedTorque()
+    {
+      throw new NotImplementedException();
+    }
+    public double GetInterpolatedVelocity()
+    {
+      throw new NotImplementedException();
+    }
+    public double GetSlaveDriveFeedTravel()
+    {
+      throw new NotImplementedException();
+    }
+    public void SetSlaveDriveFeedTravel(double feedtravel)
+    {
+      throw new NotImplementedException();
+    }
+    /// <summary>
     /// Returns the AxisUnits
     /// </summary>
     public AxisUnits GetUnits()

@@ -440,7 +440,7 @@ namespace ZALROVO.Axis
             // checking default operation mode = "0b0000.0000.0000.0010", whether axis is initialized.
             if (bitStatus != "0b0000.0000.0000.0010")
             {
-                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized,
+                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized, null,
                     $"Drive need to initialize to run this API.");
             }
 
@@ -729,7 +729,7 @@ namespace ZALROVO.Axis
             // checking default operation mode = "0b0000.0000.0000.0001", whether axis is initialized.
             if (bitStatus != "0b0000.0000.0000.0001")
             {
-                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized,
+                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized, null,
                     $"Drive need to initialize to run this API.");
             }
 
@@ -775,7 +775,7 @@ namespace ZALROVO.Axis
                         }
                         else if (currentTimeout.ElapsedMilliseconds >= timeout)
                         {
-                            throw new ZALROVOException((int) ErroMessageIndex.OperationTimeout,
+                            throw new ZALROVOException((int) ErroMessageIndex.OperationTimeout, null,
                                 "Timeout to reach in velocity");
                         }
                         // The timeout is checked before each 50 ms sleep, so a timeout of 0 still
@@ -864,6 +864,24 @@ namespace ZALROVO.Axis
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Frequency commands belong to frequency converters; this drive has none.
+        /// </summary>
+        public void MoveFrequency(double frequency, double acceleration, double deceleration)
+        {
+            throw new NotSupportedException();
+        }
+
+        void IMovementForEFC.SetFrequency(double frequency)
+        {
+            throw new NotSupportedException();
+        }
+
+        void IMovementForEFC.SetDirection(Rotation_Direction direction)
+        {
+            throw new NotSupportedException();
+        }
+
         #endregion Interface Methods
 
         #region Private Methods
@@ -880,7 +898,7 @@ namespace ZALROVO.Axis
             // set in secondary mode 3 fail this check too.
             if (bitStatus != "0b0000.0011.0010.0101")
             {
-                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized,
+                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized, null,
                     $"Drive need to initialize to run this API.");
             }
         }
@@ -1008,7 +1026,7 @@ namespace ZALROVO.Axis
                             }
                             else if (BitArrayParameter.IsBitStatusSame(checkStatus, "0bXXXX.XXXX.XXXX.1XXX"))
                             {
-                                throw new ZALROVOException((int) ErroMessageIndex.WaitForSlaveError,
+                                throw new ZALROVOException((int) ErroMessageIndex.WaitForSlaveError, null,
                                     "Interpolation halted on wait.");
                             }
                             Thread.Sleep(50);

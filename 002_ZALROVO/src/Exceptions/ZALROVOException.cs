@@ -43,6 +43,14 @@ namespace ZALROVO.Exceptions
         {
             exceptionValueInternal = -264896511;//Default ZALROVO Error value
         }
+
+        /// <summary>
+        /// The text is looked up from the error value.
+        /// </summary>
+        internal ZALROVOException(int exceptionValue)
+            : this(exceptionValue, null)
+        {
+        }
         
         /// <summary>
         /// With an inner exception, that exception's message and stack trace are carried over.
@@ -82,6 +90,18 @@ namespace ZALROVO.Exceptions
             exceptionValueInternal = Int32.Parse(info.GetString("ExceptionValue"), CultureInfo.InvariantCulture);
             zalrovoExceptionMessage = info.GetString("Message");
             oldStackTrace = info.GetString("OldStackTrace");
+        }
+
+        #endregion
+
+        #region Codes
+
+        /// <summary>
+        /// Error values named after the fault they report.
+        /// </summary>
+        internal static class Code
+        {
+            internal const int ZALROVO_ERR_INVALID_ARGUMENT = ExceptionManager.ZALROVO_E_ARGUIMENT_EXP;
         }
 
         #endregion

@@ -5,14 +5,12 @@ namespace ZALROVO.Structures
     using ZALROVO.QueueImplementation;
 
     /// <summary>
-    /// The constructor and SelectedDrive are hidden from COM, so COM clients can read only the
-    /// other fields.
+    /// SelectedDrive is hidden from COM, so COM clients can read only the other fields.
     /// </summary>
     [ComVisible(true)]
     public struct DriveInfo
     {
-        [ComVisible(false)]
-        public DriveInfo(Axis drive, string driveName, double posnValue, double veltyValue, double torqueValue,
+        public DriveInfo(Interfaces.Axis.IDrive drive, string driveName, double posnValue, double veltyValue, double torqueValue,
                         OperationMode operatingMode, string message, DriveStatusInformation statusInfo, DriveErrorInformation errorInfo)
         {
             // Every value is stored as given; this struct does no conversion or validation.
@@ -31,7 +29,7 @@ namespace ZALROVO.Structures
         /// Gets the last selected drive 
         /// </summary>
         [ComVisible(false)]
-        public Axis SelectedDrive { get; }
+        public Interfaces.Axis.IDrive SelectedDrive { get; }
 
         /// <summary>
         /// Gets the name of the current selected drive 

@@ -11,7 +11,7 @@ namespace ZALROVO.Structures
         /// <summary>
         /// Values are stored as given, without any range check.
         /// </summary>
-        public OscilloscopeChannel(Idn startIdn, ushort channelIndex, ushort channelOffSet)
+        public OscilloscopeChannel(IDN startIdn, ushort channelIndex, ushort channelOffSet)
         {
             this.StartIdn = startIdn;
             this.ChannelIndex = channelIndex;
@@ -21,7 +21,7 @@ namespace ZALROVO.Structures
         /// <summary>
         /// Gets or sets the oscilloscope channel start index
         /// </summary>
-        public Idn StartIdn { get; set; }
+        public IDN StartIdn { get; set; }
 
         /// <summary>
         /// Gets or sets the oscilloscope channel index

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using ZALROVO.ZALROVOGeneral.Structures;
 namespace ZALROVO.Structures
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using ZALROVO.Zalrovo_Interface;
 using System.Diagnostics.CodeAnalysis;
 
 namespace ZALROVO.Structures

@@ -1,4 +1,3 @@
-using ZALROVO.Zalrovo_Interface;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
@@ -21,6 +20,6 @@ namespace ZALROVO.Utils
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", Scope = "member", Justification = "The spelling is correct. No need to update.")]
-        public static extern void OnSipNodeFoundUpdate(Int64 zalrovoBrowseHandleId, Int64 jniEnvId, BelriNor.SiP.Client.Jobs.SiPNode foundNode);
+        public static extern void OnSipNodeFoundUpdate(Int64 zalrovoBrowseHandleId, Int64 jniEnvId, BelriNor.SiP.SiPNode foundNode);
     }
 }

@@ -59,9 +59,9 @@ namespace ZALROVO.ZALROVOConnection
                     }
                     else if (args[6] is BelriNor.SiP.CommonErrorCode)
                     {
-                        // A BelriNor error code is converted to the ZALROVO enum through an implicit
-                        // conversion.
-                        commonErrorCode = (BelriNor.SiP.CommonErrorCode) args[6];
+                        // A BelriNor error code is converted to the ZALROVO enum by its number; both
+                        // enums number the codes alike.
+                        commonErrorCode = (ZALROVO.Enums.CommonErrorCode) (BelriNor.SiP.CommonErrorCode) args[6];
                     }
                     else
                     {

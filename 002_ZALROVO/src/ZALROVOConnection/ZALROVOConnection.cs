@@ -24,6 +24,7 @@ using ZALROVO.QueueImplementation.Tasks.SpecificTask;
 using ZALROVO.Structures;
 using ZALROVO.Utils;
 using BelriNor.SiP;
+using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 using BelriNor.SiP.Client;
 using BelriNor.SiP.Client.Jobs;
 using Attribute=BelriNor.SiP.Attribute;
@@ -867,9 +868,9 @@ namespace ZALROVO.ZALROVOConnection
             }
           }
 
-          // A non-EFC drive is rebooted only in NotReadyForSwitchOn or Unknown state, so an axis
+          // A non-EFC drive is rebooted only in PM or Unknown state, so an axis
           // that is ready or running is never reset here.
-          if ( ( driveState != DriveState.NotReadyForSwitchOn ) && ( driveState != DriveState.Unknown ) )
+          if ( ( driveState != DriveState.PM ) && ( driveState != DriveState.Unknown ) )
           {
             throw new ZALROVOException( -264241142, null );
           }
@@ -1684,6 +1685,34 @@ namespace ZALROVO.ZALROVOConnection
         throw _connectionContainer.CheckAndConvertException( e,
           LoggingSource.Remaining );
       }
+    }
+
+    /// <summary>
+    /// @~English
+    /// Waits for the specified time, in the queue like <see cref="Wait"/>.
+    /// </summary>
+    /// <param name="delayMilliseconds">Time to wait (in milliseconds)</param>
+    public void Delay( int delayMilliseconds )
+    {
+      Wait( delayMilliseconds );
+    }
+
+    /// <summary>
+    /// @~English
+    /// Gets the server core version. Not written yet.
+    /// </summary>
+    public ZALROVO.Structures.Version GetServerCoreVersion()
+    {
+      throw new NotImplementedException();
+    }
+
+    /// <summary>
+    /// @~English
+    /// Measures the connection. Not written yet.
+    /// </summary>
+    public ConnectionInfo TestConnection( int payload, int numberOfMeasurements )
+    {
+      throw new NotImplementedException();
     }
 
 

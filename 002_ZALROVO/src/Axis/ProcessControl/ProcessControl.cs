@@ -3,7 +3,6 @@ using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Motion.Axis;
 using ZALROVO.Interfaces.Motion;
 using ZALROVO.QueueImplementation.Tasks.SpecificTask;
-using ZALROVO.Interfaces.ZALROVO;
 using ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite;
 using ZALROVO.Parameter.ParameterReadWrite;
 using ZALROVO.Exceptions;
@@ -55,7 +54,7 @@ namespace ZALROVO.Axis.ProcessControl
             get
             {
                 var isCommandValueReached = false;
-                var driveState = _axis.State;
+                var driveState = ((IDrive)_axis).State;
 
                 if (driveState == DriveState.FC)
                 {
@@ -123,7 +122,7 @@ namespace ZALROVO.Axis.ProcessControl
                 // Pump 2 counts as on in pressure control only when pump 1 is on and the two-pump
                 // configuration bit is set; in flow control it mirrors the shared pump-on bit.
                 bool isPump02On;
-                var driveState = _axis.State;
+                var driveState = ((IDrive)_axis).State;
 
                 if (driveState == DriveState.PC)
                 {

@@ -9,6 +9,7 @@ using ZALROVO.Interfaces.System;
 using ZALROVO.Parameter;
 using ZALROVO.Structures;
 using ZALROVO.Utils;
+using ParameterReadWrite = ZALROVO.Parameter.ParameterReadWrite;
 
 namespace ZALROVO.EALEFC.Parameter
 {

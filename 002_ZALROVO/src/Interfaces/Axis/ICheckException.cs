@@ -6,7 +6,7 @@ namespace ZALROVO.Interfaces.Axis
     /// <summary>
     /// Converts an exception into the form reported to callers and tags it with the logging source.
     /// </summary>
-    internal interface ICheckException
+    public interface ICheckException
     {
         Exception CheckAndConvertException(Exception ex, LoggingSource loggingSource);
     }

@@ -13,7 +13,7 @@ namespace ZALROVO.Interfaces.Axis
     /// </summary>
     [SuppressMessage("Microsoft.Interoperability", "CA1402:AvoidOverloadsInComVisibleInterfaces",
         Justification = "This is kept as it is, as compatibility issue for existing users. This needs to updated for in version ZALROVO-SDK-03")]
-    public interface IConnectionContainer : ILoggingSupport
+    public interface IConnectionContainer : ILoggingSupport, ICheckException
     {
         /// <summary>
         /// The lease timeout is unsigned, so it can never be negative.

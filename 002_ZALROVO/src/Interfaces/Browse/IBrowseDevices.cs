@@ -1,6 +1,6 @@
 using System;
 
-using BelriNor.SiP.Client.Jobs;
+using BelriNor.SiP;
 using System.Diagnostics.CodeAnalysis;
 
 #pragma warning disable 1591

@@ -6,7 +6,7 @@ namespace ZALROVO.Interfaces.Logic
     /// <see cref="ILogicAxes"/>.
 	/// </summary>
     /// <para>Date: xx-10-13</para>
-    public interface ILogicWithAxes : ILogic
+    public partial interface ILogicWithAxes : ILogic
     {
         /// <summary>
         /// gives access to the logic axes<see cref="ILogicAxes"/> 

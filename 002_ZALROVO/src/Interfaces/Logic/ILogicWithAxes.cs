@@ -3,7 +3,7 @@ namespace ZALROVO.Interfaces.Logic
     /// <summary>
     /// Inheriting ZALROVO Logic Interface for specific drives is used here
     /// </summary>
-    public interface ILogicWithAxes
+    public partial interface ILogicWithAxes
     {
     }
 }

@@ -10,7 +10,7 @@ namespace ZALROVO.Interfaces.Motion
     /// Interface providing for motion logical object access.
     /// </summary>
     /// <para>Date: xx-10-13</para> 
-    public interface IMotion
+    public partial interface IMotion
     {
         IAxes Axes { get; }
 

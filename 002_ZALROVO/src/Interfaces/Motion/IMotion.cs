@@ -5,7 +5,7 @@ namespace ZALROVO.Interfaces.Motion
     /// <summary>
     /// This interface was defined to have connection enabled and used. 
     /// </summary>
-    public interface IMotion
+    public partial interface IMotion
     {
     }
 }

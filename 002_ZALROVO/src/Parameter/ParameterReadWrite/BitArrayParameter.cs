@@ -13,6 +13,7 @@ namespace ZALROVO.Parameter.ParameterReadWrite
     using ZALROVO.Logging;
     using BelriNor.SiP;
     using BelriNor.SiP.Client.Jobs;
+    using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 
     /// <summary>
     /// This class provides methods to read, write parameters that represents bit value or array type.

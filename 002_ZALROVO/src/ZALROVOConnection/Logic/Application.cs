@@ -265,7 +265,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
             byte[] byteData = BitConverter.GetBytes(uintValue);
 
             //Get string from the read bytes
-            string charData = System.Text.Encoding.ASCII.GetString(byteData, 0, byteData.Length);
+            string charData = global::System.Text.Encoding.ASCII.GetString(byteData, 0, byteData.Length);
 
             //Check whether there are any string ends
             stringEndFound = charData.Contains("\0");

@@ -4,7 +4,6 @@ using ZALROVO.Interfaces.Logic;
 using System;
 using ZALROVO.Interfaces.Motion.Axis;
 using ZALROVO.Logging;
-using ZALROVO.LogReadWrite;
 
 namespace ZALROVO.ZALROVOConnection.Logic
 {

@@ -20,6 +20,7 @@ using Application = ZALROVO.ZALROVOGeneral.Logic.Application;
 using SymbolDescription = ZALROVO.Structures.SymbolDescription;
 using SymbolDimensionDetails = ZALROVO.Structures.SymbolDimensionDetails;
 using SymbolNode = ZALROVO.Structures.SymbolNode;
+using SymbolAccessRights = ZALROVO.Structures.SymbolAccessRights;
 
 namespace ZALROVO.ZALROVOConnection.Logic
 {
@@ -101,7 +102,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
             {
                 // The number of applications is 1,
                 // so, we can confirm the application at index 0 is bootable (non-cyclic).
-                Application appliction = (Application) ((ZALROVOConnection) _connectionContainer).Logic.Applications[0];
+                ZALROVO.ZALROVOGeneral.Logic.Application appliction = (ZALROVO.ZALROVOGeneral.Logic.Application) ((ZALROVOConnection) _connectionContainer).Logic.Applications[0];
                 // The name is read through the connection container's logic object rather than
                 // through this instance's collection.
                 application_name = appliction.ConnectedDeviceApplication.NameOfApplication;
@@ -596,6 +597,30 @@ namespace ZALROVO.ZALROVOConnection.Logic
             }
         }
 
+        /// <summary>
+        /// Capabilities, user types and boot application loading are not offered by this
+        /// connection, as on the EFC logic.
+        /// </summary>
+        public LogicCapabilityOperationValue GetCapabilityOfOperation(LogicCapabilityOperation operation)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetCapabilityOfOperation(LogicCapabilityOperation operation, LogicCapabilityOperationValue value)
+        {
+            throw new NotSupportedException();
+        }
+
+        public object GetInformationOfUserType(string symbol)
+        {
+            throw new NotSupportedException();
+        }
+
+        public string LoadBootApplication(string file, string path)
+        {
+            throw new NotSupportedException();
+        }
+
         #endregion
 
         /// <summary>
@@ -652,7 +677,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                 if (symbolDesc.DimensionDetails.Length < 1)
                 {
                     // For non-array type return MLD structure
-                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.MultiLevelDesignation)
+                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.DateAndTime)
                     {
                         // A 4-byte MLD value is a date and time and an 8-byte one is a long time;
                         // other sizes are returned unconverted.
@@ -677,7 +702,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                 else
                 {
                     // For type array type return array of MLD structure
-                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.MultiLevelDesignation)
+                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.DateAndTime)
                     {
                         if (symbolDesc.TypeSize == 4)
                         {
@@ -736,7 +761,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                 if (symbolDesc.DimensionDetails.Length < 1)
                 {
                     // For non-array type return MLD structure
-                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.MultiLevelDesignation)
+                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.DateAndTime)
                     {
                         if (symbolDesc.TypeSize == 4)
                         {
@@ -759,7 +784,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                 else
                 {
                     // For type array type return array of MLD structure
-                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.MultiLevelDesignation)
+                    if (symbolDesc.TypeAndDispayFormat == SymbolTypeDispayFormat.DateAndTime)
                     {
                         if (symbolDesc.TypeSize == 4)
                         {

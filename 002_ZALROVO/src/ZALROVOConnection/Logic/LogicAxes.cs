@@ -1,17 +1,10 @@
 using ZALROVO.Enums;
-using ZALROVO.Errors;
-using ZALROVO.ZALROVOConnection.Communication;
-using ZALROVO.ZALROVOConnection.Communication.CommBuilder;
 using ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite;
-using ZALROVO.ZALROVOConnection.Thread;
-using ZALROVO.Helpers;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Logic;
-using ZALROVO.QueueImplementation.Queue;
 using ZALROVO.QueueImplementation.Tasks;
 using ZALROVO.QueueImplementation.Tasks.SpecificTask;
 using ZALROVO.QueueImplementation.Tasks.SpecificTask.Logic;
-using ZALROVO.QueueImplementation.Tasks.SpecificTask.SizeModes;
 using ZALROVO.Structures;
 using System;
 using System.Collections.Generic;
@@ -62,7 +55,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                         {
                             // The index is cast straight to PrimaryAxisType; any int is accepted
                             // and cached under its own key, even one with no named enum member.
-                            AxisDetails axisDetails = new AxisDetails((PrimaryAxisType)index, 0);
+                            AxisDetails axisDetails = new AxisDetails((short)(PrimaryAxisType)index, 0);
                             logicObj = new Logic(_connectionContainer, axisDetails);
                             _axesHolder.Add(index,logicObj);
                         }
@@ -79,7 +72,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                         // entry for index 0.
                         if (_dummyObj == null)
                         {
-                            AxisDetails axisDetails = new AxisDetails(PrimaryAxisType.Axis0, 0);
+                            AxisDetails axisDetails = new AxisDetails((short)PrimaryAxisType.Axis0, 0);
                             _dummyObj = new Logic(_connectionContainer, axisDetails);
                         }
 

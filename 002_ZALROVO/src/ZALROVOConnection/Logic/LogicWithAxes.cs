@@ -15,7 +15,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
         #region ctor
 
         public LogicWithAxes(ZALROVO.Interfaces.Axis.IConnectionContainer connectionContainer)
-            : base(connectionContainer, new ZALROVO.Structures.AxisDetails(ZALROVO.Enums.PrimaryAxisType.Axis0, 0))
+            : base(connectionContainer, new ZALROVO.ZALROVOConnection.AxisDetails((short)ZALROVO.Enums.PrimaryAxisType.Axis0, 0))
         {
             // Passing this makes Axes[0] return this very object instead of a second Logic for
             // axis 0.

@@ -1,14 +1,9 @@
 using System.Collections.Generic;
-using ZALROVO.ZALROVOConnection.Axis;
 using ZALROVO.Enums;
-using ZALROVO.ZALROVOInformation.Axis;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Motion;
 using ZALROVO.Interfaces.Motion.Axis;
-using ZALROVO.Information;
-using ZALROVO.Information.InformationReadWrite;
 using ZALROVO.Logging;
-using ZALROVO.LogReadWrite;
 using ZALROVO.Structures;
 
 namespace ZALROVO.ZALROVOConnection.Motion
@@ -53,7 +48,7 @@ namespace ZALROVO.ZALROVOConnection.Motion
             }
             return axis;
           }
-          catch (System.OverflowException)
+          catch (global::System.OverflowException)
           {
             if (_dummyObj == null)
             {

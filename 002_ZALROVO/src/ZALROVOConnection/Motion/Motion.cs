@@ -4,10 +4,7 @@ using ZALROVO.Interfaces.Motion;
 using ZALROVO.Structures;
 using System;
 using System.Collections.Generic;
-using ZALROVO.Information;
 using ZALROVO.Logging;
-using ZALROVO.LogReadWrite;
-using ZALROVO.Information.InformationReadWrite;
 using ZALROVO.Enums;
 
 namespace ZALROVO.ZALROVOConnection.Motion
@@ -15,10 +12,12 @@ namespace ZALROVO.ZALROVOConnection.Motion
   internal class Motion : IMotion
   {
     private IAxes _axes;
+    private IConnectionContainer _connectionContainer;
 
     internal Motion(IConnectionContainer connectionContainer)
     {
       _axes = new Axes(connectionContainer);
+      _connectionContainer = connectionContainer;
     }
 
     #region IMotion Members
@@ -57,6 +56,21 @@ namespace ZALROVO.ZALROVOConnection.Motion
         axisValues.Add(IAxis.GetValues());
       }
       return axisValues.ToArray();
+    }
+
+    /// <summary>
+    /// The axes from 0 to the number of configured axes minus one, as the general motion counts
+    /// them.
+    /// </summary>
+    public IAxis[] GetConfiguredAxes()
+    {
+      int numberOfAxes = _connectionContainer.GetNumberOfConfiguredAxis();
+      List<IAxis> configuredAxes = new List<IAxis>();
+      for (int axisId = 0; axisId < numberOfAxes; axisId++)
+      {
+        configuredAxes.Add(_axes[axisId]);
+      }
+      return configuredAxes.ToArray();
     }
 
     #endregion

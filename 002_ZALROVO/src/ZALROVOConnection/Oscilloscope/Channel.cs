@@ -47,7 +47,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       get
       {
         // Every access reads the drive again; nothing is cached.
-        var signals = (System.Array)ParameterHelper.ReadData(_connectionContainer, DataParameter, false, _axisDetails);
+        var signals = (global::System.Array)ParameterHelper.ReadData(_connectionContainer, DataParameter, false, _axisDetails);
         return signals;
       }
     }

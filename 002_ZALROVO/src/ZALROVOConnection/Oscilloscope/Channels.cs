@@ -93,7 +93,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
 
                     return _retValue;
                 }
-                catch (System.OverflowException ex)
+                catch (global::System.OverflowException ex)
                 {
                     // Overflow exceptions are converted through the container, which must
                     // implement ICheckException or the cast itself throws.

@@ -9,6 +9,7 @@ using ZALROVO.Enums;
 using ZALROVO.QueueImplementation.Tasks;
 using ZALROVO.QueueImplementation.Tasks.Oscilloscope;
 using BelriNor.SiP;
+using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 using ZALROVO.Exceptions;
 using ZALROVO.Logging;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZALROVO.ZALROVOConnection.Axis;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Oscilloscope;
 
@@ -50,7 +49,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
 
                         return oscilloscope;
                     }
-                    catch (System.OverflowException)
+                    catch (global::System.OverflowException)
                     {
                         if (_dummyObj == null)
                         {

@@ -1,4 +1,3 @@
-using ZALROVO.ZALROVOConnection.Axis;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Oscilloscope;
 

@@ -10,6 +10,7 @@ using ZALROVO.Interfaces.Motion.Axis;
 using ZALROVO.Interfaces.Oscilloscope;
 using ZALROVO.Structures;
 using BelriNor.SiP;
+using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 
 #pragma warning disable 1591
 
@@ -67,7 +68,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       }
     }
 
-    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Scope = "member", Justification = "General exception to be caught to make sure any format error in trend data.")]
+    [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Scope = "member", Justification = "General exception to be caught to make sure any format error in trend data.")]
     public TrendData GetData()
     {
 

@@ -5,17 +5,16 @@ using ZALROVO.Interfaces.Motion.Axis;
 using ZALROVO.Parameter.ParameterReadWrite;
 using ZALROVO.Interfaces.System;
 using ZALROVO.Interfaces.Axis;
-using ZALROVO.LibraryInterface;
 using ZALROVO.QueueImplementation.Tasks.SpecificTask;
 using ZALROVO.Utils;
 using BelriNor.SiP;
+using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 using ZALROVO.Logging;
 using BelriNor.SiP.Client.Jobs;
 using ZALROVO.Exceptions;
 using ZALROVO.Structures;
 using ZALROVO.Enums;
 using ZALROVO.QueueImplementation.Tasks;
-using ZALROVO.Resources;
 using ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite;
 
 namespace ZALROVO.ZALROVOConnection.Parameter
@@ -1017,7 +1016,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
         /// </summary>
         /// <param name="stream">Stream from which parameters are to be loaded.</param>
         /// <param name="paraSetIndex">Index of parameter set to which the values will be assigned.</param>
-        public void LoadParameters(System.IO.Stream stream, int paraSetIndex)
+        public void LoadParameters(global::System.IO.Stream stream, int paraSetIndex)
         {
             // The stream is handed to the task as given; this method neither opens nor closes it.
             TaskForLoadParameterFile loadParamFileTask = new TaskForLoadParameterFile(stream, paraSetIndex, this);
@@ -1042,7 +1041,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
         /// </summary>
         /// <param name="stream">Location to which file data has to be saved.</param>
         /// <param name="selection">It can be either streaming selection or closed loop selection or all</param>                
-        public void SaveParameters(System.IO.Stream stream, ParameterSelection selection)
+        public void SaveParameters(global::System.IO.Stream stream, ParameterSelection selection)
         {
             // The stream overload has no append flag, so the caller positions and owns the stream.
             TaskForSaveData taskForSaveData = new TaskForSaveData(stream, selection, this);
@@ -1067,7 +1066,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
         /// </summary>
         /// <param name="stream">Location to which file data has to be saved.</param>
         /// <param name="idnLst">List of idn which has to be saved</param>                
-        public void SaveParameters(System.IO.Stream stream, string[] idnLst)
+        public void SaveParameters(global::System.IO.Stream stream, string[] idnLst)
         {
             // The stream overload has no append flag, so the caller owns and positions the stream.
             TaskForSaveData taskForSaveData = new TaskForSaveData(stream, idnLst, this);
@@ -1135,7 +1134,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
             // The slave index is cast to short, so values above 32767 wrap to negative numbers,
             // e.g. 40000 becomes -25536. AxisProperty.NoChange is used instead of the properties
             // of this axis.
-            IAxisDetails axisDetails = new AxisDetails((short)slaveIndex, ZALROVO.Enums.AxisProperty.NoChange);
+            IAxisDetails axisDetails = new AxisDetails((short)slaveIndex, (short)ZALROVO.Enums.AxisProperty.NoChange);
             return ParameterHelper.ReadMinimum(_connectionContainer, idn,
                 false, axisDetails);
         }
@@ -1198,7 +1197,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
         /// </summary>
         /// <param name="stream">Stream from which file inforamation has to be loaded</param>
         /// <param name="paraSetIndex">Parameter set to which data is to be written</param>
-        internal void LoadParameterFromFileInSync(System.IO.Stream stream, int paraSetIndex)
+        internal void LoadParameterFromFileInSync(global::System.IO.Stream stream, int paraSetIndex)
         {
             // A new loader is created for each call, so subscriptions never pile up on a shared
             // instance.
@@ -1264,7 +1263,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
         /// </summary>
         /// <param name="stream">Stream to which data is to be save</param>
         /// <param name="selection">It can be either streaming selection or closed loop selection or all</param>
-        internal void SaveParametersInSync(System.IO.Stream stream, ParameterSelection selection)
+        internal void SaveParametersInSync(global::System.IO.Stream stream, ParameterSelection selection)
         {
             ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite.SaveParameters saveParameter = new ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite.SaveParameters(_connectionContainer,
                  _axisDetails);
@@ -1295,7 +1294,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter
         /// </summary>
         /// <param name="stream">Stream to which data is to be save</param>
         /// <param name="idnsList">List of idn which has to be saved</param>
-        internal void SaveParametersInSync(System.IO.Stream stream, uint[] idnsList)
+        internal void SaveParametersInSync(global::System.IO.Stream stream, uint[] idnsList)
         {
             ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite.SaveParameters saveParameter = new ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite.SaveParameters(_connectionContainer,
                  _axisDetails);

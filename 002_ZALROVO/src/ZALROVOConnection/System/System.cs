@@ -492,11 +492,11 @@ namespace ZALROVO.ZALROVOConnection.System
             string result;
 
             // Only "ZALROVO", in any case, is supported. It gives the assembly version as
-            // major.minor.build.bugfix, and any other name throws NotImplementedException.
+            // major.minor.build.patch, and any other name throws NotImplementedException.
             if (component.ToUpper(CultureInfo.InvariantCulture) == "ZALROVO")
             {
                 ZALROVO.Structures.Version version = HelperClass.GetAssemblyVersion();
-                result = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}.{3}", version.major, version.minor, version.build, version.bugfix);
+                result = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}.{3}", version.major, version.minor, version.build, version.patch);
             }
             else
             {
@@ -745,6 +745,95 @@ namespace ZALROVO.ZALROVOConnection.System
             SetIpAddress(address);
             SetSubnetMask(subnet);
             SetGateway(gateway);
+        }
+
+        /// <summary>
+        /// Looks the number up in the diagnosis table, in the language the drive is set to.
+        /// </summary>
+        /// <param name="diagnosisNumber">Diagnosis number, of any type that converts to uint.</param>
+        /// <returns>The diagnosis text; empty when the table has no entry for the number.</returns>
+        public string ConvertDiagnosisNumberToText(object diagnosisNumber)
+        {
+            return DiagnosisTableHelper.GetDiagnosticNumberDescription(Convert.ToUInt32(diagnosisNumber, CultureInfo.InvariantCulture), GetLanguage());
+        }
+
+        /// <summary>
+        /// Gets the temperature, the value that SaveParameters writes to the file header.
+        /// </summary>
+        /// <returns>The temperature.</returns>
+        public float GetTemperature()
+        {
+            return Convert.ToSingle(ParameterHelper.ReadData(_connectionContainer, "P-0-4089.0.3", false, _axisDetails), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// GetDiagnosisLog gives the newest entry at index 0.
+        /// </summary>
+        /// <returns>The index of the newest diagnosis.</returns>
+        public int GetNewestDiagnosisIndex()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The index of the oldest entry GetDiagnosisLog gives: the entries of S-0-0375 before the
+        /// first zero, less one. An empty history gives -1.
+        /// </summary>
+        /// <returns>The index of the oldest diagnosis.</returns>
+        public int GetOldestDiagnosisIndex()
+        {
+            uint[] diagnosisHistoryList = (uint[])ParameterHelper.ReadData(_connectionContainer, "S-0-0375.0.0", false, _axisDetails);
+            int index = 0;
+            while (index < diagnosisHistoryList.Length && diagnosisHistoryList[index] != 0)
+            {
+                index++;
+            }
+            return index - 1;
+        }
+
+        public float GetCpuLoad()
+        {
+            throw new NotImplementedException();
+        }
+
+        public float GetCpuLoadMax()
+        {
+            throw new NotImplementedException();
+        }
+
+        public SystemMode GetCurrentMode()
+        {
+            throw new NotImplementedException();
+        }
+
+        public string GetHardwareDetails()
+        {
+            throw new NotImplementedException();
+        }
+
+        public MemoryInfo GetMemoryInfo()
+        {
+            throw new NotImplementedException();
+        }
+
+        public string GetSpecialPath(SpecialPath pathIdentifier)
+        {
+            throw new NotImplementedException();
+        }
+
+        public SpecialPathInfo GetSpecialPathInfo(SpecialPath path)
+        {
+            throw new NotImplementedException();
+        }
+
+        public float GetTemperatureMax()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetDiagnosis(DiagnosisCategory category, int number, string diagnosisText)
+        {
+            throw new NotImplementedException();
         }
 
         #endregion ISystem Members

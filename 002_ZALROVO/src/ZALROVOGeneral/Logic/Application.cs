@@ -1,6 +1,6 @@
 namespace ZALROVO.ZALROVOGeneral.Logic
 {
-    using System;
+    using global::System;
     using ZALROVO.Enums;
     using ZALROVO.ZALROVOConnection;
     using ZALROVO.Exceptions;

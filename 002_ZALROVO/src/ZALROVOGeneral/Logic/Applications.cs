@@ -1,6 +1,6 @@
 namespace ZALROVO.ZALROVOGeneral.Logic
 {
-    using System;
+    using global::System;
     using ZALROVO.Exceptions;
     using ZALROVO.Interfaces;
     using ZALROVO.Interfaces.Axis;

@@ -64,7 +64,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetCapabilityOfOperation(operation);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     // The exception returned by CheckAndConvertException is thrown in place of e.
                     // SystemRead tags the failure as a read, while state-changing members pass
@@ -93,7 +93,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetInformationOfSymbol(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -119,7 +119,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetInformationOfUserType(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -146,7 +146,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetNameOfApplication(index);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -173,7 +173,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetNumberOfApplications();
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -200,7 +200,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.LoadBootApplication(file, path);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                 }
@@ -230,7 +230,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.ResetApplication(mode);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -261,7 +261,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.ResetApplication(mode, timeout);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -293,7 +293,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.SetCapabilityOfOperation(operation, value);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -324,7 +324,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.StartApplication();
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -355,7 +355,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.StartApplication(timeout);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -386,7 +386,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.StopApplication();
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -417,7 +417,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.StopApplication(timeout);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -452,7 +452,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetApplication(index);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -486,7 +486,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.GetAllApplicationNames();
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -512,7 +512,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadNodes(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -538,7 +538,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbol(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -563,7 +563,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolBool8(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -588,7 +588,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             {
               return _connectedDeviceLogic.ReadVariableBySymbolByte(symbol);
             }
-            catch (System.Exception e)
+            catch (global::System.Exception e)
             {
               throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
             }
@@ -615,7 +615,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolSByte(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -640,7 +640,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolShort(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -662,7 +662,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolUShort(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -684,7 +684,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolInt(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -706,7 +706,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolUInt(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -728,7 +728,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolLong(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -750,7 +750,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolULong(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -772,7 +772,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolFloat(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -794,7 +794,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolDouble(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -821,7 +821,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolString(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -848,7 +848,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayBool8(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -874,7 +874,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             {
               return _connectedDeviceLogic.ReadVariableBySymbolArrayByte(symbol);
             }
-            catch (System.Exception e)
+            catch (global::System.Exception e)
             {
               throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
             }
@@ -897,7 +897,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArraySByte(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -920,7 +920,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayShort(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -943,7 +943,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayUShort(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -966,7 +966,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayInt(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -989,7 +989,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayUInt(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1012,7 +1012,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayLong(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1035,7 +1035,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayULong(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1062,7 +1062,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayFloat(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1089,7 +1089,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayDouble(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1115,7 +1115,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayString(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1141,7 +1141,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolAsString(symbol);
                 }
-                catch (System.Exception e)
+                catch (global::System.Exception e)
                 {
                     throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemRead);
                 }
@@ -1169,7 +1169,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.WriteVariableBySymbolAsString(symbol, value);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -1201,7 +1201,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.WriteVariableBySymbol(symbol, value);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -1233,7 +1233,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.WriteVariableBySymbolArrayBool8(symbol, value);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }
@@ -1265,7 +1265,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         {
                             _connectedDeviceLogic.WriteVariableBySymbolBool8(symbol, value);
                         }
-                        catch (System.Exception e)
+                        catch (global::System.Exception e)
                         {
                             throw _connectionContainer.CheckAndConvertException(e, ZALROVO.Logging.LoggingSource.SystemWrite);
                         }

@@ -9,14 +9,14 @@ namespace ZALROVO.ZALROVOGeneral.Motion
     /// </summary>
     internal class Axes : IAxes
     {
-        private System.Collections.Generic.IDictionary<int, Axis> _axesHolder;
+        private global::System.Collections.Generic.IDictionary<int, Axis> _axesHolder;
         private IAxes _connectedAxes;
         private IConnectionContainer _connectionContainer;
         private ZALROVO.ZALROVOGeneral.Motion.Axis _dummyObj;
 
         internal Axes(IConnectionContainer connectionContainer)
         {
-            _axesHolder = new System.Collections.Generic.Dictionary<int, Axis>();
+            _axesHolder = new global::System.Collections.Generic.Dictionary<int, Axis>();
             _connectionContainer = connectionContainer;
         }
 
@@ -51,7 +51,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                         }
                         return newAxisObj;
                     }
-                    catch (System.Exception)
+                    catch (global::System.Exception)
                     {
                         // Any exception in lookup or linking returns one shared fallback axis
                         // linked to nothing, so callers never see the failure.

@@ -7,8 +7,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
     using ZALROVO.Enums;
     using ZALROVO.Interfaces.Axis;
     using ZALROVO.Interfaces.Motion;
-    using ZALROVO.Exceptions.Adapter;
-    using System.Globalization;
+    using global::System.Globalization;
 
     using ZALROVO.ZALROVOConnection;
     using ZALROVO.Logging;
@@ -268,7 +267,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                         // built when logging is off.
                         if (_connectionContainer.LoggingEnabled)
                         {
-                            ILoggingInternalInterface iConnectionContainter = _connectionContainer;
+                            ILoggingInternalInterface iConnectionContainter = (ILoggingInternalInterface)_connectionContainer;
                             // The MotionWriteInternal bit must be set in the container's
                             // LoggingSource mask. Other bits in the mask do not matter.
                             if ((iConnectionContainter.LoggingSource & LoggingSource.MotionWriteInternal) == LoggingSource.MotionWriteInternal)
@@ -996,7 +995,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                     {
                         if (_connectionContainer.LoggingEnabled)
                         {
-                            ILoggingInternalInterface iConnectionContainter = _connectionContainer;
+                            ILoggingInternalInterface iConnectionContainter = (ILoggingInternalInterface)_connectionContainer;
                             if ((iConnectionContainter.LoggingSource & LoggingSource.MotionWriteInternal) == LoggingSource.MotionWriteInternal)
                             {
                                 const string INFO = "Load default parameters";
@@ -1042,7 +1041,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                     {
                         if (_connectionContainer.LoggingEnabled)
                         {
-                            ILoggingInternalInterface iConnectionContainter = _connectionContainer;
+                            ILoggingInternalInterface iConnectionContainter = (ILoggingInternalInterface)_connectionContainer;
                             if ((iConnectionContainter.LoggingSource & LoggingSource.MotionWriteInternal) == LoggingSource.MotionWriteInternal)
                             {
                                 // Invariant culture keeps the number's format in the log the same
@@ -1122,7 +1121,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                     {
                         if (_connectionContainer.LoggingEnabled)
                         {
-                            ILoggingInternalInterface iConnectionContainter = _connectionContainer;
+                            ILoggingInternalInterface iConnectionContainter = (ILoggingInternalInterface)_connectionContainer;
                             if ((iConnectionContainter.LoggingSource & LoggingSource.MotionWriteInternal) == LoggingSource.MotionWriteInternal)
                             {
                                 // The enum is formatted by name through string.Format.
@@ -1899,7 +1898,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                     {
                         if (_connectionContainer.LoggingEnabled)
                         {
-                            ILoggingInternalInterface iConnectionContainter = _connectionContainer;
+                            ILoggingInternalInterface iConnectionContainter = (ILoggingInternalInterface)_connectionContainer;
                             if ((iConnectionContainter.LoggingSource & LoggingSource.MotionWriteInternal) == LoggingSource.MotionWriteInternal)
                             {
                                 // The flag is logged as the bool's text form.

@@ -4,7 +4,6 @@ using ZALROVO.Enums;
 using ZALROVO.Structures;
 using System.Globalization;
 using ZALROVO.Interfaces.Axis;
-using ZALROVO.Interfaces.Device;
 using ZALROVO.Interfaces.Motion;
 using ZALROVO.Logging;
 

@@ -1,5 +1,4 @@
 using System;
-using ZALROVO.Constants;
 using ZALROVO.Exceptions;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Oscilloscope;

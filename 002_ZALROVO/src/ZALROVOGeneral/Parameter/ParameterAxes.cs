@@ -10,7 +10,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
     /// </summary>
     internal class ParameterAxes : ZALROVO.Interfaces.Parameter.IParameterAxes
     {
-        private System.Collections.Generic.IDictionary<int, Parameter> _axesHolder;
+        private global::System.Collections.Generic.IDictionary<int, Parameter> _axesHolder;
         IConnectionContainer _connectionContainer;
         IParameter _dummyObj;
 
@@ -18,7 +18,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
 
         public ParameterAxes(IConnectionContainer connectionContainer)
         {
-            _axesHolder = new System.Collections.Generic.Dictionary<int, Parameter>();
+            _axesHolder = new global::System.Collections.Generic.Dictionary<int, Parameter>();
             _connectionContainer = connectionContainer;
         }
 
@@ -56,7 +56,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                         }
                         return newAxisObj;
                     }
-                    catch (System.Exception)
+                    catch (global::System.Exception)
                     {
                         // Any exception, including one from the device's indexer, returns one
                         // shared fallback linked to nothing; an entry already cached stays.

@@ -1,4 +1,3 @@
-using ZALROVO.Constants;
 using ZALROVO.Enums;
 using ZALROVO.Exceptions;
 using ZALROVO.Interfaces.Axis;

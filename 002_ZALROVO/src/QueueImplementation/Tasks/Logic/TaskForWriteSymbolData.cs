@@ -1,7 +1,6 @@
 using System;
 using ZALROVO.QueueImplementation.Tasks;
 using ZALROVO.ZALROVOConnection.Logic;
-using ZALROVO.ZALROVOGeneral.Logic.Utils;
 using ZALROVO.ZALROVOConnection;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.ZALROVOGeneral.Logic;

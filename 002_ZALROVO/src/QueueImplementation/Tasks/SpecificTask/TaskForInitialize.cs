@@ -31,7 +31,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
 
         IAxisDetails _axisDetails;
         IConnectionContainer _connectionContainer;
-        Interfaces.Motion.IAxis _drive;
+        Interfaces.Axis.IDrive _drive;
         FunctionPackage _functionPackage;
         bool _rebootRequired;
         Structures.MasterCommunicationSettings? _setting;
@@ -57,7 +57,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
             _timeOut = timeOut;
             _rebootRequired = rebootRequired;
             _connectionContainer = connectionContainer;
-            _drive = connectionContainer.Motion.Axes[axisDetails.SlaveIndex];
+            _drive = (Interfaces.Axis.IDrive)((ZALROVO.ZALROVOConnection.IEALConnectionAfterConnection)connectionContainer).MotionAfterConnection.Axes[axisDetails.SlaveIndex];
             _functionPackage = functionPackage;
             _axisDetails = axisDetails;
             _setting = setting;

@@ -1,8 +1,5 @@
 using System;
-using BelriNor.SiP.Client.Axes;
 using BelriNor.SiP.Client.Jobs;
-using BelriNor.SiP.PreOperation.Slaves;
-using BelriNor.SiP.PreOperation.Devices;
 using Logging = ZALROVO.Logging;
 using ZALROVO.ZALROVOConnection;
 using System.Globalization;
@@ -55,9 +52,9 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
             if (_connectionContainer.LoggingEnabled)
             {
                 ZALROVOConnection.ILoggingInternalInterface internalInterface = (ZALROVOConnection.ILoggingInternalInterface)_connectionContainer;
-                // Logging happens only when logging is enabled and the device-port source flag is
-                // set.
-                if ((internalInterface.LoggingSource & ZALROVOConnection.LoggingSource.LL_DEVICE_PORT) == ZALROVOConnection.LoggingSource.LL_DEVICE_PORT)
+                // Logging happens only when logging is enabled and the parameter-write source flag
+                // is set.
+                if ((internalInterface.LoggingSource & Logging.LoggingSource.ParameterWrite) == Logging.LoggingSource.ParameterWrite)
                 {
                     string parameterData = "";
                     if (_data is global::System.Array)

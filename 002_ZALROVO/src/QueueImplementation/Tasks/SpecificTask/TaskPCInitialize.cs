@@ -1,15 +1,10 @@
 using System;
 using System.IO;
-using Axes = BelriNor.SiP.Client.Axes;
-using Device = BelriNor.SiP.Client.Device;
-using Connection = BelriNor.SiP.Client.Connection;
-using BelriNor.SiP.PreOperation.Slaves;
 using ZALROVO.Enums;
 using ZALROVO.Utils;
 using ZALROVO.ZALROVOConnection;
 using ZALROVO.ZALROVOConnection.Parameter;
 using ZALROVO.Exceptions;
-using ZALROVO.Interfaces.MLP;
 using ZALROVO.Parameter.ParameterReadWrite;
 using ZALROVO.Interfaces.Parameter;
 

@@ -6,12 +6,11 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 using BelriNor.SiP;
+using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 using BelriNor.SiP.Client.Jobs;
 
-using ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite.OutSourced;
 using ZALROVO.Exceptions;
 using ZALROVO.Enums;
-using ZALROVO.ZALROVOConnection.Command.TaskManager;
 using ZALROVO.Interfaces.Axis;
 using ZALROVO.Interfaces.Motion.Axis;
 using ZALROVO.Parameter.ParameterReadWrite;
@@ -642,7 +641,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
             }
             else
             {
-                if (attributeObj.IsList)
+                if (attributeObj.IsList && attributeObj.Format != DisplayFormat.String)
                 {
                     // List values are split on single spaces, which is the same separator
                     // ReadDataAsString joins with. Consecutive spaces therefore produce empty

@@ -14,6 +14,7 @@ using ZALROVO.Interfaces.System;
 using ZALROVO.Parameter.ParameterReadWrite;
 using ZALROVO.Structures;
 using BelriNor.SiP;
+using CommonErrorCode = BelriNor.SiP.CommonErrorCode;
 using BelriNor.SiP.Client.Jobs;
 using Attribute = BelriNor.SiP.Attribute;
 
