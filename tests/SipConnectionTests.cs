@@ -7,33 +7,12 @@ using System.Threading;
 using BelriNor.SiP;
 using BelriNor.SiP.Client;
 using BelriNor.SiP.Client.Jobs;
-using SipDevice;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The drive stand-in, started in-process on a free loopback port.</summary>
-    public sealed class StandIn : IDisposable
-    {
-        internal readonly Device Device = new Device(IPAddress.Loopback, 0, Device.DefaultDataFile);
-
-        public StandIn()
-        {
-            Device.Start();
-        }
-
-        internal TCPConnection Connect(bool keepAlive = true, uint leaseTimeout = 10000, uint busyTimeout = 2000)
-        {
-            return new TCPConnection(new IPEndPoint(IPAddress.Loopback, Device.Port), keepAlive, leaseTimeout, busyTimeout, 0);
-        }
-
-        public void Dispose()
-        {
-            Device.Dispose();
-        }
-    }
-
     /// <summary>Each SiP job through TCPConnection against the drive stand-in.</summary>
+    [Collection("Drive")]
     public class SipConnectionTests : IClassFixture<StandIn>
     {
         private static readonly PhysicalAddress Mac = PhysicalAddress.Parse("02-00-00-00-00-01");

@@ -1699,11 +1699,37 @@ namespace ZALROVO.ZALROVOConnection
 
     /// <summary>
     /// @~English
-    /// Gets the server core version. Not written yet.
+    /// Gets the server core version: the software revision on the connected device's nameplate,
+    /// "major.minor.build.patch" with as many parts as it gives.
     /// </summary>
     public ZALROVO.Structures.Version GetServerCoreVersion()
     {
-      throw new NotImplementedException();
+      try
+      {
+        CommonErrorCode commonErrorCode;
+        uint specificError;
+        NameplateEntry[] entries;
+        using ( NameplateJob nameplateJob = new NameplateJob() )
+        {
+          nameplateJob.Begin( _tcpConnection );
+          nameplateJob.End( out commonErrorCode, out specificError, out entries );
+        }
+        ExceptionUtility.CheckAndThowException( this, commonErrorCode, "software_revision", _axisDetails, specificError, LoggingSource.Remaining );
+
+        int[] parts = new int[ 4 ];
+        foreach ( NameplateEntry entry in entries )
+        {
+          if ( entry.Id != ( byte ) NameplateID.software_revision ) continue;
+          string[] numbers = entry.Value.Split( new[] { '.' }, StringSplitOptions.RemoveEmptyEntries );
+          for ( int i = 0; i < numbers.Length && i < parts.Length; i++ )
+            parts[ i ] = int.Parse( numbers[ i ], global::System.Globalization.CultureInfo.InvariantCulture );
+        }
+        return new ZALROVO.Structures.Version { major = parts[ 0 ], minor = parts[ 1 ], build = parts[ 2 ], patch = parts[ 3 ] };
+      }
+      catch ( Exception e )
+      {
+        throw _connectionContainer.CheckAndConvertException( e, LoggingSource.Remaining );
+      }
     }
 
     /// <summary>

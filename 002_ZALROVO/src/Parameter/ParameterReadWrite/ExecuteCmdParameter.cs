@@ -56,7 +56,7 @@ namespace ZALROVO.Parameter.ParameterReadWrite
 
                 // Writing 3 starts the command on the drive; the loop below polls its status until
                 // it finishes.
-                IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, 0x3);
+                IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, (UInt16)0x3);
 
                 DateTime now = DateTime.Now;
 
@@ -114,7 +114,7 @@ namespace ZALROVO.Parameter.ParameterReadWrite
                 finally
                 {
                     // Command is finished or aborted, so reset to zero.
-                    IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, 0);
+                    IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, (UInt16)0);
                 }
             }
         }
@@ -139,7 +139,7 @@ namespace ZALROVO.Parameter.ParameterReadWrite
             {
                 // Unlike the other overload, the command flag is not checked first; completion is
                 // seen through another parameter's bits.
-                IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, 0x3);
+                IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, (UInt16)0x3);
                 // Waits 500 ms after starting before the first status read; this wait is not
                 // counted toward the timeout.
                 Thread.Sleep(500);
@@ -161,7 +161,7 @@ namespace ZALROVO.Parameter.ParameterReadWrite
             finally
             {
                 // The command is written back to 0 whether the wait succeeded, timed out or threw.
-                IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, 0);
+                IntegerParameter.SetValue(connectionContainer, axisDetails, parameter, (UInt16)0);
             }
         }
         #region Private Method
