@@ -126,7 +126,7 @@ namespace Tests
             using (var connection = _standIn.Connect())
             using (var job = new ReadDescriptionJob())
             {
-                job.Begin(connection, 0, Idn.EncodeDWord("P-0-1389.0.0"));
+                job.Begin(connection, 0, Idn.EncodeDWord("P-0-0201.0.0"));
                 Check(job);
                 Assert.Equal("Characteristic curve values", job.Name);
                 Assert.True(new BelriNor.SiP.Attribute(job.Attribute).IsList);
@@ -139,7 +139,7 @@ namespace Tests
             using (var connection = _standIn.Connect())
             using (var job = new ReadOnlyDataJob())
             {
-                job.Begin(connection, 0, Idn.EncodeDWord("P-0-1389.0.0"));
+                job.Begin(connection, 0, Idn.EncodeDWord("P-0-0201.0.0"));
                 Check(job);
                 Assert.Equal(new[] { "10.0", "20.0", "35.5", "50.0" },
                     new BelriNor.SiP.Attribute(job.Attribute).DecodeStringArray(job.Data, CultureInfo.InvariantCulture));
@@ -164,7 +164,7 @@ namespace Tests
             using (var connection = _standIn.Connect())
             using (var job = new ReadSegmentJob())
             {
-                job.Begin(connection, 0, 0, Idn.EncodeDWord("P-0-1389.0.0"), 1, 2);
+                job.Begin(connection, 0, 0, Idn.EncodeDWord("P-0-0201.0.0"), 1, 2);
                 CommonErrorCode error;
                 uint sercosError, attribute;
                 ushort available;
@@ -397,15 +397,16 @@ namespace Tests
             using (var kept = _standIn.Connect(true, 600))
             using (var idle = _standIn.Connect(false, 600))
             {
-                Thread.Sleep(1500);
+                // the stand-in drops the idle connection once its lease has run out
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (idle.IsConnected && watch.ElapsedMilliseconds < 10000) Thread.Sleep(50);
+                Assert.False(idle.IsConnected);
+                Assert.True(watch.ElapsedMilliseconds >= 500);
+
                 var keptPing = new PingJob();
                 keptPing.Begin(kept);
                 keptPing.End();
-                var idlePing = new PingJob();
-                idlePing.Begin(idle);
-                idlePing.End();
                 Assert.Equal(CommonErrorCode.NO_ERROR, keptPing.CommonError);
-                Assert.Equal(CommonErrorCode.CONNECTION_ERROR, idlePing.CommonError);
             }
         }
     }

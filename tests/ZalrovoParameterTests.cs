@@ -82,8 +82,8 @@ namespace Tests
                 Assert.Equal(3000.0, axis0.ReadDataDouble("S-0-0091"));
                 Assert.Equal(5u, connection.Parameter.ReadDataUInt("P-0-0100.0.0"));
                 Assert.Equal("Hydraulic power unit", axis0.ReadDataString("S-0-0142.0.0"));
-                Assert.Equal(new[] { 10.0, 20.0, 35.5, 50.0 }, connection.Parameter.ReadDataArrayDouble("P-0-1389.0.0"));
-                Assert.Equal(new[] { 10.0, 20.0, 35.5, 50.0 }, axis0.ReadDataArrayDouble("P-0-1389.0.0"));
+                Assert.Equal(new[] { 10.0, 20.0, 35.5, 50.0 }, connection.Parameter.ReadDataArrayDouble("P-0-0201.0.0"));
+                Assert.Equal(new[] { 10.0, 20.0, 35.5, 50.0 }, axis0.ReadDataArrayDouble("P-0-0201.0.0"));
             }
         }
 
@@ -94,8 +94,8 @@ namespace Tests
             {
                 connection.Parameter.WriteData(12.5, "P-0-0200.0.0");
                 Assert.Equal(12.5, connection.Parameter.ReadDataDouble("P-0-0200.0.0"));
-                connection.Parameter.Axes[0].WriteData(new[] { 1.5, 2.0, 99.9 }, "P-0-1389.0.0");
-                Assert.Equal("1.5 2.0 99.9", connection.Parameter.ReadDataAsString("P-0-1389.0.0"));
+                connection.Parameter.Axes[0].WriteData(new[] { 1.5, 2.0, 99.9 }, "P-0-0201.0.0");
+                Assert.Equal("1.5 2.0 99.9", connection.Parameter.ReadDataAsString("P-0-0201.0.0"));
             }
         }
 
@@ -124,7 +124,7 @@ namespace Tests
                 Assert.Equal("0.0000", parameter.ReadMinimumAsString("S-0-0091.0.0"));
                 Assert.Equal(6000.0, parameter.ReadMaximumDouble("S-0-0091.0.0"));
                 Assert.Equal(0, parameter.ReadDataDirectStatus("S-0-0099.0.0"));
-                ParameterListLength length = parameter.ReadListLength("P-0-1389.0.0");
+                ParameterListLength length = parameter.ReadListLength("P-0-0201.0.0");
                 Assert.Equal(new[] { 4, 4, 16 }, new[] { length.elementSizeBytes, length.numActualElements, length.numMaximumElements });
             }
         }
@@ -152,11 +152,11 @@ namespace Tests
                     parameter.SaveParameters(file, ParameterSelection.All, false);
                     string[] lines = File.ReadAllLines(file);
                     Assert.Equal("SERCOS-ASCII", lines[0]);
-                    Assert.Contains("P-0-1389.0.0", lines);
+                    Assert.Contains("P-0-0201.0.0", lines);
 
                     parameter.WriteData(-3.0, "P-0-0200.0.0");
                     parameter.WriteDataAsString("S-0-0142.0.0", "changed");
-                    parameter.WriteData(new[] { 7.0 }, "P-0-1389.0.0");
+                    parameter.WriteData(new[] { 7.0 }, "P-0-0201.0.0");
                     parameter.WriteDataAsString("P-0-0100.0.0", "0b0000.0000.0000.0000.0000.0000.1111.0000");
                     var refused = 0;
                     parameter.ErrorOnUpdate += (sender, e) =>
@@ -169,7 +169,7 @@ namespace Tests
                     Assert.True(refused > 0); // the read-only parameters of the file
                     Assert.Equal(0.0, parameter.ReadDataDouble("P-0-0200.0.0"));
                     Assert.Equal("Hydraulic power unit", parameter.ReadDataString("S-0-0142.0.0"));
-                    Assert.Equal(new[] { 10.0, 20.0, 35.5, 50.0 }, parameter.ReadDataArrayDouble("P-0-1389.0.0"));
+                    Assert.Equal(new[] { 10.0, 20.0, 35.5, 50.0 }, parameter.ReadDataArrayDouble("P-0-0201.0.0"));
                     Assert.Equal(5u, parameter.ReadDataUInt("P-0-0100.0.0"));
                 }
             }

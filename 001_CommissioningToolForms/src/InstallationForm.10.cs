@@ -24,12 +24,12 @@ namespace Commissioning_Tool.Forms
         {
             if (_zalrovoConnection.IsConnected)
             {
-                // Any exception from Disconnect or Stop_Drive is swallowed so the form still
-                // closes; if Disconnect throws, Stop_Drive is never reached.
+                // Any exception from Stop_Drive or Disconnect is swallowed so the form still
+                // closes; the drive is stopped while the connection is still open.
                 try
                 {
-                    Disconnect();
                     Stop_Drive();
+                    Disconnect();
                 }
                 catch
                 {

@@ -678,6 +678,7 @@ namespace Commissioning_Tool.Forms
                     }
                     else if (result == DialogResult.Cancel)
                     {
+                        _timer.Enabled = true;
                     }
                 }
                 else
@@ -720,6 +721,7 @@ namespace Commissioning_Tool.Forms
                             if (EnteredPressure > 315)
                             {
                                 MessageBox.Show("Error: The entered Pressure exceeds 315 bar and therefore the safety limits of the CytroBox. Please enter a lower pressure in table A1");
+                                _timer.Enabled = true;
                             }
                             else
                             {
@@ -777,11 +779,13 @@ namespace Commissioning_Tool.Forms
                         }
                         else if (result == DialogResult.Cancel)
                         {
+                            _timer.Enabled = true;
                         }
                     }
                     catch
                     {
                         MessageBox.Show("Error: Unable to Start Drive. \r\nPlease check that you entered a correct pressure in table A1 and that the pressure and pump speed Textbox are filled in correct");
+                        _timer.Enabled = true;
                     }
                 }
                 else

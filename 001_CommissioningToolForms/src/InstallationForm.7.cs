@@ -1079,8 +1079,10 @@ PE       25 mm²";
             #region Part 2
             try
             {
-                // An unknown character keeps the previous oilFilter, returnFilter, Dewater and
-                // Degassing values.
+                // An unknown character keeps the previous oilFilter and returnFilter values.
+                // Dewater and Degassing are cleared first, so only the letter now typed sets them.
+                Dewater = false;
+                Degassing = false;
                 if (type5[1].ToString() == "A")
                 {
                     expltype52 = "Pressure filter";

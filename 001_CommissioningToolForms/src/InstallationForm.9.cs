@@ -421,7 +421,7 @@ namespace Commissioning_Tool.Forms
             Oilstuff4.SetFixedPosition(2, 50, 505, 200);
             Oilstuff4.SetBold();
             document.Add(Oilstuff4);
-            Paragraph Oilstuff4Value = new Paragraph(Cooling.ToString());
+            Paragraph Oilstuff4Value = new Paragraph("" + Cooling);
             Oilstuff4Value.SetFixedPosition(2, 300, 505, 200);
             document.Add(Oilstuff4Value);
 

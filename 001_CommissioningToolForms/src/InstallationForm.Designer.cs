@@ -1600,6 +1600,7 @@ namespace Commissioning_Tool.Forms
             // 
             // tBox_type1
             // 
+            this.tBox_type1.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.tBox_type1.Location = new System.Drawing.Point(120, 100);
             this.tBox_type1.Name = "tBox_type1";
             this.tBox_type1.Size = new System.Drawing.Size(60, 20);
@@ -1664,6 +1665,7 @@ namespace Commissioning_Tool.Forms
             // 
             // tBox_type5
             // 
+            this.tBox_type5.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.tBox_type5.Location = new System.Drawing.Point(440, 100);
             this.tBox_type5.Name = "tBox_type5";
             this.tBox_type5.Size = new System.Drawing.Size(60, 20);
@@ -1680,6 +1682,7 @@ namespace Commissioning_Tool.Forms
             // 
             // tBox_type6
             // 
+            this.tBox_type6.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.tBox_type6.Location = new System.Drawing.Point(520, 100);
             this.tBox_type6.Name = "tBox_type6";
             this.tBox_type6.Size = new System.Drawing.Size(60, 20);

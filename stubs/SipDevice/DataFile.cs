@@ -24,14 +24,18 @@ namespace SipDevice
             identity = new Identity();
             rules = new List<Rule>();
             string[] lines = File.ReadAllLines(path);
+            // Rules are read in a second pass, so they may name parameters from anywhere in the file.
+            for (int pass = 0; pass < 2; pass++)
             for (int i = 0; i < lines.Length; i++)
             {
                 string line = lines[i].Trim();
                 if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal)) continue;
+                bool rule = line.StartsWith("when ", StringComparison.Ordinal);
+                if (rule != (pass == 1)) continue;
                 try
                 {
-                    if (line.IndexOf('|') >= 0) AddParameter(parameters, line, listenAddress);
-                    else if (line.StartsWith("when ", StringComparison.Ordinal)) rules.Add(ParseRule(parameters, line));
+                    if (rule) rules.Add(ParseRule(parameters, line));
+                    else if (line.IndexOf('|') >= 0) AddParameter(parameters, line, listenAddress);
                     else SetIdentity(identity, line, listenAddress);
                 }
                 catch (Exception ex)
@@ -83,8 +87,8 @@ namespace SipDevice
         }
 
         /// <summary>
-        /// when IDN = value then IDN = value; status IDN = HEX; ... (the parameters named must stand
-        /// above the rule).
+        /// when IDN = value then IDN = value; status IDN = HEX; ... (the parameters named may stand
+        /// anywhere in the file).
         /// </summary>
         private static Rule ParseRule(Dictionary<uint, Parameter> parameters, string line)
         {

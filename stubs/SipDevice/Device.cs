@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using BelriNor.SiP;
 
 namespace SipDevice
 {
@@ -47,6 +48,20 @@ namespace SipDevice
 
         /// <summary>The data file's rules, applied after each data write in the same lock.</summary>
         internal readonly List<Rule> Rules;
+
+        /// <summary>
+        /// Gives a parameter new data from display text, encoded as the data file's values are,
+        /// without the checks and rules of a client's write: it stands for what the drive
+        /// measures, e.g. the pressure S-0-0813.
+        /// </summary>
+        public void Set(string idn, string value)
+        {
+            lock (Parameters)
+            {
+                Parameter parameter = Parameters[Idn.EncodeDWord(idn)];
+                parameter.Data = DataFile.Encode(parameter, value);
+            }
+        }
 
         public void Start()
         {
