@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using BelriNor.SiP;
 using BelriNor.SiP.Client;
@@ -19,13 +20,18 @@ namespace Tests
     {
     }
 
-    /// <summary>The drive stand-in, started in-process with its shipped data file.</summary>
-    public sealed class StandIn : IDisposable
+    /// <summary>The drive stand-in, started in-process with its shipped data file (the tool's drive by default).</summary>
+    public class StandIn : IDisposable
     {
-        internal readonly Device Device = new Device(IPAddress.Loopback, 0, Device.DefaultDataFile);
+        internal readonly Device Device;
 
-        public StandIn()
+        public StandIn() : this("parameters.txt")
         {
+        }
+
+        protected StandIn(string dataFile)
+        {
+            Device = new Device(IPAddress.Loopback, 0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dataFile));
             Device.Start();
             ConnectionBase.SiPPort = (ushort)Device.Port;
         }
@@ -46,6 +52,14 @@ namespace Tests
         public void Dispose()
         {
             Device.Dispose();
+        }
+    }
+
+    /// <summary>The stand-in with the data file of the drive library's jobs.</summary>
+    public sealed class LibraryStandIn : StandIn
+    {
+        public LibraryStandIn() : base("library.txt")
+        {
         }
     }
 }

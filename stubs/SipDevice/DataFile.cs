@@ -87,25 +87,39 @@ namespace SipDevice
         }
 
         /// <summary>
-        /// when IDN = value then IDN = value; status IDN = HEX; ... (the parameters named may stand
-        /// anywhere in the file).
+        /// when IDN = value then IDN = value; status IDN = HEX; ..., where the trigger may also be
+        /// IDN ~ 0bPATTERN and an effect IDN ~ 0bPATTERN (those bits set) or IDN = @IDN (that
+        /// parameter's data); the parameters named may stand anywhere in the file.
         /// </summary>
         private static Rule ParseRule(Dictionary<uint, Parameter> parameters, string line)
         {
             int then = line.IndexOf(" then ", StringComparison.Ordinal);
             if (then < 0) throw new FormatException("when IDN = value then ... expected");
             string idn, value;
-            SplitAssignment(line.Substring(5, then - 5), out idn, out value);
+            bool bits = SplitAssignment(line.Substring(5, then - 5), out idn, out value);
             var rule = new Rule { Trigger = Idn.EncodeDWord(idn) };
-            rule.TriggerData = Encode(parameters[rule.Trigger], value);
+            if (bits) rule.TriggerBits = new BitPattern(value);
+            else rule.TriggerData = Encode(parameters[rule.Trigger], value);
             foreach (string effect in line.Substring(then + 6).Split(';'))
             {
-                SplitAssignment(effect, out idn, out value);
+                bits = SplitAssignment(effect, out idn, out value);
                 if (idn.StartsWith("status ", StringComparison.Ordinal))
                 {
                     Parameter target = parameters[Idn.EncodeDWord(idn.Substring(7).Trim())];
                     var status = (ushort)ParseHex(value);
                     rule.Effects.Add(() => target.DataStatus = status);
+                }
+                else if (bits)
+                {
+                    Parameter target = parameters[Idn.EncodeDWord(idn)];
+                    var pattern = new BitPattern(value);
+                    rule.Effects.Add(() => target.Data = pattern.SetBits(target.Data));
+                }
+                else if (value.StartsWith("@", StringComparison.Ordinal))
+                {
+                    Parameter target = parameters[Idn.EncodeDWord(idn)];
+                    Parameter source = parameters[Idn.EncodeDWord(value.Substring(1))];
+                    rule.Effects.Add(() => target.Data = (byte[])source.Data.Clone());
                 }
                 else
                 {
@@ -117,12 +131,14 @@ namespace SipDevice
             return rule;
         }
 
-        private static void SplitAssignment(string text, out string left, out string right)
+        /// <summary>Splits "IDN = value" or "IDN ~ pattern"; true for the bit pattern.</summary>
+        private static bool SplitAssignment(string text, out string left, out string right)
         {
-            int equals = text.IndexOf('=');
+            int equals = text.IndexOfAny(new[] { '=', '~' });
             if (equals < 0) throw new FormatException("IDN = value expected in " + text);
             left = text.Substring(0, equals).Trim();
             right = text.Substring(equals + 1).Trim();
+            return text[equals] == '~';
         }
 
         private static byte[] EncodeLimit(BelriNor.SiP.Attribute attribute, string text)

@@ -316,8 +316,9 @@ namespace SipDevice
         {
             uint error = parameter.CheckData(data);
             if (error != 0) throw new Refused(error);
+            byte[] old = parameter.Data;
             parameter.Data = data;
-            foreach (Rule rule in _device.Rules) rule.Apply(eidn, data);
+            foreach (Rule rule in _device.Rules) rule.Apply(eidn, data, old);
         }
 
         #endregion
