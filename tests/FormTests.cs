@@ -130,25 +130,29 @@ namespace Tests
             }
         }
 
+        /// <summary>The compressor cooler's checklist: row 3 its own, rows 4 and 5 hidden, no shown row over another.</summary>
+        private static void AssertCompressorRowsApart(FormDriver form, string after)
+        {
+            var shown = Enumerable.Range(1, 13).Where(n => form.Get<Label>("lbl_check" + n).Visible).ToList();
+            Assert.True(shown.SequenceEqual(new[] { 1, 2, 3, 6, 7, 8, 9, 10, 11, 12, 13 }), $"after {after}: shown {string.Join(",", shown)}");
+            Assert.Equal("The compressor cooler is connected", form.Get<Label>("lbl_check3").Text);
+            var tops = shown.Select(n => form.Get<Label>("lbl_check" + n).Top).ToList();
+            Assert.True(tops.Zip(tops.Skip(1), (upper, lower) => lower - upper).All(gap => gap == 50), $"after {after}: rows at {string.Join(",", tops)}");
+        }
+
         [Fact]
-        public void CompressorCoolingRestacksTheChecklist()
+        public void CompressorCoolingShowsItsOwnChecklistRowsApart()
         {
             using (var form = WithTypeCode("xxF", "0A"))
             {
-                foreach (string button in new[] { "button43", "button55", "btnContinue1", "btnContinue2" })
-                    form.Click(button);
-
+                form.Click("button43");
+                // Up to P20, the last step page that shows the checklist.
+                foreach (var (button, _) in Steps.Take(15)) form.Click(button);
                 Assert.Equal("Compressor cooling unit", form.Get<Label>("label10").Text);
-                Assert.False(form.Get<Label>("lbl_check4").Visible || form.Get<Label>("lbl_check5").Visible);
-                Assert.False(form.Get<PictureBox>("pictureBox13").Visible || form.Get<PictureBox>("pictureBox2").Visible);
-                // Rows 6 to 13 move up into rows 3 to 10's places, picture and label side by side.
-                var boxes = new[] { "pictureBox3", "pictureBox18", "pictureBox100", "pictureBox101", "pictureBox102", "pictureBox103", "pictureBox104", "pictureBox105" };
-                for (int row = 6; row <= 13; row++)
-                {
-                    Assert.Equal(new Point(79, 115 + 50 * (row - 6)), form.Get<Label>("lbl_check" + row).Location);
-                    Assert.Equal(new Point(55, 115 + 50 * (row - 6)), form.Get<PictureBox>(boxes[row - 6]).Location);
-                }
-                Assert.True(form.Get<Label>("lbl_check10").Visible);
+                AssertCompressorRowsApart(form, "the steps");
+
+                form.Click("lbl_Electronic");
+                AssertCompressorRowsApart(form, "the jump");
             }
         }
 

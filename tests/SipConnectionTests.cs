@@ -264,6 +264,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ARequestThatCannotBeEncodedFailsAloneAndTheConnectionGoesOn()
+        {
+            using (var connection = _standIn.Connect())
+            using (var before = new PingJob())
+            using (var job = new WriteMinMaxJob())
+            using (var after = new ReadOnlyDataJob())
+            {
+                // Sent together, so the refused request's header would stand between the other two.
+                before.Begin(connection);
+                job.Begin(connection, 0, Idn.EncodeDWord("P-0-1403.0.0"), new byte[2], new byte[2]);
+                after.Begin(connection, 0, Idn.EncodeDWord("P-0-1403.0.0"));
+                job.End();
+                Assert.Equal(CommonErrorCode.PDU_SIZE_MISMATCH, job.CommonError);
+                Check(before);
+                Check(after);
+                Assert.True(connection.IsConnected);
+            }
+        }
+
+        [Fact]
         public void UnknownIdnEndsWithTheSercosError()
         {
             using (var connection = _standIn.Connect())

@@ -180,6 +180,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ABackupLoadsBackWithoutAnErrorHandler()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                using (var connection = _standIn.ConnectDrive())
+                {
+                    IParameter parameter = connection.Parameter;
+                    double limit = parameter.ReadDataDouble("S-0-0091.0.0");
+                    uint switches = parameter.ReadDataUInt("P-0-1380.0.0");
+                    parameter.SaveParameters(file, ParameterSelection.Backup, false);
+                    Assert.Contains("P-0-0195.0.0", File.ReadAllLines(file));
+
+                    parameter.WriteData(limit + 1, "S-0-0091.0.0");
+                    parameter.WriteData(switches ^ 1, "P-0-1380.0.0");
+                    parameter.LoadParameters(file, 0);
+
+                    Assert.Equal(limit, parameter.ReadDataDouble("S-0-0091.0.0"));
+                    Assert.Equal(switches, parameter.ReadDataUInt("P-0-1380.0.0"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void DriveErrorsBecomeTheLibrarysExceptions()
         {
             using (var connection = _standIn.ConnectDrive())

@@ -123,29 +123,31 @@ namespace Commissioning_Tool.Forms
                     panel5.Location = new System.Drawing.Point(20, 90);
                     panel5.Size = new System.Drawing.Size(430, 90);
                     lbl_check3.Text = "The compressor cooler is connected";
+                    pictureBox12.Visible = true;
+                    lbl_check3.Visible = true;
                     pictureBox13.Visible = false;
                     pictureBox2.Visible = false;
                     lbl_check4.Visible = false;
                     lbl_check5.Visible = false;
 
-                    // With check rows 4 and 5 hidden, rows 6 to 13 are moved up to a 50 px pitch
-                    // from y = 115: row 6 at 115, row 13 at 465.
-                    pictureBox3.Location = new System.Drawing.Point(55, 115);
-                    lbl_check6.Location = new System.Drawing.Point(79, 115);
-                    pictureBox18.Location = new System.Drawing.Point(55, 165);
-                    lbl_check7.Location = new System.Drawing.Point(79, 165);
-                    pictureBox100.Location = new System.Drawing.Point(55, 215);
-                    lbl_check8.Location = new System.Drawing.Point(79, 215);
-                    pictureBox101.Location = new System.Drawing.Point(55, 265);
-                    lbl_check9.Location = new System.Drawing.Point(79, 265);
-                    pictureBox102.Location = new System.Drawing.Point(55, 315);
-                    lbl_check10.Location = new System.Drawing.Point(79, 315);
-                    pictureBox103.Location = new System.Drawing.Point(55, 365);
-                    lbl_check11.Location = new System.Drawing.Point(79, 365);
-                    pictureBox104.Location = new System.Drawing.Point(55, 415);
-                    lbl_check12.Location = new System.Drawing.Point(79, 415);
-                    pictureBox105.Location = new System.Drawing.Point(55, 465);
-                    lbl_check13.Location = new System.Drawing.Point(79, 465);
+                    // With check rows 4 and 5 hidden, rows 6 to 13 are moved up into their places,
+                    // a 50 px pitch from y = 165 below row 3: row 6 at 165, row 13 at 515.
+                    pictureBox3.Location = new System.Drawing.Point(55, 165);
+                    lbl_check6.Location = new System.Drawing.Point(79, 165);
+                    pictureBox18.Location = new System.Drawing.Point(55, 215);
+                    lbl_check7.Location = new System.Drawing.Point(79, 215);
+                    pictureBox100.Location = new System.Drawing.Point(55, 265);
+                    lbl_check8.Location = new System.Drawing.Point(79, 265);
+                    pictureBox101.Location = new System.Drawing.Point(55, 315);
+                    lbl_check9.Location = new System.Drawing.Point(79, 315);
+                    pictureBox102.Location = new System.Drawing.Point(55, 365);
+                    lbl_check10.Location = new System.Drawing.Point(79, 365);
+                    pictureBox103.Location = new System.Drawing.Point(55, 415);
+                    lbl_check11.Location = new System.Drawing.Point(79, 415);
+                    pictureBox104.Location = new System.Drawing.Point(55, 465);
+                    lbl_check12.Location = new System.Drawing.Point(79, 465);
+                    pictureBox105.Location = new System.Drawing.Point(55, 515);
+                    lbl_check13.Location = new System.Drawing.Point(79, 515);
                 }
                 else
                 {

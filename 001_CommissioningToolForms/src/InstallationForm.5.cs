@@ -247,9 +247,11 @@ namespace Commissioning_Tool.Forms
         {
             Check_PuttingUp();
             pictureBox12.Visible = true;
+            lbl_check3.Visible = true;
+            // The compressor cooler has no rows 4 and 5: its rows 6 to 13 stand in their places.
+            if (CoolType == 3) return;
             pictureBox13.Visible = true;
             pictureBox2.Visible = true;
-            lbl_check3.Visible = true;
             lbl_check4.Visible = true;
             lbl_check5.Visible = true;
 

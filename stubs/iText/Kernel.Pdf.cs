@@ -55,8 +55,9 @@ namespace iText.Kernel.Pdf
     }
 
     /// <summary>
-    /// Gives every font family one sans-serif face, regular or bold, close to Helvetica's widths:
-    /// Arial on Windows, DejaVu Sans Condensed elsewhere (from fonts-dejavu-core).
+    /// Gives every font family one sans-serif face, regular or bold, with Helvetica's widths:
+    /// Arial on Windows, elsewhere Liberation Sans (fonts-liberation) where installed, else the
+    /// wider DejaVu Sans Condensed (fonts-dejavu-core).
     /// </summary>
     internal class SansFontResolver : IFontResolver
     {
@@ -72,6 +73,9 @@ namespace iText.Kernel.Pdf
             bool bold = faceName == "bold";
             if (windows)
                 return File.ReadAllBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), bold ? "arialbd.ttf" : "arial.ttf"));
+            string liberation = Path.Combine("/usr/share/fonts/truetype/liberation", bold ? "LiberationSans-Bold.ttf" : "LiberationSans-Regular.ttf");
+            if (File.Exists(liberation))
+                return File.ReadAllBytes(liberation);
             return File.ReadAllBytes(Path.Combine("/usr/share/fonts/truetype/dejavu", bold ? "DejaVuSansCondensed-Bold.ttf" : "DejaVuSansCondensed.ttf"));
         }
     }

@@ -85,7 +85,21 @@ namespace BelriNor.SiP.Internals
             {
                 Array.Copy(_jobSegment.Buffer, _jobSegment.Offset, segment.Buffer, segment.Offset + segment.Len, _jobSegment.Len);
                 segment.Len += _jobSegment.Len;
-                GetNextJobSegment();
+                try
+                {
+                    GetNextJobSegment();
+                }
+                catch (Exception ex)
+                {
+                    // A request the job can't encode fails that job alone: its header, the segment
+                    // just copied, is taken back and the job ends with the error.
+                    segment.Len -= _headerBuffer.Length;
+                    Log.Warn(() => "Request not encoded: " + ex.Message);
+                    IJob job = _job;
+                    _job = null;
+                    ((Client.Jobs.IClientJob)job).SignalError(CommonErrorCode.PDU_SIZE_MISMATCH, 0);
+                    GetNextJobSegment();
+                }
 
                 if (_jobSegment.IsEmpty)
                 {
