@@ -99,7 +99,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
 
     /// <summary>
     /// Order matters: the frame width and trend sample time must be written before the start bit is
-    /// set, and trend polling blocks after the start.
+    /// set, and trend polling starts after the start bit.
     /// </summary>
     public void Start()
     {

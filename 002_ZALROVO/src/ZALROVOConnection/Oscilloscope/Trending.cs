@@ -161,8 +161,8 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
     }
 
     /// <summary>
-    /// Blocks the calling thread and polls until the scope leaves trending mode or is stopped; it
-    /// returns at once when no fetching rate is set.
+    /// Polls on its own thread until the scope leaves trending mode or is stopped, or the link is
+    /// gone; no polling when no fetching rate is set.
     /// </summary>
     public void StartTrending(uint[] attributes, int maxChannels, uint bytesPerSignal, ITrendReaquiredFeatures trendRequiredFeatures)
     {
@@ -170,11 +170,21 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       _attributes = attributes;
       if (_fetchingRate > 0 && _fetchingRate != int.MaxValue)
       {
-        while (_trendRequiredFeatures.IsStarted && _trendRequiredFeatures.Mode == OscilloscopeMode.Trending)
+        new Thread(() =>
         {
-          TimerCallback();
-          Thread.Sleep(_fetchingRate);
-        }
+          try
+          {
+            while (_trendRequiredFeatures.IsStarted && _trendRequiredFeatures.Mode == OscilloscopeMode.Trending)
+            {
+              TimerCallback();
+              Thread.Sleep(_fetchingRate);
+            }
+          }
+          catch (Exception)
+          {
+            // A failed read (link lost or disconnected) ends the polling; there is no caller to tell.
+          }
+        }) { IsBackground = true }.Start();
       }
     }
 
