@@ -696,6 +696,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
 
         public static void WriteData(IConnectionContainer connectionContainer, Object data, String idn, Boolean forEFC, IAxisDetails axisDetails)
         {
+            idn = CheckParameterAndConvertToS3Id(connectionContainer, idn, forEFC, axisDetails);
             UInt32 attribute;
             using (ReadDescriptionJob job = new ReadDescriptionJob())
             {
