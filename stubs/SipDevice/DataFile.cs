@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.Text;
 using BelriNor.SiP;
 using BelriNor.SiP.Client.Jobs;
 using BelriNor.SiP.Internals.Pdu;
@@ -22,6 +23,7 @@ namespace SipDevice
         {
             parameters = new Dictionary<uint, Parameter>();
             identity = new Identity();
+            identity.DataDirectory = Path.GetDirectoryName(Path.GetFullPath(path));
             rules = new List<Rule>();
             string[] lines = File.ReadAllLines(path);
             // Rules are read in a second pass, so they may name parameters from anywhere in the file.
@@ -193,6 +195,15 @@ namespace SipDevice
                 case "slave":
                     identity.Slaves.Add(new SiPSlaveNode(IPAddress.Parse(words[0]), PhysicalAddress.Parse(words[1].ToUpperInvariant())));
                     break;
+                case "firmware":
+                    // The TFTP entry "Firmware": four bytes the library skips, then the firmware name.
+                    byte[] firmware = Encoding.ASCII.GetBytes(value);
+                    identity.Files["Firmware"] = new byte[4 + firmware.Length];
+                    firmware.CopyTo(identity.Files["Firmware"], 4);
+                    break;
+                case "tftp":
+                    identity.Files[words[0]] = File.ReadAllBytes(Path.Combine(identity.DataDirectory, words[1]));
+                    break;
                 default:
                     throw new FormatException("unknown keyword " + key);
             }
@@ -214,5 +225,11 @@ namespace SipDevice
         internal readonly List<NameplateEntry> Nameplate = new List<NameplateEntry>();
         internal readonly List<SiPNodeInterface> Interfaces = new List<SiPNodeInterface>();
         internal readonly List<SiPSlaveNode> Slaves = new List<SiPSlaveNode>();
+
+        /// <summary>The folder of the data file, where the files of tftp lines are read from.</summary>
+        internal string DataDirectory;
+
+        /// <summary>The files the TFTP responder serves, by name (firmware and tftp lines, written files).</summary>
+        internal readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
     }
 }

@@ -17,6 +17,7 @@ namespace SipDevice
     {
         private readonly TcpListener _listener;
         private readonly List<TcpClient> _clients = new List<TcpClient>();
+        private readonly TftpResponder _tftp;
         private bool _stopped;
 
         public Device(IPAddress address, int port, string dataFile)
@@ -24,6 +25,9 @@ namespace SipDevice
             Address = address;
             DataFile.Load(dataFile, address, out Parameters, out Identity, out Rules);
             _listener = new TcpListener(address, port);
+            // A data file that names TFTP files (the drive library's firmware) gets the TFTP
+            // responder on UDP port 69 of the same address, which needs root.
+            if (Identity.Files.Count > 0) _tftp = new TftpResponder(address, Identity.Files);
         }
 
         /// <summary>The parameters.txt copied beside the program (or the tests that start it).</summary>
@@ -66,6 +70,7 @@ namespace SipDevice
         public void Start()
         {
             _listener.Start();
+            if (_tftp != null) _tftp.Start();
             new Thread(Accept) { IsBackground = true, Name = "SipDevice accept" }.Start();
         }
 
@@ -79,6 +84,7 @@ namespace SipDevice
                 _clients.Clear();
             }
             _listener.Stop();
+            if (_tftp != null) _tftp.Dispose();
         }
 
         public void Dispose()

@@ -37,32 +37,10 @@ namespace ZALROVO.Utils
                     XmlReader xmlReader = XmlReader.Create(strm, xmlReaderSettings);
                     xmlReader.MoveToContent();
 
-                    // Counts elements opened since a node was last examined. Nodes are examined
-                    // only when the count falls back to zero, so nested content is skipped.
-                    int depth = 0;
-                    while (xmlReader.Read())
+                    // Visits each Entry element in document order, whatever whitespace stands
+                    // between them; the texts inside an entry hold no Entry.
+                    while (xmlReader.ReadToFollowing("Entry"))
                     {
-                        if (depth > 0)
-                        {
-                            if (xmlReader.NodeType == XmlNodeType.Element)
-                            {
-                                ++depth;
-                            }
-
-                            if (xmlReader.NodeType == XmlNodeType.EndElement)
-                            {
-                                --depth;
-                            }
-
-                            if (depth > 0)
-                            {
-                                continue;
-                            }
-                        }
-
-                        // Every examined node restarts the count at one.
-                        depth = 1;
-
                         string name = xmlReader.Name;
                         if (name == "Entry")
                         {
@@ -77,7 +55,9 @@ namespace ZALROVO.Utils
                                 switch (lang)
                                 {
                                     case Language.LANGUAGE_GERMAN:
-                                        xmlReader.ReadToNextSibling("DE");
+                                        // Reading the number leaves the reader on the entry's first
+                                        // text, which is DE in the table.
+                                        if (xmlReader.Name != "DE") xmlReader.ReadToNextSibling("DE");
                                         strDescription = xmlReader.ReadString();
                                         break;
                                     case Language.LANGUAGE_ENGLISH:

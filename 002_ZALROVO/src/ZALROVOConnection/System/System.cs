@@ -869,21 +869,10 @@ namespace ZALROVO.ZALROVOConnection.System
                     XmlReaderSettings readerSettings = new XmlReaderSettings();
                     XmlReader reader = XmlReader.Create(resourceStream, readerSettings);
                     reader.MoveToContent();
-                    int recursionLevel = 0;
-                    while (reader.Read())
+                    // Visits each Entry element in document order, whatever whitespace stands
+                    // between them; the texts inside an entry hold no Entry.
+                    while (reader.ReadToFollowing("Entry"))
                     {
-                        // When recursionLevel is above zero, the reader is still inside the last
-                        // node handled, so elements below it are skipped. recursionLevel is reset
-                        // to 1 whenever a node is handled.
-                        if (recursionLevel > 0)
-                        {
-                            if (reader.NodeType == XmlNodeType.Element) recursionLevel++;
-                            if (reader.NodeType == XmlNodeType.EndElement) recursionLevel--;
-                            if (recursionLevel > 0) continue;
-
-                        }
-                        recursionLevel = 1;
-
                         switch (reader.Name)
                         {
                             case "Entry":
@@ -897,7 +886,9 @@ namespace ZALROVO.ZALROVOConnection.System
                                 switch (language)
                                 {
                                     case Language.LANGUAGE_GERMAN:
-                                        reader.ReadToNextSibling("DE");
+                                        // Reading the number leaves the reader on the entry's first
+                                        // text, which is DE in the table.
+                                        if (reader.Name != "DE") reader.ReadToNextSibling("DE");
                                         text = reader.ReadString();
                                         break;
                                     case Language.LANGUAGE_ENGLISH:
