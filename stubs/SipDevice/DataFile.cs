@@ -193,6 +193,12 @@ namespace SipDevice
                 case "slave":
                     identity.Slaves.Add(new SiPSlaveNode(IPAddress.Parse(words[0]), PhysicalAddress.Parse(words[1].ToUpperInvariant())));
                     break;
+                case "application":
+                    identity.Symbols.Applications.Add(value);
+                    break;
+                case "symbol":
+                    identity.Symbols.Add(value);
+                    break;
                 default:
                     throw new FormatException("unknown keyword " + key);
             }
@@ -214,5 +220,8 @@ namespace SipDevice
         internal readonly List<NameplateEntry> Nameplate = new List<NameplateEntry>();
         internal readonly List<SiPNodeInterface> Interfaces = new List<SiPNodeInterface>();
         internal readonly List<SiPSlaveNode> Slaves = new List<SiPSlaveNode>();
+
+        /// <summary>The logic program: its application names and symbols, for the logic messages.</summary>
+        internal readonly SymbolTable Symbols = new SymbolTable();
     }
 }

@@ -18,7 +18,7 @@ namespace SipDevice
     /// the request's transaction id. After Connect a client that sends nothing for its lease
     /// timeout loses the connection.
     /// </summary>
-    internal sealed class Session
+    internal sealed partial class Session
     {
         private const uint IdnNotSupported = 0x1001;
 
@@ -37,7 +37,7 @@ namespace SipDevice
         private readonly Dictionary<MessageType, Func<byte[]>> _services;
 
         /// <summary>A request the drive refuses with SERVICE_SPECIFIC and a SERCOS error.</summary>
-        private sealed class Refused : Exception
+        internal sealed class Refused : Exception
         {
             internal readonly uint SercosError;
 
@@ -81,6 +81,7 @@ namespace SipDevice
                 { MessageType.Reset, Reset },
                 { MessageType.Browse, Browse },
             };
+            AddLogicServices();
         }
 
         /// <summary>Serves requests until the client closes, the lease runs out or the device stops.</summary>

@@ -21,5 +21,11 @@ namespace ZALROVO.Structures
             this.minute = minute;
             this.second = second;
         }
+
+        /// <summary>The logic text of the value, e.g. DT#2024-01-02-03:04:05, as a symbol is read and written as text.</summary>
+        public override string ToString()
+        {
+            return new BelriNor.SiP.MldDateAndTime(year, month, day, hour, minute, second).ToString();
+        }
     }
 }

@@ -23,5 +23,11 @@ namespace ZALROVO.Structures
             this.microSeconds = microSeconds;
             this.nanoSeconds = nanoSeconds;
         }
+
+        /// <summary>The logic text of the value, e.g. LTIME#1d1h1m1s1ms2us3ns, as a symbol is read and written as text.</summary>
+        public override string ToString()
+        {
+            return new BelriNor.SiP.MldLTime(days, hours, minutes, seconds, milliSeconds, microSeconds, nanoSeconds).ToString();
+        }
     }
 }
