@@ -204,6 +204,12 @@ namespace SipDevice
                 case "tftp":
                     identity.Files[words[0]] = File.ReadAllBytes(Path.Combine(identity.DataDirectory, words[1]));
                     break;
+                case "application":
+                    identity.Symbols.Applications.Add(value);
+                    break;
+                case "symbol":
+                    identity.Symbols.Add(value);
+                    break;
                 default:
                     throw new FormatException("unknown keyword " + key);
             }
@@ -231,5 +237,8 @@ namespace SipDevice
 
         /// <summary>The files the TFTP responder serves, by name (firmware and tftp lines, written files).</summary>
         internal readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+
+        /// <summary>The logic program: its application names and symbols, for the logic messages.</summary>
+        internal readonly SymbolTable Symbols = new SymbolTable();
     }
 }
