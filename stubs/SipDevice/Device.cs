@@ -63,6 +63,19 @@ namespace SipDevice
             }
         }
 
+        /// <summary>
+        /// Gives a parameter a data status (hex), as a rule's "status IDN = HEX" does: it stands for
+        /// what the drive reports of a running command, e.g. a homing S-0-0148 done (3) or aborted (5).
+        /// </summary>
+        public void SetStatus(string idn, string hex)
+        {
+            lock (Parameters)
+            {
+                Parameters[Idn.EncodeDWord(idn)].DataStatus = ushort.Parse(hex.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? hex.Substring(2) : hex,
+                    System.Globalization.NumberStyles.HexNumber);
+            }
+        }
+
         public void Start()
         {
             _listener.Start();

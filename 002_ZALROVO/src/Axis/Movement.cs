@@ -743,6 +743,7 @@ namespace ZALROVO.Axis
 
             ((ITorqueControl) _drive).Ramp = torqueRamp;
             ((ITorqueControl) _drive).Value = torque;
+            _lastMovementCommand = MovementCommand.TorqueControl;
         }
 
         /// <summary>
@@ -971,7 +972,7 @@ namespace ZALROVO.Axis
                     IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                         "S-0-0148", 0);
                 }
-                catch (ZALROVOException ex)
+                catch (Exception ex)
                 {
                     _excptionOnHoming = ex;
                 }

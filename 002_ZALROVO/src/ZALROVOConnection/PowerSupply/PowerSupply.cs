@@ -74,6 +74,11 @@ private Thread _tTransition;
 /// </summary>
 private bool _bIsAlive;
 
+/// <summary>
+/// The error that ended the loop thread, thrown by Wait.
+/// </summary>
+private Exception _transitionError;
+
 internal PowerSupply(IConnectionContainer connectionContainer, IAxisDetails axisDetails)
 {
 _connectionContainer = connectionContainer;
@@ -211,6 +216,7 @@ targetMode = mode;
 ErrorMode activeErrorMode = errorMode;
 _bTransitionDone = false;
 _bDischargeDone = false;
+_transitionError = null;
 _bIsAlive = true;
 while (_bIsAlive)
 {
@@ -304,8 +310,9 @@ Thread.Sleep(200);
 }
 catch (Exception ex)
 {
-// The exception ends the thread, and _bIsAlive stays true until Wait clears it.
-throw ((ICheckException)_connectionContainer).CheckAndConvertException(ex, LoggingSource.PowerSupply);
+// The exception ends the thread and is kept for Wait; _bIsAlive stays true until Wait clears it.
+_transitionError = ((ICheckException)_connectionContainer).CheckAndConvertException(ex, LoggingSource.PowerSupply);
+return;
 }
 }
 }
@@ -889,7 +896,8 @@ return result;
 
 /// <summary>
 /// Blocks until the error bit, transition done, or currentTimeOut milliseconds; the first two
-/// return normally, and in all three cases the loop thread is told to stop.
+/// return normally, and in all three cases the loop thread is told to stop. An error that ended the
+/// loop thread is thrown here.
 /// </summary>
 public void Wait()
 {
@@ -904,6 +912,11 @@ while (true)
 {
 // Reread each pass, so a later SetTargetMode changes the limit of an ongoing wait.
 int timeout = currentTimeOut;
+if (_transitionError != null)
+{
+_bIsAlive = false;
+throw _transitionError;
+}
 _isError = BitArrayParameter.GetBitStatus("S-0-1720.0.2", 13, this._connectionContainer, this._axisDetails);
 
 if (_isError)
