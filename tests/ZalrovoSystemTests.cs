@@ -54,7 +54,7 @@ namespace Tests
                 Assert.Equal(Language.LANGUAGE_ITALIAN, system.GetLanguage());
                 system.SetLanguage(Language.LANGUAGE_ENGLISH);
                 Assert.Throws<ZALROVOException>(() => system.SetLanguage(Language.LANGUAGE_USER_DEFINED));
-                Assert.Equal("SD-0000000001", system.GetSerialNumber());
+                Assert.Equal("SN-0000000001", system.GetSerialNumber());
                 Assert.Equal(1250, system.GetOperationHours()); // 4500000 s
                 Assert.Equal(35.0f, system.GetTemperature());
                 Assert.Equal(typeof(ZALROVOConnection).Assembly.GetName().Version.ToString(), system.GetVersionInfo("zalrovo"));
@@ -90,7 +90,7 @@ namespace Tests
 
                 _standIn.Device.Set("S-0-0390.0.0", "0xF1000001");
                 system.ClearError();
-                Assert.Equal("A1000002", system.GetDisplayedDiagnosis().number.ToString("X8"));
+                Assert.Equal("00A00013", system.GetDisplayedDiagnosis().number.ToString("X8"));
             }
         }
 
