@@ -62,10 +62,7 @@ namespace Tests
         {
         }
     }
-}
 
-namespace Tests
-{
     /// <summary>The stand-in with the data file of an EFC frequency converter.</summary>
     public sealed class EfcStandIn : StandIn
     {

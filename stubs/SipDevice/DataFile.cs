@@ -150,7 +150,7 @@ namespace SipDevice
             return data;
         }
 
-        private static uint ParseHex(string text)
+        internal static uint ParseHex(string text)
         {
             if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) text = text.Substring(2);
             return uint.Parse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture);

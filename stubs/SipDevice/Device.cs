@@ -75,8 +75,7 @@ namespace SipDevice
         {
             lock (Parameters)
             {
-                Parameters[Idn.EncodeDWord(idn)].DataStatus = ushort.Parse(hex.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? hex.Substring(2) : hex,
-                    System.Globalization.NumberStyles.HexNumber);
+                Parameters[Idn.EncodeDWord(idn)].DataStatus = (ushort)DataFile.ParseHex(hex);
             }
         }
 
