@@ -163,6 +163,34 @@ namespace Tests
         }
 
         [Fact]
+        public void AStopAndStartWithinOnePeriodLeavesOnePoller()
+        {
+            using (IEALConnection connection = _standIn.ConnectDrive())
+            {
+                IOscilloscope scope = connection.Oscilloscope;
+                int fetched = 0;
+                scope.Trending.TrendDataLister += (sender, data) => Interlocked.Increment(ref fetched);
+                scope.Mode = OscilloscopeMode.Trending;
+                scope.Trending.FetchingRate = 500;
+                try
+                {
+                    scope.Start();
+                    Thread.Sleep(100);
+                    scope.Stop();
+                    Interlocked.Exchange(ref fetched, 0);
+                    scope.Start();
+                    Thread.Sleep(1250);
+                    scope.Stop();
+                    Assert.Equal(3, fetched);
+                }
+                finally
+                {
+                    scope.Mode = OscilloscopeMode.SingleShot;
+                }
+            }
+        }
+
+        [Fact]
         public void ChannelAbovePreTriggerOutsideAndFetchingRateBelowOneAreRefused()
         {
             using (IEALConnection connection = _standIn.ConnectDrive())

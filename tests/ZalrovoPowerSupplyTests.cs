@@ -85,6 +85,22 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AFailedTransitionsErrorIsNotThrownByTheNextTransitionsWait()
+        {
+            _standIn.Device.Set("S-0-1720.0.2", "0b0100.0000.1111.0000");
+            using (IEALConnection connection = _standIn.ConnectDrive())
+            {
+                IPowerSupply powerSupply = connection.PowerSupply;
+                powerSupply.SetTargetMode(TargetMode.OPERATION_MODE, ErrorMode.ERROR_TRANSITION_NO_DISCHARGE, 5000);
+                var unknown = Assert.Throws<ZALROVOException>(() => powerSupply.Wait());
+                Assert.Equal(ExceptionManager.ZALROVO_POWERSUPPLY_ERROR02, unknown.ExceptionValue);
+                _standIn.Device.Set("S-0-1720.0.2", Zero);
+                Reach(powerSupply, TargetMode.DC_POWER_OFF_NO_DISCHARGE);
+                Assert.Equal(ActualMode.DC_POWER_OFF, powerSupply.GetActualMode());
+            }
+        }
+
         /// <summary>
         /// Status bits 15-14 (DC bus), 13 (error), 7-4 (ready bits) and the control word's discharge
         /// bit 10 give the actual mode.

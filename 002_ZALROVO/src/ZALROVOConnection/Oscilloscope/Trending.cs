@@ -33,6 +33,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
     /// </summary>
     private int                      _fetchingRate = int.MaxValue;
     private ITrendReaquiredFeatures  _trendRequiredFeatures;
+    private Thread                   _poller;
 
     internal Trending(IConnectionContainer connectionContainer, IAxisDetails axisDetails)
     {
@@ -161,8 +162,8 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
     }
 
     /// <summary>
-    /// Polls on its own thread until the scope leaves trending mode or is stopped, or the link is
-    /// gone; no polling when no fetching rate is set.
+    /// Polls on its own thread until StopTimer, until the scope leaves trending mode or is stopped,
+    /// or until the link is gone; no polling when no fetching rate is set.
     /// </summary>
     public void StartTrending(uint[] attributes, int maxChannels, uint bytesPerSignal, ITrendReaquiredFeatures trendRequiredFeatures)
     {
@@ -170,11 +171,11 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       _attributes = attributes;
       if (_fetchingRate > 0 && _fetchingRate != int.MaxValue)
       {
-        new Thread(() =>
+        _poller = new Thread(() =>
         {
           try
           {
-            while (_trendRequiredFeatures.IsStarted && _trendRequiredFeatures.Mode == OscilloscopeMode.Trending)
+            while (_poller == Thread.CurrentThread && _trendRequiredFeatures.IsStarted && _trendRequiredFeatures.Mode == OscilloscopeMode.Trending)
             {
               TimerCallback();
               Thread.Sleep(_fetchingRate);
@@ -184,12 +185,14 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
           {
             // A failed read (link lost or disconnected) ends the polling; there is no caller to tell.
           }
-        }) { IsBackground = true }.Start();
+        }) { IsBackground = true };
+        _poller.Start();
       }
     }
 
     void ITrendingInternalSupport.StopTimer()
     {
+      _poller = null;
     }
 
     private void TimerCallback()

@@ -193,6 +193,7 @@ else
 {
 // The lambda reads the fields when the thread starts, not the values at this call.
 ThreadStart ts = () => this.SetTargetModeInSync(currentTargetMode, currentErrorMode);
+_transitionError = null;
 _tTransition = new Thread(ts);
 _tTransition.Start();
 }
@@ -216,7 +217,6 @@ targetMode = mode;
 ErrorMode activeErrorMode = errorMode;
 _bTransitionDone = false;
 _bDischargeDone = false;
-_transitionError = null;
 _bIsAlive = true;
 while (_bIsAlive)
 {
