@@ -635,7 +635,7 @@ namespace Commissioning_Tool.Forms
                     P1380Bit20.Text = "1";
                     Toggle_Switch();
                 }
-                else if (!String.IsNullOrEmpty(Cooling))
+                else if (!String.IsNullOrEmpty(oilFilter))
                 {
                     F_Oilfilter = false;
                     P1380Bit20.Text = "0";
@@ -647,7 +647,7 @@ namespace Commissioning_Tool.Forms
                     P1380Bit21.Text = "1";
                     Toggle_Switch();
                 }
-                else if (!String.IsNullOrEmpty(Cooling))
+                else if (!String.IsNullOrEmpty(returnFilter))
                 {
                     F_Returnfilter = false;
                     P1380Bit21.Text = "0";
