@@ -120,7 +120,7 @@ namespace Commissioning_Tool.Forms
                 P1380Bit21.Text = "1";
                 Toggle_Switch();
             }
-            else if (!String.IsNullOrEmpty(Cooling))
+            else if (!String.IsNullOrEmpty(returnFilter))
             {
                 F_Oilfilter = false;
                 F_Returnfilter = false;
