@@ -673,12 +673,19 @@ namespace Commissioning_Tool.Forms
         /// </summary>
         public void Disconnect()
         {
-            // An exception at any step ends the method silently, and the steps after it do not
-            // run.
+            // An exception from closing the link is ignored so the timers and status are still
+            // reset. An exception at a later step ends the method silently.
             try
             {
-                _zalrovoConnection.Disconnect();
-                _zalrovoConnection.Dispose();
+                try
+                {
+                    _zalrovoConnection.Disconnect();
+                    _zalrovoConnection.Dispose();
+                }
+                catch
+                {
+                    // link already closed
+                }
 
                 // _timer is null until the first successful connect and is reset to null here.
                 // This guard covers a Disconnect before any connection.
@@ -1119,9 +1126,10 @@ namespace Commissioning_Tool.Forms
 
                             catch (Exception)
                             {
-                                // A failed conversion, read or write moves on to the next
-                                // property. Only one property can carry that name, so the loop
-                                // then ends without writing.
+                                // A failed conversion, read or write marks the box red and moves
+                                // on to the next property. Only one property can carry that name,
+                                // so the loop then ends without writing.
+                                textBox.BackColor = Color.Red;
                                 continue;
                             }
                         }

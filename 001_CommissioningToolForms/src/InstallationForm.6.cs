@@ -51,9 +51,10 @@ namespace Commissioning_Tool.Forms
                         }
                         catch (Exception)
                         {
-                            // Any failure moves on to the next property. Property names are
-                            // unique, so no later match follows and the box is silently not
-                            // written.
+                            // Any failure marks the box red and moves on to the next property.
+                            // Property names are unique, so no later match follows and the box
+                            // is not written.
+                            textBox.BackColor = Color.Red;
                             continue;
                         }
                         // break the cycle
