@@ -109,6 +109,8 @@ namespace Tests
                 Assert.Equal("Yes", form.Get<string>("Cooling"));
                 Assert.Equal("No", form.Get<string>("returnFilter"));
                 Assert.False(form.Get<bool>("Degassing") || form.Get<bool>("Dewater"));
+                form.Type("tBox_type5", "AC");
+                Assert.True(form.Get<bool>("Degassing") && form.Get<bool>("Dewater"));
             }
         }
 

@@ -702,8 +702,10 @@ namespace Commissioning_Tool.Forms
         {
             TextBox tBox = sender as TextBox;
 
+            int caret = tBox.SelectionStart;
             upperText = tBox.Text.ToUpper();
             tBox.Text = upperText;
+            tBox.SelectionStart = caret;
         }
         private void tBox_type2_TextChanged(object sender, EventArgs e)
         {
@@ -1113,6 +1115,7 @@ PE       25 mm²";
                     oilFilter = "Yes";
                     returnFilter = "Yes";
                     Dewater = true;
+                    Degassing = true;
                 }
                 else if (type5[1].ToString() == "c")
                 {
@@ -1120,6 +1123,7 @@ PE       25 mm²";
                     oilFilter = "Yes";
                     returnFilter = "Yes";
                     Dewater = true;
+                    Degassing = true;
                 }
                 else if (type5[1].ToString() == "D")
                 {
