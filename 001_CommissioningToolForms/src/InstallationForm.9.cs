@@ -57,7 +57,10 @@ namespace Commissioning_Tool.Forms
             Properties.Resources.Pdf_Footer.Save(frame5);
 
             //Document settings
-            PdfDocument pdfDoc = new PdfDocument(new iText.Kernel.Pdf.PdfWriter(dest));
+            PdfDocument pdfDoc = null;
+            try
+            {
+            pdfDoc = new PdfDocument(new iText.Kernel.Pdf.PdfWriter(dest));
             // iText's default page is A4 (595 x 842 pt), with the origin at the bottom-left. Every
             // fixed position in this method is measured from there.
             iText.Layout.Document document = new iText.Layout.Document(pdfDoc);
@@ -649,13 +652,33 @@ namespace Commissioning_Tool.Forms
 
             //Close PDF Writer
             document.Close();
+            }
+            catch
+            {
+                btn_PDF.Enabled = true;
+                btn_PDF.BackColor = Color.FromArgb(223, 0, 36);
+                throw;
+            }
+            finally
+            {
+                if (pdfDoc != null && !pdfDoc.IsClosed())
+                {
+                    try
+                    {
+                        pdfDoc.Close();
+                    }
+                    catch
+                    {
+                    }
+                }
 
-            //Delete temporary saved PNG
-            File.Delete(frame1);
-            File.Delete(frame2);
-            File.Delete(frame3);
-            File.Delete(frame4);
-            File.Delete(frame5);
+                //Delete temporary saved PNG
+                File.Delete(frame1);
+                File.Delete(frame2);
+                File.Delete(frame3);
+                File.Delete(frame4);
+                File.Delete(frame5);
+            }
 
             //Msg Box output
             System.Windows.Forms.MessageBox.Show("PDF created and saved to your Desktop", "PDF created",

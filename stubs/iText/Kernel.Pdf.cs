@@ -25,6 +25,7 @@ namespace iText.Kernel.Pdf
         private readonly PdfWriter writer;
         private readonly PdfSharp.Pdf.PdfDocument pdf = new PdfSharp.Pdf.PdfDocument();
         private readonly List<XGraphics> pages = new List<XGraphics>();
+        private bool closed;
 
         public PdfDocument(PdfWriter writer)
         {
@@ -46,8 +47,14 @@ namespace iText.Kernel.Pdf
             return pages[number - 1];
         }
 
-        internal void Close()
+        public bool IsClosed()
         {
+            return closed;
+        }
+
+        public void Close()
+        {
+            closed = true;
             foreach (XGraphics page in pages)
                 page.Dispose();
             pdf.Save(writer.path);
