@@ -128,6 +128,13 @@ namespace Tests
                 drive.CmdAcc = 250.5;
                 drive.CmdDecc = 125.125;
                 Assert.Equal(new[] { 1500.25, 250.5, 125.125 }, new[] { drive.CmdVelocity, drive.CmdAcc, drive.CmdDecc });
+                // The interpolator's halt is bit 3 of the positioning status, not bit 0 (done).
+                _standIn.Device.Set("S-0-0437.0.0", "0b0000.0000.0000.0001");
+                Assert.Throws<ZALROVOException>(() => drive.WaitUntilInterpolatorHalted(300));
+                _standIn.Device.Set("S-0-0437.0.0", "0b0000.0000.0000.1000");
+                drive.WaitUntilInterpolatorHalted(300);
+                Assert.True(drive.InterpolatorHalted);
+                _standIn.Device.Set("S-0-0437.0.0", Zero);
             }
         }
 

@@ -709,9 +709,9 @@ namespace ZALROVO.Axis
     {
       try
       {
-        // Waits for bit 0 of S-0-0437 with the given timeout, the same bit End() waits on without
-        // one.
-        ZALROVO.Axis.Features.QueueImplementation.Tasks.TaskForWaitUntilBitSet taskWaitForBitSet = new ZALROVO.Axis.Features.QueueImplementation.Tasks.TaskForWaitUntilBitSet("S-0-0437", "0bXXXX.XXXX.XXXX.XXX1", _connectionContainer, _axisDetails, timeoutValue);
+        // Waits for bit 3 of S-0-0437 with the given timeout, the same bit InterpolatorHalted
+        // reads.
+        ZALROVO.Axis.Features.QueueImplementation.Tasks.TaskForWaitUntilBitSet taskWaitForBitSet = new ZALROVO.Axis.Features.QueueImplementation.Tasks.TaskForWaitUntilBitSet("S-0-0437", "0bXXXX.XXXX.XXXX.1XXX", _connectionContainer, _axisDetails, timeoutValue);
         taskWaitForBitSet.Execute();
       }
       catch (Exception ex)
@@ -2069,7 +2069,7 @@ namespace ZALROVO.Axis
         try
         {
           int unlimTorque =
-          IntegerParameter.ReadUshortValue("S-0-0080.0.0", _connectionContainer, _axisDetails);
+          (short)IntegerParameter.ReadUshortValue("S-0-0080.0.0", _connectionContainer, _axisDetails);
           // S-0-0080 holds tenths. For example, a raw 125 reads as 12.5.
           double unlimitedTorque = unlimTorque / 10d;
           return unlimitedTorque;
