@@ -172,10 +172,10 @@ namespace ZALROVO.Axis
 
         StartPosition GetStartPosition()
         {
-            // A set bit 4 maps to LastTargetPosition, and a clear bit 4 maps to
-            // CurrentActualPosition.
+            // A set bit 4 maps to CurrentActualPosition, and a clear bit 4 maps to
+            // LastTargetPosition.
             return BitArrayParameter.GetBitStatus("S-0-0346", 4, _connectionContainer, _axisDetails) ? 
-                StartPosition.LastTargetPosition : StartPosition.CurrentActualPosition;
+                StartPosition.CurrentActualPosition : StartPosition.LastTargetPosition;
         }
 
         TransitionMode GetTransitioMode()
