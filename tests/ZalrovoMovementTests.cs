@@ -158,6 +158,11 @@ namespace Tests
                 ReportLater("S-0-0148.0.0", status);
                 Assert.Equal(code, Assert.Throws<ZALROVOException>(() => movement.Wait(3000)).ExceptionValue);
                 Assert.Equal("0", connection.Parameter.ReadDataAsString("S-0-0148.0.0"));
+                // Ended before the caller waits: Wait still reports it.
+                movement.Home();
+                _standIn.Device.SetStatus("S-0-0148.0.0", status);
+                Thread.Sleep(500);
+                Assert.Equal(code, Assert.Throws<ZALROVOException>(() => movement.Wait(3000)).ExceptionValue);
                 movement.Power(false);
             }
         }
@@ -171,6 +176,10 @@ namespace Tests
                 movement.Home();
                 Assert.Equal(ExceptionManager.ZALROVO_MOTION_HOME_WAIT_ERROR, Assert.Throws<ZALROVOException>(() => movement.Wait(300)).ExceptionValue);
                 Assert.Equal("0", connection.Parameter.ReadDataAsString("S-0-0148.0.0"));
+                // The timed-out homing no longer holds the axis, so the next one runs to done.
+                Assert.True(Task.Run(() => movement.Home()).Wait(3000));
+                ReportLater("S-0-0148.0.0", "3");
+                movement.Wait(3000);
                 movement.Power(false);
             }
         }

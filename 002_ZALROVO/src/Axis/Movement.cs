@@ -40,6 +40,7 @@ namespace ZALROVO.Axis
         /// </summary>
         private bool _isAlive = false;
         private bool _isError = false;
+        private volatile bool _stopHoming = false;
         /// <summary>
         /// Decides which completion check Wait runs. It is only changed after a command has been
         /// sent to the drive, so a command that throws leaves the previous value in place.
@@ -213,6 +214,7 @@ namespace ZALROVO.Axis
                             // Cleared before the new thread starts so that Wait cannot rethrow a
                             // failure from an earlier homing run.
                             _excptionOnHoming = null;
+                            _stopHoming = false;
                             _isAlive = true;
                             //used to stop and set the state of the drive
                             _threadForHoming = new Thread(CheckStatusResetHomingCommand) {IsBackground = true};
@@ -794,10 +796,9 @@ namespace ZALROVO.Axis
             }
             else if (_lastMovementCommand == MovementCommand.Home)
             {
-                // If the monitor thread has already finished, Wait returns at once and does not
-                // rethrow _excptionOnHoming. That failure is only surfaced when the thread is
-                // still alive at the moment Wait is called.
-                if ((_threadForHoming != null) && (_isAlive == true))
+                // If the monitor thread has already finished, Join returns at once and a stored
+                // _excptionOnHoming is still rethrown below.
+                if (_threadForHoming != null)
                 {
                     // Join waits for the monitor thread for up to the timeout in ms. On false, the
                     // homing command is cleared before throwing, so the drive does not keep
@@ -805,6 +806,7 @@ namespace ZALROVO.Axis
                     var status = _threadForHoming.Join(timeout);
                     if (status == false)
                     {
+                        _stopHoming = true;
                         IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                             "S-0-0148", 0);
 
@@ -919,6 +921,10 @@ namespace ZALROVO.Axis
                     _isAlive = true;
                     while (true)
                     {
+                        if (_stopHoming)
+                        {
+                            break;
+                        }
                         // A drive error (bit 13 of P-0-0115) ends monitoring the same way as
                         // success. The command is cleared and no exception is stored.
                         _isError = BitArrayParameter.GetBitStatus("P-0-0115.0.0", 13,
@@ -967,8 +973,8 @@ namespace ZALROVO.Axis
                         }
                         Thread.Sleep(50);
                     }
-                    // Clears the homing command after success or a drive error, so that the next
-                    // Home starts from 0.
+                    // Clears the homing command after success, a drive error or a timed-out Wait,
+                    // so that the next Home starts from 0.
                     IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                         "S-0-0148", 0);
                 }
