@@ -88,7 +88,7 @@ namespace ZALROVO.Exceptions
             // The value is read back with GetString and parsed, so it must have been stored with a
             // matching string form.
             exceptionValueInternal = Int32.Parse(info.GetString("ExceptionValue"), CultureInfo.InvariantCulture);
-            zalrovoExceptionMessage = info.GetString("Message");
+            zalrovoExceptionMessage = info.GetString("ZALROVOMessage");
             oldStackTrace = info.GetString("OldStackTrace");
         }
 
@@ -219,7 +219,7 @@ namespace ZALROVO.Exceptions
         {
             if (info == null) throw new ArgumentNullException("info");
             info.AddValue("ExceptionValue", this.exceptionValueInternal);
-            info.AddValue("Message", this.zalrovoExceptionMessage);
+            info.AddValue("ZALROVOMessage", this.zalrovoExceptionMessage);
             info.AddValue("OldStackTrace", this.oldStackTrace);
             base.GetObjectData(info, context);
         }
