@@ -179,7 +179,7 @@ namespace ZALROVO.QueueImplementation
                     {                        
                         // The dequeued task is kept in task and _currentExecutingTask before it
                         // runs, so IsTaskCompleted reflects it while it executes.
-                        task = _tasks.Dequeue();
+                        lock (this) { task = _tasks.Dequeue(); }
                         _currentExecutingTask = task;
                         
                         //first check if not null then only call 
@@ -230,7 +230,7 @@ namespace ZALROVO.QueueImplementation
                     _connectionContainer.RaiseExceptionEvent(args);
                     // Drops every task still queued after a failure, so later jobs never run on
                     // top of a failed one.
-                    _tasks.Clear();
+                    lock (this) { _tasks.Clear(); }
                 }
             }
 
