@@ -513,7 +513,7 @@ namespace ZALROVO.Utils
         }
 
         /// <summary>
-        /// Handles only SByte, Int16, Int32, Byte, UInt16 and UInt32; any other code returns
+        /// Handles only SByte, Int16, Int32, Int64, Byte, UInt16, UInt32, UInt64, Single and Double; any other code returns
         /// newData untouched. Each element is converted through the scalar path, so the first
         /// element that would lose data throws and no partial array is returned.
         /// </summary>
@@ -584,6 +584,46 @@ namespace ZALROVO.Utils
                     object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
                     // The scalar UInt32 path returns a boxed uint, matching this unboxing cast.
                     value[i] = (uint)convertValue;
+                }
+                newData = value;
+            }
+            else if (requiredDataType == TypeCode.Int64)
+            {
+                long[] value = new long[arrayObj.Length];
+                for (int i = 0; i < arrayObj.Length; i++)
+                {
+                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
+                    value[i] = (long)convertValue;
+                }
+                newData = value;
+            }
+            else if (requiredDataType == TypeCode.UInt64)
+            {
+                ulong[] value = new ulong[arrayObj.Length];
+                for (int i = 0; i < arrayObj.Length; i++)
+                {
+                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
+                    value[i] = (ulong)convertValue;
+                }
+                newData = value;
+            }
+            else if (requiredDataType == TypeCode.Single)
+            {
+                float[] value = new float[arrayObj.Length];
+                for (int i = 0; i < arrayObj.Length; i++)
+                {
+                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
+                    value[i] = (float)convertValue;
+                }
+                newData = value;
+            }
+            else if (requiredDataType == TypeCode.Double)
+            {
+                double[] value = new double[arrayObj.Length];
+                for (int i = 0; i < arrayObj.Length; i++)
+                {
+                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
+                    value[i] = (double)convertValue;
                 }
                 newData = value;
             }
