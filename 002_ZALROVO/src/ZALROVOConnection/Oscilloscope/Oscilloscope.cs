@@ -106,6 +106,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       ushort numberOfSignalsPerFrame;
       List<uint> attributes;
       GetCofiguredChannelSignalDetails(out numberOfSignalsPerFrame, out attributes);
+      bool frameWidthWritten = true;
       try
       {
         // Writes the signals-per-frame value, which is at least 4, to P-0-0269.
@@ -114,6 +115,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       catch (NotSupportedZALROVOException)
       {
         // Parameter will not be supported for old firmware, pass if it throws not supported exception
+        frameWidthWritten = false;
       }
 
       var mode = Mode;
@@ -128,8 +130,8 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
       {
         int maxChannels = MAX_CHANNELS;
         // Reads P-0-0269 back so that the value comes from the drive rather than the one that was
-        // requested.
-        ushort bytesPerSignal = (ushort)ParameterHelper.ReadData(_connectionContainer, "P-0-0269", false, _axisDetails); // To know the valid data count in trend data
+        // requested; firmware without the parameter uses the requested value.
+        ushort bytesPerSignal = frameWidthWritten ? (ushort)ParameterHelper.ReadData(_connectionContainer, "P-0-0269", false, _axisDetails) : numberOfSignalsPerFrame; // To know the valid data count in trend data
         ((ITrendingInternalSupport)_trending).StartTrending(attributes.ToArray(), maxChannels, bytesPerSignal, this);
       }
     }
