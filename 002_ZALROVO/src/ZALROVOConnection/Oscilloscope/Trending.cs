@@ -89,7 +89,7 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
             // The first four bytes hold a status word; its second byte, taken modulo 15, gives the
             // channel count, so the count is always 0 to 14.
             status = BitConverter.ToInt32(data, 0);
-            int numberConfiguredChannels = (status >> 8) % 15;
+            int numberConfiguredChannels = ((status >> 8) & 0xFF) % 15;
 
             var trendingDataFrames = new List<ITrendingDataFrame>();
 
@@ -209,7 +209,10 @@ namespace ZALROVO.ZALROVOConnection.Oscilloscope
         }
         catch (NotSupportedZALROVOException) // Explicitly catch the NotSupported exception
         { }
-        _enetered = false;
+        finally
+        {
+          _enetered = false;
+        }
       }
     }
   }
