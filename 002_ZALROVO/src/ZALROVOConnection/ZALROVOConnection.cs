@@ -1500,16 +1500,16 @@ namespace ZALROVO.ZALROVOConnection
         _sw.WriteLine( _counter1234.ToString( "D6", global::System.Globalization.CultureInfo.InvariantCulture ) + ": " + logText );
         _counter1234++;
 
-        // After 100001 entries the writer is closed and a writer is opened on _logFile2. _sw is
-        // then set back to null, so the next write opens _logFile1 again. The counter is never
-        // reset.
+        // After 100001 entries the writer is closed and a writer is opened on _logFile2. Later
+        // entries go to _logFile2, and the counter is reset, so every further 100001 entries
+        // start _logFile2 anew.
         if ( _counter1234 > 100000 )
         {
           _sw.Flush();
           _sw.Close();
           _sw = new StreamWriter( _logFile2 );
           _sw.AutoFlush = true;
-          _sw = null;
+          _counter1234 = 0;
         }
       }
     }
