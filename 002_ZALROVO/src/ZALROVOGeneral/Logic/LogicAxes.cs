@@ -65,7 +65,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                         if (!_axesHolder.ContainsKey(index))
                         {
                             // The handle is stored before the device lookup below. If that lookup
-                            // throws, for instance while no device is set, the caller gets the
+                            // throws, for instance for an index the device lacks, the caller gets the
                             // dummy, but the handle stays in the holder and is wired up on a later
                             // access.
                             axis = new Logic(_connectionContainer);
@@ -76,7 +76,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                             axis = _axesHolder[index];
                         }
                         //update ConnectedDevice
-                        if (axis.ConnectedDeviceLogic != _connectedLogicAxes[index])
+                        if (_connectedLogicAxes != null && axis.ConnectedDeviceLogic != _connectedLogicAxes[index])
                             axis.SetConnectedDevice(_connectedLogicAxes[index]);
                         return axis;
                     }

@@ -63,10 +63,9 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
                         {
                             axis = _axesHolder[index];
                         }
-                        // With no connected device this indexing throws and the dummy is returned.
-                        // The handle added above stays in the holder and is wired up on a later
-                        // access.
-                        if (axis.ConnectedDevicePowerSupply != _connectedDevice[index])
+                        // With no connected device the handle added above is returned unlinked,
+                        // and a later access or SetConnectedDevice wires it up.
+                        if (_connectedDevice != null && axis.ConnectedDevicePowerSupply != _connectedDevice[index])
                             axis.SetConnectedDevice(_connectedDevice[index]);
                         return axis;
                     }

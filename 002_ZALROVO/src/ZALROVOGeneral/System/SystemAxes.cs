@@ -79,10 +79,9 @@ namespace ZALROVO.ZALROVOGeneral.System
                             system = _axesHolder[index];
 
                         // Relinks only when the linked object has changed. With no connected
-                        // device this throws, so the caller gets the placeholder, but the entry
-                        // added above stays cached and is linked by a later SetConnectedDevice
-                        // call.
-                        if (!object.ReferenceEquals(system.ConnectedDeviceSystem, _connectedDevice[index]))
+                        // device the entry added above is returned unlinked, and a later
+                        // SetConnectedDevice call links it.
+                        if (_connectedDevice != null && !object.ReferenceEquals(system.ConnectedDeviceSystem, _connectedDevice[index]))
                             system.SetConnectedDevice(_connectedDevice[index]);
 
                         return system;
