@@ -71,9 +71,8 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             }
             set
             {
-                // In simulation the setter still runs the write task below, so it fails if no
-                // device is connected.
-                if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("string set_Signal"); }
+                // In simulation the setter only logs the call and does not run the write task.
+                if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("string set_Signal"); return; }
 
                 // The write is wrapped in a task so that it runs through the container's
                 // ExecuteTask instead of directly on the calling thread.
