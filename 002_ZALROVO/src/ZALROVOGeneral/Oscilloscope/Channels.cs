@@ -79,14 +79,17 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
         /// </summary>
         internal void SetConnectedDevice(IChannels channels)
         {
-            _connectedChannels = channels;
-
-            // This loop runs without the indexer's lock, so it can race with a concurrent indexer
-            // call that adds an entry.
-            foreach (KeyValuePair<int, Channel> pair in _channelsLst)
+            lock (this)
             {
-                if (pair.Value.ConnectedDeviceChannel != _connectedChannels[pair.Key])
-                    pair.Value.SetConnectedDevice(_connectedChannels[pair.Key]);
+                _connectedChannels = channels;
+
+                // This loop holds the indexer's lock, so it cannot race with a concurrent indexer
+                // call that adds an entry.
+                foreach (KeyValuePair<int, Channel> pair in _channelsLst)
+                {
+                    if (pair.Value.ConnectedDeviceChannel != _connectedChannels[pair.Key])
+                        pair.Value.SetConnectedDevice(_connectedChannels[pair.Key]);
+                }
             }
         }
     }
