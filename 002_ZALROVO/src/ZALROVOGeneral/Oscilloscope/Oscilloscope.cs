@@ -297,6 +297,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("int set_TimeResolution");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -349,6 +350,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("int set_MemorySize");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -440,6 +442,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("OscilloscopeMode set_Mode");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {

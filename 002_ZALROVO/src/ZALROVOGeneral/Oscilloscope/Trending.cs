@@ -76,9 +76,8 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             }
             set
             {
-                // In simulation the setter only logs and then goes on to the checks below, so it
-                // still throws when no device is connected.
-                if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("int FetchingRate"); }
+                // In simulation the setter only logs and returns before the checks below.
+                if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("int FetchingRate"); return; }
                 if (_connectedDeviceTrending == null)
                     throw new NotSupportedZALROVOException(-264892405);
 

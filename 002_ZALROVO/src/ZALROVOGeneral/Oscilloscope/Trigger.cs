@@ -75,6 +75,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("TriggerType set_Type");
+                    return;
                 }
                 // Setters queue the device write as a task through the container, while getters
                 // read directly on the caller's thread.
@@ -133,6 +134,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("TriggerEdgeType set_EdgeType");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -184,6 +186,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("int set_PreTrigger");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -236,6 +239,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("string set_Signal");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -289,6 +293,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("object set_Value");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -515,6 +520,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("string set_ValueAsString");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {
@@ -567,6 +573,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 if (_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("uint set_Mask");
+                    return;
                 }
                 TaskDelegate td = () =>
                 {

@@ -75,11 +75,11 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             }
             set
             {
-                // Simulation only logs here and does not return, so the write is still queued
-                // below and will throw if no device is connected.
+                // Simulation only logs here and returns, so no write is queued.
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("Enums.Unit set_PressureUnit");
+                    return;
                 }
 
                 // The write runs as a delegate on the container's task, so the null check and the
@@ -136,11 +136,11 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             }
             set
             {
-                // The setter logs and then falls through to the real device write, the same as
-                // set_PressureUnit.
+                // In simulation the setter only logs, the same as set_PressureUnit.
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("Enums.Unit set_FlowrateUnit");
+                    return;
                 }
 
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
@@ -198,6 +198,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("double set_VolumePump01");
+                    return;
                 }
 
                 // No range check on the volume is made here; the connected device alone accepts or
@@ -254,6 +255,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("double set_VolumePump02");
+                    return;
                 }
 
                 // The value goes to the device without validation, the same as VolumePump01.
@@ -310,6 +312,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("int set_ParameterSetNo");
+                    return;
                 }
 
                 // Out-of-range set numbers such as 17 or -1 are passed through, and any rejection
@@ -367,6 +370,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("bool set_PumpOn");
+                    return;
                 }
 
                 // Ordering against a running injection phase is left to the device; the command is
@@ -424,6 +428,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("bool set_InjectionPhaseActive");
+                    return;
                 }
 
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
@@ -479,6 +484,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("double set_MaxFlowrateValue");
+                    return;
                 }
 
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
@@ -531,6 +537,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("double set_NominalPressureValue");
+                    return;
                 }
 
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
@@ -583,6 +590,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 if(_connectionContainer.ApisSimulation)
                 {
                     _connectionContainer.WriteLog("double set_NominalFlowrateValue");
+                    return;
                 }
 
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
