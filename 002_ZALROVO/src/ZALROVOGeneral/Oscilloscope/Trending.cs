@@ -171,9 +171,11 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             // hooked twice.
             if (_connectedDeviceTrending != connectedDeviceTrending)
             {
+                if (_connectedDeviceTrending != null)
+                    _connectedDeviceTrending.TrendDataLister -= connectedDeviceTrending_TrendDataLister;
                 _connectedDeviceTrending = connectedDeviceTrending;
                 // Removing before adding keeps exactly one subscription on the new device even if
-                // this handler was already attached to it. The old device keeps its subscription.
+                // this handler was already attached to it. The old device loses its subscription.
                 _connectedDeviceTrending.TrendDataLister -= connectedDeviceTrending_TrendDataLister;
                 _connectedDeviceTrending.TrendDataLister += new TrendDataFetchedHandler(connectedDeviceTrending_TrendDataLister);
             }
