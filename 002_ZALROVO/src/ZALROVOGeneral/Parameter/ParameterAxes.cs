@@ -50,7 +50,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                         Parameter newAxisObj = _axesHolder[index];
                         // Relinked on every access so a cached object follows the current device's
                         // entry.
-                        if (newAxisObj.ConnectedDeviceParameter != _connectedDevice[index])
+                        if (_connectedDevice != null && newAxisObj.ConnectedDeviceParameter != _connectedDevice[index])
                         {
                             newAxisObj.SetConnectedDevice(_connectedDevice[index]);    
                         }
