@@ -77,6 +77,11 @@ namespace BelriNor.SiP.Client.Jobs
             AsyncCallback userCallback = null,
             Object asyncState = null)
         {
+            // Reset state machine
+            _sendState = _receiveState = 0;
+            _sipNodes.Clear();
+            _sipNode = null;
+            _sipNodeFoundCallBack = null;
             _senderIpAddress = senderIPAddress;
             _masterOnly = masterOnly;
             _lowerSercosAddress = lowerSercosAddress;
