@@ -51,7 +51,7 @@ namespace BelriNor.SiP.Client.Jobs.LogicJobs
             
             data = _data;
 
-            if (errorCode == CommonErrorCode.NO_ERROR && _type == (ushort)SymbolTypeDispayFormat.String && typeSize != 0)
+            if (errorCode == CommonErrorCode.NO_ERROR && _type == (ushort)SymbolTypeDispayFormat.String && typeSize != 0 && data != null)
             {
                 stringSize = (uint)(data.Length / (SymbolDescription.GetTotalElememtsInArray(dimensionDetails) * (long)typeSize));
             }
@@ -122,7 +122,7 @@ namespace BelriNor.SiP.Client.Jobs.LogicJobs
                 if (this._type == (UInt16)SymbolTypeDispayFormat.String
                     && _typeSize != 0)
                 {
-                    stringSize = (SymbolDescription.GetTotalElememtsInArray(DimensionDetails) / (int)_typeSize);
+                    stringSize = (int)((_data != null ? _data.Length : 0) / (SymbolDescription.GetTotalElememtsInArray(DimensionDetails) * (long)_typeSize));
                 }
                 _stringSizeInByte = stringSize;
                 return _stringSizeInByte;
