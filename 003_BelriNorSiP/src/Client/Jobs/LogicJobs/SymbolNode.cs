@@ -65,7 +65,7 @@ namespace BelriNor.SiP.Client.Jobs.LogicJobs
         {
             int firstElement = 0;
             List<SymbolNode> nodes = new List<SymbolNode>();
-            while (true)
+            while (firstElement < bytes.Length)
             {
                 uint type, length;
                 // parse the type and length 
@@ -81,7 +81,7 @@ namespace BelriNor.SiP.Client.Jobs.LogicJobs
                     _type = (SymbolNodeType)type
                 };
                 nodes.Add(node);
-                // The loop runs at least once, so an empty array still reaches the decoder; the
+                // The loop does not run for an empty array, so it never reaches the decoder; the
                 // check is after the add, so a trailing record that ends exactly at the array end
                 // is kept.
                 if (firstElement >= bytes.Length)
@@ -141,7 +141,7 @@ namespace BelriNor.SiP.Client.Jobs.LogicJobs
         /// </summary>
         public static SymbolNode[] ParseFromString(string nodesAsString)
         {
-            string[] nodeElements = nodesAsString.Split(',');
+            string[] nodeElements = nodesAsString.Length == 0 ? new string[0] : nodesAsString.Split(',');
             List<SymbolNode> nodes = new List<SymbolNode>();
             // Elements are read in name,type pairs; an odd count makes i + 1 run past the array.
             for (int i = 0; i < nodeElements.Length; i += 2)
