@@ -44,6 +44,8 @@ namespace BelriNor.SiP.Client.Jobs
             _messageTypes = messageTypes; 
             _length = length;
             _data = data;
+            _sendState = 0;
+            _receiveState = 0;
             return Begin(connection, userCallback, asyncState);
         }
         public void End(out CommonErrorCode errorCode, out UInt32 sercosError,
