@@ -59,14 +59,14 @@ namespace BelriNor.SiP
                 throw new System.InvalidCastException("Given input is not valid ltime.");
             }
 
-            valueInStr = valueInStr.ToLower();
+            valueInStr = valueInStr.ToLowerInvariant();
             string ltimePattern = @"ltime\#  ((?<days>\d+)d)?
                                         ((?<hours>\d+)h)?
                                         ((?<minutes>\d+)m)?
                                         ((?<seconds>\d+)s)?
                                         ((?<milliSeconds>\d+)ms)?
                                         ((?<microSeconds>\d+)us)?
-                                        ((?<nanoSeconds>\d+)ns)?";
+                                        ((?<nanoSeconds>\d+)ns)?\z";
             var res = Regex.Match(valueInStr, ltimePattern, RegexOptions.IgnorePatternWhitespace);
             //checking match and full match -- LTIME#-1d starts from one but -1 is not part of math
             if (res.Success && res.Value == valueInStr)
