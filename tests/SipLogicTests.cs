@@ -152,6 +152,13 @@ namespace Tests
         }
 
         [Fact]
+        public void TimesMayLeaveOutTheUnitsBeforeTheirMilliseconds()
+        {
+            Assert.Equal("TIME#0d0h0m0s500ms", MldTime.Parse("TIME#500ms").ToString());
+            Assert.Equal("LTIME#0d0h0m0s500ms0us0ns", MldLTime.Parse("LTIME#500ms").ToString());
+        }
+
+        [Fact]
         public void ValuesTheSymbolCannotHoldAreRefused()
         {
             SymbolDescription text = SymbolDescription.Parse("Readwrite [] String 1 6");

@@ -47,10 +47,10 @@ namespace BelriNor.SiP
                 throw new System.InvalidCastException("Given input is not valid ltime.");
             }
 
-            valueInStr = valueInStr.ToLower();
+            valueInStr = valueInStr.ToLowerInvariant();
             string ltimePattern = @"time\#  ((?<days>\d+)d)?
                                         ((?<hours>\d+)h)?
-                                        ((?<minutes>\d+)m)?
+                                        ((?<minutes>\d+)m(?!s))?
                                         ((?<seconds>\d+)s)?
                                         ((?<milliSeconds>\d+)ms)?";
             var res = Regex.Match(valueInStr, ltimePattern, RegexOptions.IgnorePatternWhitespace);
