@@ -35,8 +35,7 @@ namespace BelriNor.SiP
             // This raw-bytes default is kept only by formats that leave the value alone: None,
             // StructuredNode, and DateAndTime with a size other than 4 or 8. Other formats
             // overwrite it, and may set it to null.
-            if (symbolDesc.TypeSize == 0)
-                dataObjToRet = data;
+            dataObjToRet = data;
 
             switch (symbolDesc.TypeAndDispayFormat)
             {
@@ -375,7 +374,7 @@ namespace BelriNor.SiP
             object dataObjToRet;
 
             // Each element takes LengthToSplit bytes plus one separator byte, 82 in all. The
-            // loop's own i++ is added on top of end + 1.
+            // loop's own i++ steps over the separator after end.
             for (int i = 0; i < data.Length; i++)
             {
                 string tmpStr = "";
@@ -395,7 +394,7 @@ namespace BelriNor.SiP
                     i++;
                 }
 
-                i = end + 1; // As there is blank space in middle     
+                i = end; // As there is blank space in middle     
                 tmpDataStrList.Add(tmpStr);
             }
 
