@@ -38,15 +38,15 @@ namespace BelriNor.SiP
                                                     true);
                     // bind to the first IPv4 address found on the local machine and let the system pick a free port 
                     string hostName = Dns.GetHostName();                        
-                    // The loop has no bound check, so a host entry without any IPv4 address throws
-                    // IndexOutOfRangeException here.
+                    // A host entry without any IPv4 address falls back to the IPv4 loopback
+                    // address.
                     IPHostEntry iphost = Dns.GetHostEntry(hostName);
                     int i = 0;
-                    IPAddress ipadress = iphost.AddressList[i];
+                    IPAddress ipadress = iphost.AddressList.Length > 0 ? iphost.AddressList[i] : IPAddress.Loopback;
                     while (ipadress.AddressFamily != AddressFamily.InterNetwork)
                     {
                         i++;
-                        ipadress = iphost.AddressList[i];                        
+                        ipadress = i < iphost.AddressList.Length ? iphost.AddressList[i] : IPAddress.Loopback;                        
                     }
                     // Binding to port 0 lets the system choose the port. Only AddressAlreadyInUse
                     // retries the bind. Any other socket error propagates out of the constructor.
@@ -319,9 +319,10 @@ namespace BelriNor.SiP
 
                 try
                 {
-                    // The dictionary is enumerated without the lock. A concurrent Register or
-                    // Unregister makes the enumeration throw, and the catch below just rebuilds
-                    // the sets on the next pass.
+                    // The dictionary is enumerated under the lock, so a concurrent Register or
+                    // Unregister waits until the sets are built. If the enumeration throws, the
+                    // catch below just rebuilds the sets on the next pass.
+                    lock (this)
                     foreach (KeyValuePair<Socket, IEventHandler> pair in _eventHandler) // for each Socket/EventHandler pair
                     {
                         if (pair.Value.CloseRequested) // if the handler requested to stop (close the connection)...
@@ -375,7 +376,7 @@ namespace BelriNor.SiP
                 foreach (Socket handle in exceptionSockets) // check the exception collection
                 {
                     IEventHandler handler;
-                    if (_eventHandler.TryGetValue(handle, out handler))
+                    if (TryGetHandler(handle, out handler))
                     {
                         _progressSink.Report("Exception");
                         _noOfExceptions++;
@@ -399,7 +400,7 @@ namespace BelriNor.SiP
                 foreach (Socket handle in writeSockets) // check the write collection
                 {
                     IEventHandler handler;
-                    if (_eventHandler.TryGetValue(handle, out handler))
+                    if (TryGetHandler(handle, out handler))
                     {
                         if (_settings.ReportWrite)
                             _progressSink.Report("Write");
@@ -459,7 +460,7 @@ namespace BelriNor.SiP
                     else
                     { // this is not our trigger socket so an EventHandler must be responsible for it
                         IEventHandler handler;
-                        if (_eventHandler.TryGetValue(handle, out handler))
+                        if (TryGetHandler(handle, out handler))
                         {
                             // A readable connected socket with zero bytes available is treated as
                             // an orderly close by the peer. The break also skips all remaining
@@ -524,7 +525,11 @@ namespace BelriNor.SiP
             // HandleClose may unregister itself and so change _eventHandler. Iterating a copy
             // keeps the loop valid, and an exception from one handler does not stop the others
             // from closing.
-            Dictionary<Socket, IEventHandler> clone = new Dictionary<Socket, IEventHandler>(_eventHandler);
+            Dictionary<Socket, IEventHandler> clone;
+            lock (this)
+            {
+                clone = new Dictionary<Socket, IEventHandler>(_eventHandler);
+            }
 
             foreach(KeyValuePair<Socket, IEventHandler> pair in clone)
             {
@@ -539,6 +544,14 @@ namespace BelriNor.SiP
                 }
             }
             clone.Clear();
+        }
+
+        private bool TryGetHandler(Socket handle, out IEventHandler handler)
+        {
+            lock (this)
+            {
+                return _eventHandler.TryGetValue(handle, out handler);
+            }
         }
 
         /// <summary>
