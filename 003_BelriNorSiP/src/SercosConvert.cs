@@ -373,7 +373,7 @@ namespace BelriNor.SiP
                                         {
                                             n = string.Format("{0:X2}", b) + n;
                                         }
-                                        n = "0x" + n.TrimStart('0');
+                                        n = "0x" + n.TrimStart('0').PadLeft(1, '0');
                                     }
                                 }
                                 break;
@@ -429,7 +429,7 @@ namespace BelriNor.SiP
                         n = dateTime.Date.ToString("d") + " " + dateTime.TimeOfDay;
                         if (nanoSeconds > 0)
                         {
-                            n += string.Format("{0}", nanoSeconds%100).TrimEnd('0');
+                            n += (ns100 == 0 && nanoSeconds % 100 != 0 ? ".0000000" : string.Empty) + string.Format("{0:D2}", nanoSeconds%100).TrimEnd('0');
                         }
                         break;
                 }
