@@ -165,7 +165,14 @@ namespace BelriNor.SiP
             if (_socket != null)
             {
                 // Setting the socket to null makes repeated calls do nothing.
-                _socket.Shutdown(SocketShutdown.Both);
+                try
+                {
+                    _socket.Shutdown(SocketShutdown.Both);
+                }
+                catch (SocketException)
+                {
+                    // The peer may already have reset or disconnected; closing still proceeds.
+                }
                 _socket.Close();
                 _socket = null;
             }
