@@ -61,7 +61,14 @@ namespace BelriNor.SiP
 		{
 			if (_socket != null)
 			{
-				_socket.Shutdown(SocketShutdown.Both);
+				try
+				{
+					_socket.Shutdown(SocketShutdown.Both);
+				}
+				catch (SocketException)
+				{
+					// An unconnected socket cannot be shut down; it is still closed below.
+				}
 				_socket.Close();
 				_socket = null;
 			}
