@@ -76,9 +76,8 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             }
             set
             {
-                // In simulation the setter only logs and then goes on to the checks below, so it
-                // still throws when no device is connected.
-                if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("int FetchingRate"); }
+                // In simulation the setter only logs and returns before the checks below.
+                if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("int FetchingRate"); return; }
                 if (_connectedDeviceTrending == null)
                     throw new NotSupportedZALROVOException(-264892405);
 
@@ -172,9 +171,11 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             // hooked twice.
             if (_connectedDeviceTrending != connectedDeviceTrending)
             {
+                if (_connectedDeviceTrending != null)
+                    _connectedDeviceTrending.TrendDataLister -= connectedDeviceTrending_TrendDataLister;
                 _connectedDeviceTrending = connectedDeviceTrending;
                 // Removing before adding keeps exactly one subscription on the new device even if
-                // this handler was already attached to it. The old device keeps its subscription.
+                // this handler was already attached to it. The old device loses its subscription.
                 _connectedDeviceTrending.TrendDataLister -= connectedDeviceTrending_TrendDataLister;
                 _connectedDeviceTrending.TrendDataLister += new TrendDataFetchedHandler(connectedDeviceTrending_TrendDataLister);
             }
