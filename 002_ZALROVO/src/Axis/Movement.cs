@@ -948,7 +948,7 @@ namespace ZALROVO.Axis
                         {
                             IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                                 "S-0-0148", 0);
-                            throw new ZALROVOException((int) ErroMessageIndex.BUG18194215_PURE_INFO_ZALROVO_1274);
+                            throw new ZALROVOException((int) ErroMessageIndex.HomingFailed);
                         }
                         
                         

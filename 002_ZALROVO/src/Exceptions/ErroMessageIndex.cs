@@ -11,7 +11,7 @@ namespace ZALROVO.Exceptions
         internal const int InWrongState = ExceptionManager.ZALROVO_MOTION_HOME_ERROR01;
         internal const int InTimeout = ExceptionManager.ZALROVO_MOTION_HOME_WAIT_ERROR;
         internal const int HomingAborted = ExceptionManager.ZALROVO_PARAMETER_CMD_EXECUTION_INTERRUPTED;
-        internal const int BUG18194215_PURE_INFO_ZALROVO_1274 = ExceptionManager.ZALROVO_PARAMETER_CMD_EXECUTION_FAILED;
+        internal const int HomingFailed = ExceptionManager.ZALROVO_PARAMETER_CMD_EXECUTION_FAILED;
         internal const int InvalidStatus = ExceptionManager.ZALROVO_PARAMETER_CMD_UNKNOWN_STATUS;
         internal const int DriveNotInitialized = ExceptionManager.ZALROVO_E_ERROR_INITIALIZE_REQUIRED;
         internal const int OperationTimeout = ExceptionManager.ZALROVO_E_TIMEOUT;
