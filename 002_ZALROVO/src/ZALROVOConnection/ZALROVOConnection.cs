@@ -163,7 +163,7 @@ namespace ZALROVO.ZALROVOConnection
     internal static StreamWriter _sw = null;
 
     internal static Object lockObject = 12;
-    internal static int _counter1234 = 0;
+    internal static int _logLineCount = 0;
 
     #endregion
 
@@ -1497,19 +1497,19 @@ namespace ZALROVO.ZALROVOConnection
             }
           }
 
-        _sw.WriteLine( _counter1234.ToString( "D6", global::System.Globalization.CultureInfo.InvariantCulture ) + ": " + logText );
-        _counter1234++;
+        _sw.WriteLine( _logLineCount.ToString( "D6", global::System.Globalization.CultureInfo.InvariantCulture ) + ": " + logText );
+        _logLineCount++;
 
         // After 100001 entries the writer is closed and a writer is opened on _logFile2. Later
         // entries go to _logFile2, and the counter is reset, so every further 100001 entries
         // start _logFile2 anew.
-        if ( _counter1234 > 100000 )
+        if ( _logLineCount > 100000 )
         {
           _sw.Flush();
           _sw.Close();
           _sw = new StreamWriter( _logFile2 );
           _sw.AutoFlush = true;
-          _counter1234 = 0;
+          _logLineCount = 0;
         }
       }
     }
