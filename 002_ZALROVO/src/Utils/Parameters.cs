@@ -79,15 +79,15 @@ namespace ZALROVO.Utils {
                     case System.TypeCode.Char:
                         throw new ZALROVOException((int)ErrorCode.UndefinedFunctionError, null);
                     case System.TypeCode.DateTime:
-                        dataObj = ConvertDateTimeObjectToBytes(data, forMinMax, attObj);
+                        dataObj = ConvertDateTimeDataBytes(data, forMinMax, attObj);
                         break;
                     case System.TypeCode.DBNull:
                         throw new ZALROVOException((int)ErrorCode.UndefinedFunctionError, null);
                     case System.TypeCode.Decimal:
-                        dataObj = ConvertDecimalDataToBytes(data, forMinMax, attObj);
+                        dataObj = ConvertDecimalDataBytes(data, forMinMax, attObj);
                         break;
                     case System.TypeCode.Double:
-                        dataObj = ConvertDoubleDataToBytes(data, forMinMax, attObj);
+                        dataObj = ConvertDoubleDataBytes(data, forMinMax, attObj);
                         break;
                     case System.TypeCode.Empty:
                         throw new ZALROVOException((int)ErrorCode.UndefinedFunctionError, null);
@@ -306,10 +306,10 @@ namespace ZALROVO.Utils {
         }
 
         /// <summary>
-        /// Despite its name, this converts bytes to data. It produces double[] for list parameters
+        /// Converts bytes to data. It produces double[] for list parameters
         /// when not reading limits, otherwise a single double.
         /// </summary>
-        private static object ConvertDoubleDataToBytes(byte[] data, bool forMinMax, Attribute attributeObjOfDouble) {
+        private static object ConvertDoubleDataBytes(byte[] data, bool forMinMax, Attribute attributeObjOfDouble) {
             object dataObj;
 
             if (attributeObjOfDouble.IsList && !forMinMax) {
@@ -326,10 +326,10 @@ namespace ZALROVO.Utils {
         }
 
         /// <summary>
-        /// Despite its name, this converts bytes to data. It produces decimal[] for list parameters
+        /// Converts bytes to data. It produces decimal[] for list parameters
         /// when not reading limits, otherwise a single decimal.
         /// </summary>
-        private static object ConvertDecimalDataToBytes(byte[] data, bool forMinMax, Attribute attributeObjOfDecimal) {
+        private static object ConvertDecimalDataBytes(byte[] data, bool forMinMax, Attribute attributeObjOfDecimal) {
             object dataObj;
 
             if (attributeObjOfDecimal.IsList && !forMinMax) {
@@ -346,10 +346,10 @@ namespace ZALROVO.Utils {
         }
 
         /// <summary>
-        /// Despite its name, this converts bytes to data. It produces DateTime[] for list
+        /// Converts bytes to data. It produces DateTime[] for list
         /// parameters when not reading limits, otherwise a single DateTime.
         /// </summary>
-        private static object ConvertDateTimeObjectToBytes(byte[] data, bool forMinMax, Attribute attributeObjOfDateTime) {
+        private static object ConvertDateTimeDataBytes(byte[] data, bool forMinMax, Attribute attributeObjOfDateTime) {
             object dataObj;
 
             if (attributeObjOfDateTime.IsList && !forMinMax) {
