@@ -199,7 +199,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
         /// </summary>
         /// <param name="stream">The stream.</param>
         /// <param name="parameterIdns">The parameter idns.</param>
-        private void SaveParametersMethod1(Stream stream, uint[] parameterIdns)
+        private void SaveParametersToStream(Stream stream, uint[] parameterIdns)
         {
             try
             {
@@ -1056,7 +1056,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
         internal void Start(Stream stream, ParameterSelection selection)
         {
             uint[] idns = GetIdnList(selection);
-            SaveParametersMethod1(stream, idns);
+            SaveParametersToStream(stream, idns);
         }
 
         /// <summary>
@@ -1073,14 +1073,14 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
                 // truncates any existing file.
                 using (var fs = File.Open(fileName, FileMode.Append))
                 {
-                    SaveParametersMethod1(fs, idnList);
+                    SaveParametersToStream(fs, idnList);
                 }
             }
             else
             {
                 using (var fs = File.Open(fileName, FileMode.Create))
                 {
-                    SaveParametersMethod1(fs, idnList);
+                    SaveParametersToStream(fs, idnList);
                 }
             }
         }
@@ -1092,7 +1092,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
         /// <param name="idnList">idn list</param>
         internal void Start(Stream stream, uint[] idnList)
         {
-            SaveParametersMethod1(stream, idnList);
+            SaveParametersToStream(stream, idnList);
         }
 
         #endregion Public Methods
