@@ -77,7 +77,7 @@ namespace BelriNor.SiP.Client.Jobs
 			} else if (_receiveState == 2) {
 				// The buffer holds exactly _noMessageTypes entries here. A zero count gives a
 				// zero-length read and an empty result array.
-				PduSupportedUDPServicesResponse.Decode2(buffer, 0, _noMessageTypes, out _supportedMessageTypes);
+				PduSupportedUDPServicesResponse.DecodeMessageTypes(buffer, 0, _noMessageTypes, out _supportedMessageTypes);
 				_log.Info(string.Format ("decode supported UDP Services Response:  Number of supported messages types : {0}",_noMessageTypes));
 				buffer = null;
 				++_receiveState;

@@ -14,7 +14,7 @@ namespace BelriNor.SiP.Internals.Pdu
         }
 
         /// <summary>
-        /// Reads only the count; Decode2 must then be called at offset plus FixLength.
+        /// Reads only the count; DecodeMessageTypes must then be called at offset plus FixLength.
         /// </summary>
         internal static void Decode(byte[] buffer, int offset, out UInt32 noMessageTypes)
         {
@@ -26,7 +26,7 @@ namespace BelriNor.SiP.Internals.Pdu
             }
         }
 
-        internal static void Decode2(byte[] buffer, int offset, UInt32 noMessageTypes, out UInt32[] supportedMessagetypes)
+        internal static void DecodeMessageTypes(byte[] buffer, int offset, UInt32 noMessageTypes, out UInt32[] supportedMessagetypes)
         {
             int len = 0;
             // The count is checked against the remaining bytes before allocating; the unsigned
