@@ -709,9 +709,9 @@ namespace Commissioning_Tool.Forms
                         // The setting is taken from the label; a non-numeric value lands in the
                         // catch below. Below 200 bar only warns; above 315 is refused after
                         // confirmation.
-                        EnteredPressure = int.Parse(lblValveSetting.Text);
+                        shownValveSetting = int.Parse(lblValveSetting.Text);
 
-                        if (EnteredPressure < 200)
+                        if (shownValveSetting < 200)
                         {
                             MessageBox.Show("Warning: \r\nThe entered maximum system pressure is below 200bar. \r\nA low pressure relief valve setting is causing a high differential pressure at full pump flow.\r\nThe CytroBox is designed for system pressure up to 315bar.\r\nIt is important to ensure that the maximum differential pressure isn't higher than the maximum pressure of the hydraulic system.\r\nIt is recommended to use an additional pressure relief valve to limit the maximum system pressure.", "Low Pressure Setting", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
@@ -719,7 +719,7 @@ namespace Commissioning_Tool.Forms
                         DialogResult result = MessageBox.Show("Attention: \r\nThe CytroBox will start. \r\nPlease make sure that all previous steps have been fulfilled completely. \r\nLoud noise due to high sound pressure level.\r\nThe oil in the CytroBox is heating up very quickly. Please make sure that you put on the cooling and finish this step in less than 5 minutes run time.\r\nAll connected consumers and actuators must be closed.", "Start Drive", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                         if (result == DialogResult.OK)
                         {
-                            if (EnteredPressure > 315)
+                            if (shownValveSetting > 315)
                             {
                                 MessageBox.Show("Error: The entered Pressure exceeds 315 bar and therefore the safety limits of the CytroBox. Please enter a lower pressure in table A1");
                                 _timer.Enabled = true;

@@ -13,7 +13,7 @@ namespace Commissioning_Tool.Forms
         string upperText;
         #region Test Bank
 
-        int EnteredPressure;
+        int shownValveSetting;
         /// <summary>
         /// This starts at 0, not null, so HasValue is already true after construction. A null value
         /// only appears if something assigns it.
