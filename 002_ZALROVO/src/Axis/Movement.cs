@@ -225,7 +225,7 @@ namespace ZALROVO.Axis
                     default:
                         // All other drive states reject homing, and the last command value stays
                         // as it was.
-                        throw new ZALROVOException((int) ErroMessageIndex.InWrongState);
+                        throw new ZALROVOException(ErroMessageIndex.InWrongState);
                 }
                 _lastMovementCommand = MovementCommand.Home;
             }
@@ -334,7 +334,7 @@ namespace ZALROVO.Axis
                         {
                             // Thrown before sleeping, so a timeout of 0 or less fails on the first
                             // loop pass.
-                            throw new ZALROVOException((int) ErroMessageIndex.WaitForSlaveTimeout);
+                            throw new ZALROVOException(ErroMessageIndex.WaitForSlaveTimeout);
                         }
                         Thread.Sleep(50);
 
@@ -431,7 +431,7 @@ namespace ZALROVO.Axis
             DriveState driveState = ((IDrive) _drive).State;
             if (driveState != DriveState.AF && driveState != DriveState.FC)
             {
-                throw new ZALROVOException((int) ErroMessageIndex.ParameterInWrongState);
+                throw new ZALROVOException(ErroMessageIndex.ParameterInWrongState);
             }
 
             // The primary operation mode in S-0-0032 must hold exactly the velocity-control
@@ -442,7 +442,7 @@ namespace ZALROVO.Axis
             // checking default operation mode = "0b0000.0000.0000.0010", whether axis is initialized.
             if (bitStatus != "0b0000.0000.0000.0010")
             {
-                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized, null,
+                throw new ZALROVOException(ErroMessageIndex.DriveNotInitialized, null,
                     $"Drive need to initialize to run this API.");
             }
 
@@ -683,7 +683,7 @@ namespace ZALROVO.Axis
             {
                 // Every failure, including ZALROVOException, is wrapped in UnableToOperate with the
                 // original as inner exception.
-                throw new ZALROVOException((int) ErroMessageIndex.UnableToOperate, ex);
+                throw new ZALROVOException(ErroMessageIndex.UnableToOperate, ex);
             }
         }
 
@@ -731,7 +731,7 @@ namespace ZALROVO.Axis
             // checking default operation mode = "0b0000.0000.0000.0001", whether axis is initialized.
             if (bitStatus != "0b0000.0000.0000.0001")
             {
-                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized, null,
+                throw new ZALROVOException(ErroMessageIndex.DriveNotInitialized, null,
                     $"Drive need to initialize to run this API.");
             }
 
@@ -778,7 +778,7 @@ namespace ZALROVO.Axis
                         }
                         else if (currentTimeout.ElapsedMilliseconds >= timeout)
                         {
-                            throw new ZALROVOException((int) ErroMessageIndex.OperationTimeout, null,
+                            throw new ZALROVOException(ErroMessageIndex.OperationTimeout, null,
                                 "Timeout to reach in velocity");
                         }
                         // The timeout is checked before each 50 ms sleep, so a timeout of 0 still
@@ -810,7 +810,7 @@ namespace ZALROVO.Axis
                         IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                             "S-0-0148", 0);
 
-                        throw new ZALROVOException((int) ErroMessageIndex.InTimeout);
+                        throw new ZALROVOException(ErroMessageIndex.InTimeout);
                     }
                     else
                     {
@@ -901,7 +901,7 @@ namespace ZALROVO.Axis
             // set in secondary mode 3 fail this check too.
             if (bitStatus != "0b0000.0011.0010.0101")
             {
-                throw new ZALROVOException((int) ErroMessageIndex.DriveNotInitialized, null,
+                throw new ZALROVOException(ErroMessageIndex.DriveNotInitialized, null,
                     $"Drive need to initialize to run this API.");
             }
         }
@@ -948,7 +948,7 @@ namespace ZALROVO.Axis
                         {
                             IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                                 "S-0-0148", 0);
-                            throw new ZALROVOException((int) ErroMessageIndex.HomingFailed);
+                            throw new ZALROVOException(ErroMessageIndex.HomingFailed);
                         }
                         
                         
@@ -956,7 +956,7 @@ namespace ZALROVO.Axis
                         {
                             IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                                 "S-0-0148", 0);
-                            throw new ZALROVOException((int) ErroMessageIndex.HomingAborted);
+                            throw new ZALROVOException(ErroMessageIndex.HomingAborted);
                         }
                         // 0 and 7 keep the loop polling every 50 ms. This loop has no timeout of
                         // its own, and only Wait's Join limits how long a caller waits.
@@ -969,7 +969,7 @@ namespace ZALROVO.Axis
                         {
                             IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                                 "S-0-0148", 0);
-                            throw new ZALROVOException((int) ErroMessageIndex.InvalidStatus);
+                            throw new ZALROVOException(ErroMessageIndex.InvalidStatus);
                         }
                         Thread.Sleep(50);
                     }
@@ -1029,23 +1029,23 @@ namespace ZALROVO.Axis
                             }
                             else if (currentTimeout.ElapsedMilliseconds > timeout)
                             {
-                                throw new ZALROVOException((int) ErroMessageIndex.WaitForSlaveTimeout);
+                                throw new ZALROVOException(ErroMessageIndex.WaitForSlaveTimeout);
                             }
                             else if (BitArrayParameter.IsBitStatusSame(checkStatus, "0bXXXX.XXXX.XXXX.1XXX"))
                             {
-                                throw new ZALROVOException((int) ErroMessageIndex.WaitForSlaveError, null,
+                                throw new ZALROVOException(ErroMessageIndex.WaitForSlaveError, null,
                                     "Interpolation halted on wait.");
                             }
                             Thread.Sleep(50);
                         }
                         else
                         {
-                            throw new ZALROVOException((int) ErroMessageIndex.WaitForSlaveWrongState);
+                            throw new ZALROVOException(ErroMessageIndex.WaitForSlaveWrongState);
                         }
                     }
                     else
                     {
-                        throw new ZALROVOException((int) ErroMessageIndex.UnitNotInPowerState);
+                        throw new ZALROVOException(ErroMessageIndex.UnitNotInPowerState);
                     }
                 }
             }
@@ -1103,7 +1103,7 @@ namespace ZALROVO.Axis
                         "S-0-0287.0.0", valueToWrite);
                     break;
                 default:
-                    throw new ZALROVOException((int) ErroMessageIndex.InvalidOperation);
+                    throw new ZALROVOException(ErroMessageIndex.InvalidOperation);
             }
         }
 
@@ -1173,7 +1173,7 @@ namespace ZALROVO.Axis
                     valueToWrite = "0b0000.0000.0000.0000";
                     break;
                 default:
-                    throw new ZALROVOException((int) ErroMessageIndex.UnsupportedRange);
+                    throw new ZALROVOException(ErroMessageIndex.UnsupportedRange);
             }
             return valueToWrite;
         }
@@ -1240,7 +1240,7 @@ namespace ZALROVO.Axis
                     mode = OperationMode.NoOpMode;
                     break;
                 default:
-                    throw new ZALROVOException((int) ErroMessageIndex.UnsupportedRange);
+                    throw new ZALROVOException(ErroMessageIndex.UnsupportedRange);
             }
             return mode;
         }
@@ -1317,7 +1317,7 @@ namespace ZALROVO.Axis
                     mode = GetModeFromParameterValue(_value);
                     break;
                 default:
-                    throw new ZALROVOException((int) ErroMessageIndex.UnsupportedRange);
+                    throw new ZALROVOException(ErroMessageIndex.UnsupportedRange);
             }
             return mode;
         }
@@ -1360,7 +1360,7 @@ namespace ZALROVO.Axis
                     _value = "0bXXXX.1X11.XXXX.XXXX";
                     break;
                 default:
-                    throw new ZALROVOException((int) ErroMessageIndex.UnsupportedRange);
+                    throw new ZALROVOException(ErroMessageIndex.UnsupportedRange);
             }
             // Always true after the switch, since the default case throws.
             if (_value != null)
@@ -1411,7 +1411,7 @@ namespace ZALROVO.Axis
                     break;
 
                 default:
-                    throw new ZALROVOException((int) ErroMessageIndex.InvalidOperation);
+                    throw new ZALROVOException(ErroMessageIndex.InvalidOperation);
             }
             return index;
         }

@@ -75,7 +75,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             // without passing through CheckAndConvertException.
             if (_connectedDeviceApplication == null)
             {
-                throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                throw new ZALROVOException(NOT_CONNECTED, null);
             }
 
             try
@@ -102,7 +102,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             }
             if (_connectedDeviceApplication == null)
             {
-                throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                throw new ZALROVOException(NOT_CONNECTED, null);
             }
             try
             {
@@ -126,7 +126,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             }
             if (_connectedDeviceApplication == null)
             {
-                throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                throw new ZALROVOException(NOT_CONNECTED, null);
             }
             try
             {
@@ -152,7 +152,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             }
             if (_connectedDeviceApplication == null)
             {
-                throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                throw new ZALROVOException(NOT_CONNECTED, null);
             }
             try
             {
@@ -175,7 +175,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             }
             if (_connectedDeviceApplication == null)
             {
-                throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                throw new ZALROVOException(NOT_CONNECTED, null);
             }
             try
             {
@@ -202,7 +202,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             }
             if (_connectedDeviceApplication == null)
             {
-                throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                throw new ZALROVOException(NOT_CONNECTED, null);
             }
             try
             {
@@ -236,7 +236,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -272,7 +272,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -306,7 +306,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -336,7 +336,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -366,7 +366,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -396,7 +396,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -426,7 +426,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -456,7 +456,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -490,7 +490,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 {
                     if (_connectedDeviceApplication == null)
                     {
-                        throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                        throw new ZALROVOException(NOT_CONNECTED, null);
                     }
                     try
                     {
@@ -520,7 +520,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             {
                 if (_connectedDeviceApplication == null)
                 {
-                    throw new ZALROVOException(NOT_CONNECTED, (Exception)null);
+                    throw new ZALROVOException(NOT_CONNECTED, null);
                 }
                 try
                 {

@@ -2564,7 +2564,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
             if (_connectedDeviceAxis == null)
             {
                 // It throws the project's exception with a fixed code and no inner exception.
-                throw new ZALROVOException(-264892393, (Exception)null);
+                throw new ZALROVOException(-264892393, null);
             }
         }
     }
