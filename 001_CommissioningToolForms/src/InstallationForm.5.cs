@@ -804,14 +804,14 @@ namespace Commissioning_Tool.Forms
                 // current text.
                 string ch = "0";
 
-                if (e.KeyChar == (char)8)
+                if (e.KeyChar == (char)Keys.Back)
                 {
                     if (TxtBox.Text != "" & TxtBox.SelectionStart != 0)
                     {
                         ch = TxtBox.Text.Remove(TxtBox.SelectionStart - 1, 1);
                     }
                 } // если нажата клавиша ввода - считаем, что это ввод значения по которому выполняются проверки
-                else if (e.KeyChar != (char)13)
+                else if (e.KeyChar != (char)Keys.Enter)
                 {
                     ch = TxtBox.Text.Insert(TxtBox.SelectionStart, e.KeyChar.ToString());
                 }
@@ -830,7 +830,7 @@ namespace Commissioning_Tool.Forms
 
                 if (r.IsMatch(ch))
                 {
-                    if (e.KeyChar == (char)13) // если нажата клавиша ввода, то записываем введеное значение
+                    if (e.KeyChar == (char)Keys.Enter) // если нажата клавиша ввода, то записываем введеное значение
                     {
                         // The commit parses the box's current text, not ch, because Enter adds no
                         // character.

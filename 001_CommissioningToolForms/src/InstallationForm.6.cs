@@ -88,7 +88,7 @@ namespace Commissioning_Tool.Forms
                         sFuture = pTextbox.Text.Remove(pTextbox.SelectionStart - 1, 1);
                     }
                 }
-                else if (e.KeyChar != (char)Convert.ToInt32(Keys.Enter))
+                else if (e.KeyChar != (char)Keys.Enter)
                 {
                     sFuture = pTextbox.Text.Insert(pTextbox.SelectionStart, e.KeyChar.ToString());
                 }
@@ -106,7 +106,7 @@ namespace Commissioning_Tool.Forms
 
                 if (regex.IsMatch(sFuture))
                 {
-                    if (e.KeyChar == (char)Convert.ToInt32(Keys.Enter))
+                    if (e.KeyChar == (char)Keys.Enter)
                     {
                         parameterValue = Double.Parse(pTextbox.Text);
                         // A value below 20 or above 65 is replaced by 45, which is then still

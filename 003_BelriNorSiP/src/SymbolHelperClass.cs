@@ -326,7 +326,7 @@ namespace BelriNor.SiP
 
                                     if (ts.TotalSeconds < 0)
                                     {
-                                        errorCode = (int)SipSymbolDateTimeParseError;
+                                        errorCode = SipSymbolDateTimeParseError;
                                         return;
                                     }
 
@@ -393,7 +393,7 @@ namespace BelriNor.SiP
 
                                 if (strValue.Length > stringSizeDiff)
                                 {
-                                    errorCode = (int)SipSymbolStrSizeMismatch;
+                                    errorCode = SipSymbolStrSizeMismatch;
                                     return;
                                 }
 

@@ -560,8 +560,8 @@ namespace ZALROVO.ZALROVOConnection.System
             uint[] tmp_date_time_array = new uint[2];
 
             // current time is defined as least significant first
-            tmp_date_time_array[0] = (uint)lo32;
-            tmp_date_time_array[1] = (uint)hi32;
+            tmp_date_time_array[0] = lo32;
+            tmp_date_time_array[1] = hi32;
 
             ParameterHelper.WriteData(_connectionContainer, tmp_date_time_array, "P-0-0197.0.0", false, _axisDetails);
         }
