@@ -703,8 +703,7 @@ namespace Commissioning_Tool.Forms
             TextBox tBox = sender as TextBox;
 
             int caret = tBox.SelectionStart;
-            upperText = tBox.Text.ToUpper();
-            tBox.Text = upperText;
+            tBox.Text = tBox.Text.ToUpper();
             tBox.SelectionStart = caret;
         }
         private void tBox_type2_TextChanged(object sender, EventArgs e)

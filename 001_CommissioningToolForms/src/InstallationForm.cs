@@ -7,10 +7,6 @@ namespace Commissioning_Tool.Forms
 {
     public partial class InstallationForm : Form
     {
-        /// <summary>
-        /// This is null until assigned, like the other string fields without an initializer.
-        /// </summary>
-        string upperText;
         #region Test Bank
 
         int shownValveSetting;

@@ -1646,8 +1646,7 @@ namespace ZALROVO.Utils
         {
             // This returns null when no exception has been converted yet, as BuildCallStackInfo
             // returns null for a null argument.
-            string str = this.BuildCallStackInfo(this._lastOccuredExcpetion);
-            return str;
+            return this.BuildCallStackInfo(this._lastOccuredExcpetion);
         }
 
         /// <summary>

@@ -405,8 +405,7 @@ namespace ZALROVO.EALEFC.Motion
                 // The boxed version value is turned into text with ToString, so the format depends
                 // on the type the read returns.
                 object versoinNo = ParameterHelper.ReadData(_connectionContainer, "b8.01", true, _axisDetails);
-                string version=versoinNo.ToString();
-                return version;
+                return versoinNo.ToString();
             }
         }
 

@@ -92,8 +92,7 @@ namespace ZALROVO.EALEFC.System
         public string GetGateway()
         {
             object VALUE = IPParameter.ReadValue(_connectionContainer, _axisDetails, "S-0-1022");
-            string adress = VALUE.ToString();
-            return adress;
+            return VALUE.ToString();
         }
 
 
@@ -108,8 +107,7 @@ namespace ZALROVO.EALEFC.System
         public string GetIpAddress()
         {
             object VALUE = IPParameter.ReadValue(_connectionContainer, _axisDetails, "S-0-1020");
-            string adress = VALUE.ToString();
-            return adress;
+            return VALUE.ToString();
         }
 
 
@@ -183,8 +181,7 @@ namespace ZALROVO.EALEFC.System
         public string GetSubnetMask()
         {
             object VALUE = IPParameter.ReadValue(_connectionContainer, _axisDetails, "S-0-1021");
-            string adress = VALUE.ToString();
-            return adress;
+            return VALUE.ToString();
         }
 
         public float GetTemperature()

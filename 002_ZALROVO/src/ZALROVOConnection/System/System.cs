@@ -551,11 +551,10 @@ namespace ZALROVO.ZALROVOConnection.System
             // One microsecond is 10 ticks.
             tmp_date_time = tmp_date_time + (long)(dateTime.microSecond * Math.Pow(10, 1));
 
-            long tmp = tmp_date_time;
             // Splits the 64-bit tick count into two 32-bit halves. A value of 2^32 + 5 gives hi32
             // = 1 and lo32 = 5.
-            uint hi32 = (uint)(tmp / (long)Math.Pow(2, 32));
-            uint lo32 = (uint)(tmp - (long)hi32 * (long)Math.Pow(2, 32));
+            uint hi32 = (uint)(tmp_date_time / (long)Math.Pow(2, 32));
+            uint lo32 = (uint)(tmp_date_time - (long)hi32 * (long)Math.Pow(2, 32));
 
             uint[] tmp_date_time_array = new uint[2];
 

@@ -82,8 +82,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             if (_connectionContainer.ApisSimulation)
             {
                 _connectionContainer.WriteLog("Structures.SymbolDescription GetInformationOfSymbol(string symbol)");
-                Structures.SymbolDescription emptySD = new Structures.SymbolDescription();
-                return emptySD;
+                return new Structures.SymbolDescription();
             }
             else
             {
@@ -135,8 +134,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             if (_connectionContainer.ApisSimulation)
             {
                 _connectionContainer.WriteLog("string GetNameOfApplication(int index)");
-                string appName = "";
-                return appName;
+                return "";
             }
             else
             {
@@ -189,8 +187,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             if (_connectionContainer.ApisSimulation)
             {
                 _connectionContainer.WriteLog("string LoadBootApplication(string file, string path)");
-                string appName = "";
-                return appName;
+                return "";
             }
             else
             {
@@ -441,8 +438,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             if (_connectionContainer.ApisSimulation)
             {
                 _connectionContainer.WriteLog("IApplication GetApplication(int index)");
-                Interfaces.Logic.IApplication nullApp = null;
-                return nullApp;
+                return null;
             }
             else
             {
