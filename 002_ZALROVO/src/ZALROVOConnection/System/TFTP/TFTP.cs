@@ -55,14 +55,14 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
 
             if (ZALROVOConnection.simulation)
             {
-                StreamWriter check = new StreamWriter(stream);
+                StreamWriter simulationWriter = new StreamWriter(stream);
                 for(int si = 0; si < 110; si++)
                 {
                     if (si == 20)
                     {
                         FireOnTFTPTransferError(123, "Dummy error message on 2 seconds.");
                     }
-                    check.WriteLine("Dummy line:" + si.ToString(CultureInfo.InvariantCulture));
+                    simulationWriter.WriteLine("Dummy line:" + si.ToString(CultureInfo.InvariantCulture));
                     Thread.Sleep(100);
                     bool cancel;
                     FireOnTFTPTransfer(110, si, out cancel);
@@ -72,110 +72,108 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                         break;
                     }
                 }
-                check.Flush();
+                simulationWriter.Flush();
                 FireOnTFTPTransferFinish(110);
                 return;
             }
 
 
-            string TargetIPaddress_ = _ipaddress;
-            string low= null;
-            long num2 = 0L;
-            IPAddress address = IPAddress.Parse(TargetIPaddress_);
-            IPEndPoint point = new IPEndPoint(address, 0x45);
-            EndPoint point2 = point;
+            string errorMessage= null;
+            long bytesReceived = 0L;
+            IPAddress address = IPAddress.Parse(_ipaddress);
+            IPEndPoint serverEndPoint = new IPEndPoint(address, 0x45);
+            EndPoint replyEndPoint = serverEndPoint;
             Socket socket = null;
-            bool onceDataReceived = false;
+            bool cancelRequested = false;
             try
             {
-                socket = new Socket(point.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+                socket = new Socket(serverEndPoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
                 ReceiveFromAsyncHelper helper = new ReceiveFromAsyncHelper(socket,leaseTimeout, leaseTimeout);
                 BinaryWriter writer = new BinaryWriter(stream);
                 // Read request asking for blksize 512, tsize 0 and timeout 10; the server answers
                 // with OACK, DATA or ERROR.
-                byte[] buffer = TFTP_Data.Create.RequestData(OperationCodes.RRQ, fileName, this.protocol, 0x200, 0, 10);
+                byte[] sendPacket = TFTP_Data.Create.RequestData(OperationCodes.RRQ, fileName, this.protocol, BLOCK_SIZE, 0, TIMEOUT);
                 // Receive buffer is 516 bytes: a 4-byte header (opcode, block) plus one full
                 // 512-byte block.
-                byte[] buffer2 = new byte[0x204];
+                byte[] receiveBuffer = new byte[0x204];
                 // Holds the last DATA packet written, so a repeated packet is detected and not
                 // written twice.
-                byte[] buffer3 = new byte[0x204];
+                byte[] lastDataPacket = new byte[0x204];
                 this.WriteDebugInfo();
                 RaiseLog("Trying to connect TFTP server.");
-                helper.SendTo(buffer, point);
-                int num3 = helper.ReceiveFrom(buffer2, ref point2);
-                this.WriteDebugInfo(buffer, "FiMa[TFTP] sent:");
-                this.WriteDebugInfo(buffer2, "FiMa[TFTP] recv:");
+                helper.SendTo(sendPacket, serverEndPoint);
+                int receivedLength = helper.ReceiveFrom(receiveBuffer, ref replyEndPoint);
+                this.WriteDebugInfo(sendPacket, "FiMa[TFTP] sent:");
+                this.WriteDebugInfo(receiveBuffer, "FiMa[TFTP] recv:");
                 RaiseLog("Connected to TFTP server.");
                 RaiseLog("Chosen transfer mode:" + protocol);
                 // The server replies from a new port, so every later packet goes to the port the
                 // reply came from.
-                point.Port = ((IPEndPoint)point2).Port;
+                serverEndPoint.Port = ((IPEndPoint)replyEndPoint).Port;
                 FireOnTFTPConnect();
                 bool transferFinished = false;
                 while (!transferFinished)
                 {
-                    switch (TFTP_Data.Read.OpCode(buffer2))
+                    switch (TFTP_Data.Read.OpCode(receiveBuffer))
                     {
                         case OperationCodes.OACK:
                             WriteDebugInfo();
-                            WriteDebugInfo(buffer, "FiMa[TFTP] sent:");
-                            WriteDebugInfo(buffer2, "FiMa[TFTP] recv:");
-                            buffer = TFTP_Data.Create.Ack(0, 0);
+                            WriteDebugInfo(sendPacket, "FiMa[TFTP] sent:");
+                            WriteDebugInfo(receiveBuffer, "FiMa[TFTP] recv:");
+                            sendPacket = TFTP_Data.Create.Ack(0, 0);
                             break;
 
                         case OperationCodes.DATA:
                             WriteDebugInfo();
-                            WriteDebugInfo(buffer, "FiMa[TFTP] sent:");
-                            WriteDebugInfo(buffer2, "FiMa[TFTP] recv:");
+                            WriteDebugInfo(sendPacket, "FiMa[TFTP] sent:");
+                            WriteDebugInfo(receiveBuffer, "FiMa[TFTP] recv:");
                             // A retransmitted block is compared byte for byte with the previous
                             // packet; a match is acknowledged again but not written.
-                            if (!IsSame(buffer2, buffer3))
+                            if (!IsSame(receiveBuffer, lastDataPacket))
                             {
-                                writer.Write(buffer2, 4, num3 - 4);
+                                writer.Write(receiveBuffer, 4, receivedLength - 4);
                             }
-                            Array.Copy(buffer2, buffer3, buffer3.Length);
+                            Array.Copy(receiveBuffer, lastDataPacket, lastDataPacket.Length);
                             // The byte count grows even for a duplicate packet, so the reported
                             // total can be larger than what was written.
-                            num2 += num3 - 4;
-                            // The cancel flag lands in onceDataReceived; after the next packet has
+                            bytesReceived += receivedLength - 4;
+                            // The cancel flag lands in cancelRequested; after the next packet has
                             // been received, a true value makes the loop return without a finish
                             // event.
-                            FireOnTFTPTransfer(-1L, num2, out onceDataReceived);
+                            FireOnTFTPTransfer(-1L, bytesReceived, out cancelRequested);
                             // The ACK echoes the two block bytes of the received DATA packet.
-                            buffer = TFTP_Data.Create.Ack(buffer2[2], buffer2[3]);
+                            sendPacket = TFTP_Data.Create.Ack(receiveBuffer[2], receiveBuffer[3]);
                             // A full 516-byte packet means more blocks follow; a shorter one
                             // (including 4 bytes, an empty block) ends the transfer.
-                            if (num3 >= 0x204)
+                            if (receivedLength >= 0x204)
                             {
                                 break;
                             }
                             // The final ACK is sent here because the shared send after the switch
                             // is skipped by continue.
-                            helper.SendTo(buffer, point);
-                            FireOnTFTPTransferFinish(num2);
+                            helper.SendTo(sendPacket, serverEndPoint);
+                            FireOnTFTPTransferFinish(bytesReceived);
                             writer.Flush();
                             transferFinished = true;
                             continue;
                         case OperationCodes.ERROR:
                             WriteDebugInfo();
-                            WriteDebugInfo(buffer, "FiMa[TFTP] sent:");
-                            WriteDebugInfo(buffer2, "FiMa[TFTP] recv:");
-                            TFTP_Data.Read.Error error = new TFTP_Data.Read.Error(buffer2);
+                            WriteDebugInfo(sendPacket, "FiMa[TFTP] sent:");
+                            WriteDebugInfo(receiveBuffer, "FiMa[TFTP] recv:");
+                            TFTP_Data.Read.Error error = new TFTP_Data.Read.Error(receiveBuffer);
                             FireOnTFTPTransferError(error.Code, error.Message);
 
                             // The ERROR packet is reported through the event first, then the
                             // exception ends the transfer.
                             throw new TFTPException(string.Format(CultureInfo.InvariantCulture, "Error occurred on download.\nMessage : {0}", error.Message));
                     }
-                    helper.SendTo(buffer, point);
-                    EndPoint remoteEP = point2;
-                    num3 = helper.ReceiveFrom(buffer2, ref remoteEP);
-                    point2 = remoteEP;
-                    IPEndPoint point4 = point2 as IPEndPoint;
+                    helper.SendTo(sendPacket, serverEndPoint);
+                    EndPoint remoteEP = replyEndPoint;
+                    receivedLength = helper.ReceiveFrom(receiveBuffer, ref remoteEP);
+                    replyEndPoint = remoteEP;
                     // Every reply updates the port used for the next send.
-                    point.Port = point4.Port;
-                    if (onceDataReceived)
+                    serverEndPoint.Port = (replyEndPoint as IPEndPoint).Port;
+                    if (cancelRequested)
                     {
                         return;
                     }
@@ -194,9 +192,9 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                 RaiseLog("Error in get firmware file:\n" + e.Message + "\n" + e.StackTrace);
 
                 this.WriteDebugInfo();
-                low = "\nGet Firmware " + e.GetType().Name + "\n" + e.Message;
-                FireOnTFTPTransferError(-1, low);
-                throw new TFTPException(low);
+                errorMessage = "\nGet Firmware " + e.GetType().Name + "\n" + e.Message;
+                FireOnTFTPTransferError(-1, errorMessage);
+                throw new TFTPException(errorMessage);
             }
             finally
             {
@@ -215,37 +213,36 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         /// Returns true only for two arrays of equal length and content; a null second array gives
         /// false, and a null first array throws when the second is not null.
         /// </summary>
-        internal static bool IsSame(byte[] buffer2, byte[] buffer3)
+        internal static bool IsSame(byte[] a, byte[] b)
         {
-            bool flag = false;
-            if (buffer3 != null)
+            bool same = false;
+            if (b != null)
             {
-                if (buffer2.Length == buffer3.Length)
+                if (a.Length == b.Length)
                 {
-                    flag = true;
-                    for (int i = 0; i < buffer2.Length; i++)
+                    same = true;
+                    for (int i = 0; i < a.Length; i++)
                     {
-                        if (buffer2[i] == buffer3[i])
+                        if (a[i] == b[i])
                         {
                             continue;
                         }
-                        flag = false;
+                        same = false;
                         break;
                     }
                 }
                 else
                 {
-                    flag = false;
+                    same = false;
                 }
             }
-            return flag;
+            return same;
         }
 
         public string GetFirmwareFileName(int leaseTimeout)
         {
             string firmware = this.GetFirmware(leaseTimeout);
-            string str2 = GetFirmwareFilename(firmware);
-            return str2;
+            return GetFirmwareFilename(firmware);
         }
 
         /// <summary>
@@ -288,9 +285,8 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
             GetInformation(key, out buffer, leaseTimeout);
             // Decodes the whole 516-byte buffer, including the 4-byte header and any stale bytes
             // past the received length; the trim below removes only trailing NULs.
-            string word = Encoding.ASCII.GetString(buffer, 0, buffer.Length);
-            string str2 = word.Substring(8).Trim(new char[1]);
-            return str2;
+            string replyText = Encoding.ASCII.GetString(buffer, 0, buffer.Length);
+            return replyText.Substring(8).Trim(new char[1]);
         }
 
         public void SetFirmware(string sourceFilePath, int leaseTimeout)
@@ -311,40 +307,40 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                 {
                     input = null;
                     IPAddress address = IPAddress.Parse(this._ipaddress);
-                    IPEndPoint point = new IPEndPoint(address, 0x45);
-                    EndPoint remoteEP = point;
+                    IPEndPoint serverEndPoint = new IPEndPoint(address, 0x45);
+                    EndPoint replyEndPoint = serverEndPoint;
                     long bytesTotal = reader.BaseStream.Length;
-                    bool flag = false;
+                    bool connected = false;
                     try
                     {
-                        IPEndPoint point3;
-                        EndPoint point4;
-                        using (Socket helperSocket = new Socket(point.AddressFamily, SocketType.Dgram,
+                        IPEndPoint replyIPEndPoint;
+                        EndPoint remoteEP;
+                        using (Socket helperSocket = new Socket(serverEndPoint.AddressFamily, SocketType.Dgram,
                                                        ProtocolType.Udp))
                         {
                             ReceiveFromAsyncHelper helper = new ReceiveFromAsyncHelper(helperSocket, leaseTimeout,
                                                             leaseTimeout);
-                            byte[] buffer;
-                            byte[] buffer2;
-                            int num3;
+                            byte[] sendPacket;
+                            byte[] receiveBuffer;
+                            int retryCount;
                             // Sends the write request; the reply decides whether the first data
                             // block follows an OACK or an ACK.
-                            remoteEP = EstablishConnection(fwaId, point, remoteEP, out flag, helper, out buffer, out buffer2, out num3);
-                            if (TFTP_Data.Read.OpCode(buffer2) == OperationCodes.ACK)
+                            replyEndPoint = EstablishConnection(fwaId, serverEndPoint, replyEndPoint, out connected, helper, out sendPacket, out receiveBuffer, out retryCount);
+                            if (TFTP_Data.Read.OpCode(receiveBuffer) == OperationCodes.ACK)
                             {
                                 // On an ACK reply, block bytes 0,0 in the request buffer make the
                                 // block-counter check match, so block 1 is read next.
-                                buffer[2] = 0;
-                                buffer[3] = 0;
+                                sendPacket[2] = 0;
+                                sendPacket[3] = 0;
                             }
                             while (true)
                             {
-                                switch (TFTP_Data.Read.OpCode(buffer2))
+                                switch (TFTP_Data.Read.OpCode(receiveBuffer))
                                 {
                                     case OperationCodes.OACK:
                                         // The first block after an OACK is always sent as block 1.
-                                        buffer = TFTP_Data.Create.Data(reader.ReadBytes(0x200), 0, 1);
-                                        bytesTransferred += buffer.Length - 4;
+                                        sendPacket = TFTP_Data.Create.Data(reader.ReadBytes(BLOCK_SIZE), 0, 1);
+                                        bytesTransferred += sendPacket.Length - 4;
                                         bool cancel;
                                         this.FireOnTFTPTransfer(bytesTotal, bytesTransferred, out cancel);
 
@@ -362,38 +358,38 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                                         // A full block goes through the shared send below; a short
                                         // block is the last one and is resent until its ACK
                                         // arrives.
-                                        if (buffer.Length >= 0x204)
+                                        if (sendPacket.Length >= 0x204)
                                         {
                                             break;
                                         }
                                         do
                                         {
-                                            helper.SendTo(buffer, point);
-                                            point4 = remoteEP;
-                                            helper.ReceiveFrom(buffer2, ref point4);
-                                            remoteEP = point4;
-                                            point3 = point4 as IPEndPoint;
-                                            point.Port = point3.Port;
+                                            helper.SendTo(sendPacket, serverEndPoint);
+                                            remoteEP = replyEndPoint;
+                                            helper.ReceiveFrom(receiveBuffer, ref remoteEP);
+                                            replyEndPoint = remoteEP;
+                                            replyIPEndPoint = remoteEP as IPEndPoint;
+                                            serverEndPoint.Port = replyIPEndPoint.Port;
                                         }
-                                        while (!TFTP_Data.Read.CheckBlock(buffer, buffer2));
+                                        while (!TFTP_Data.Read.CheckBlock(sendPacket, receiveBuffer));
                                         this.FireOnTFTPTransferFinish(bytesTransferred);
                                         return;
                                     case OperationCodes.ACK:
                                         // Derives the next block number from the ACKed one; a low
                                         // byte of 255 carries into the high byte, and block 65535
                                         // wraps to 0.
-                                        block = TFTP_Data.Create.Modify.IncrementBock(buffer2, block);
+                                        block = TFTP_Data.Create.Modify.IncrementBock(receiveBuffer, block);
                                         // A matching ACK moves on to the next block; any other
                                         // block number counts as a retry.
-                                        if (TFTP_Data.Read.GetBlockCounter(buffer2) ==
-                                            TFTP_Data.Read.GetBlockCounter(buffer))
+                                        if (TFTP_Data.Read.GetBlockCounter(receiveBuffer) ==
+                                            TFTP_Data.Read.GetBlockCounter(sendPacket))
                                         {
                                             // The retry counter is reset after each good ACK; more
                                             // than 3 mismatches abort with an error event but no
                                             // exception.
-                                            num3 = 0;
-                                            buffer = reader.ReadBytes(0x200);
-                                            bytesTransferred += buffer.Length;
+                                            retryCount = 0;
+                                            sendPacket = reader.ReadBytes(BLOCK_SIZE);
+                                            bytesTransferred += sendPacket.Length;
                                             this.FireOnTFTPTransfer(bytesTotal, bytesTransferred, out cancel);
 
                                             if (cancel)
@@ -402,49 +398,49 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                                             }
                                             // reader.ReadBytes returns fewer than 512 bytes at end
                                             // of file, which makes this the last, short block.
-                                            buffer = TFTP_Data.Create.Data(buffer, block[0], block[1]);
+                                            sendPacket = TFTP_Data.Create.Data(sendPacket, block[0], block[1]);
                                         }
                                         else
                                         {
                                             this.WriteDebugInfo();
-                                            num3++;
-                                            if (num3 > 3)
+                                            retryCount++;
+                                            if (retryCount > MAXRETRYATTEMPTS)
                                             {
                                                 this.WriteDebugInfo();
                                                 FireOnTFTPTransferError(0, "TFTP-Error on download (see trace for details)");
                                                 return;
                                             }
                                         }
-                                        if (buffer.Length >= 0x204)
+                                        if (sendPacket.Length >= 0x204)
                                         {
                                             break;
                                         }
                                         do
                                         {
-                                            helper.SendTo(buffer, point);
-                                            point4 = remoteEP;
-                                            helper.ReceiveFrom(buffer2, ref point4);
-                                            remoteEP = point4;
-                                            point3 = point4 as IPEndPoint;
-                                            point.Port = point3.Port;
+                                            helper.SendTo(sendPacket, serverEndPoint);
+                                            remoteEP = replyEndPoint;
+                                            helper.ReceiveFrom(receiveBuffer, ref remoteEP);
+                                            replyEndPoint = remoteEP;
+                                            replyIPEndPoint = remoteEP as IPEndPoint;
+                                            serverEndPoint.Port = replyIPEndPoint.Port;
                                         }
-                                        while (!TFTP_Data.Read.CheckBlock(buffer, buffer2));
+                                        while (!TFTP_Data.Read.CheckBlock(sendPacket, receiveBuffer));
                                         this.FireOnTFTPTransferFinish(bytesTransferred);
                                         return;
                                     case OperationCodes.ERROR:
                                         // OnError always throws a TFTPException, so the return is
                                         // never reached.
-                                        this.OnError(buffer2);
+                                        this.OnError(receiveBuffer);
                                         return;
                                 }
-                                helper.SendTo(buffer, point);
-                                point4 = remoteEP;
-                                helper.ReceiveFrom(buffer2, ref point4);
-                                remoteEP = point4;
-                                point3 = point4 as IPEndPoint;
-                                point.Port = point3.Port;
-                                this.WriteDebugInfo(buffer, "Sent:");
-                                this.WriteDebugInfo(buffer2, "Recv:");
+                                helper.SendTo(sendPacket, serverEndPoint);
+                                remoteEP = replyEndPoint;
+                                helper.ReceiveFrom(receiveBuffer, ref remoteEP);
+                                replyEndPoint = remoteEP;
+                                replyIPEndPoint = remoteEP as IPEndPoint;
+                                serverEndPoint.Port = replyIPEndPoint.Port;
+                                this.WriteDebugInfo(sendPacket, "Sent:");
+                                this.WriteDebugInfo(receiveBuffer, "Recv:");
                             }
                         }
                     }
@@ -461,17 +457,17 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
 
                         WriteDebugInfo();
                         FireOnTFTPTransferError(0, e.Message);
-                        // 10060 is the Winsock timeout code. flag is set as soon as the first
+                        // 10060 is the Winsock timeout code. connected is set as soon as the first
                         // reply arrives, so this hint only applies when the connection was never
                         // made.
-                        if ((e.ErrorCode == 10060) && !flag)
+                        if ((e.ErrorCode == 10060) && !connected)
                         {
-                            string str2 = "Please check the connection to the drive or firewall setting. The error message is:{0}";
-                            str2 = string.Format(CultureInfo.InvariantCulture, str2, new object[]
+                            string message = "Please check the connection to the drive or firewall setting. The error message is:{0}";
+                            message = string.Format(CultureInfo.InvariantCulture, message, new object[]
                                                                                          {
                                                                                              e.Message
                                                                                          });
-                            throw new TFTPException(str2);
+                            throw new TFTPException(message);
                         }
                         throw new TFTPException(e.Message);
                     }
@@ -512,27 +508,27 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         /// Sends the write request and waits for the first reply. The reply buffer is only 512
         /// bytes, which is enough for ACK, OACK and ERROR replies.
         /// </summary>
-        private EndPoint EstablishConnection(string fwaId, IPEndPoint remoteEP, EndPoint point2, out bool onceDataReceived, ReceiveFromAsyncHelper helper, out byte[] buffer, out byte[] buffer2, out int num3)
+        private EndPoint EstablishConnection(string fwaId, IPEndPoint serverEndPoint, EndPoint replyEndPoint, out bool onceDataReceived, ReceiveFromAsyncHelper helper, out byte[] sendPacket, out byte[] receiveBuffer, out int retryCount)
         {
             WriteDebugInfo();
-            buffer = TFTP_Data.Create.RequestData(OperationCodes.WRQ, fwaId, protocol, 0x200, 0, 10);
-            buffer2 = new byte[0x200];
-            WriteDebugInfo(buffer, "Sent:");
-            WriteDebugInfo(buffer2, "Recv:");
-            num3 = 0;
+            sendPacket = TFTP_Data.Create.RequestData(OperationCodes.WRQ, fwaId, protocol, BLOCK_SIZE, 0, TIMEOUT);
+            receiveBuffer = new byte[0x200];
+            WriteDebugInfo(sendPacket, "Sent:");
+            WriteDebugInfo(receiveBuffer, "Recv:");
+            retryCount = 0;
             WriteDebugInfo();
             RaiseLog("Trying to connect TFTP server.");
-            helper.SendTo(buffer, remoteEP);
-            helper.ReceiveFrom(buffer2, ref point2);
+            helper.SendTo(sendPacket, serverEndPoint);
+            helper.ReceiveFrom(receiveBuffer, ref replyEndPoint);
             onceDataReceived = true;
-            WriteDebugInfo(buffer, "Sent:");
-            WriteDebugInfo(buffer2, "Recv:");
+            WriteDebugInfo(sendPacket, "Sent:");
+            WriteDebugInfo(receiveBuffer, "Recv:");
             // Later packets go to the port the server answered from.
-            remoteEP.Port = ((IPEndPoint)point2).Port;
+            serverEndPoint.Port = ((IPEndPoint)replyEndPoint).Port;
             RaiseLog("Connected to TFTP server.");
             RaiseLog("Chosen transfer mode:" + protocol);            
             FireOnTFTPConnect();
-            return point2;
+            return replyEndPoint;
         }
 
         /// <summary>
@@ -541,9 +537,9 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         /// </summary>
         private string GetFwrId(string srcFilePath, string fwaId)
         {
-            string firmwareIdRead = "";
+            string errorText = "";
             RaiseLog("Getting firmware id.");
-            if (!GetFirmwareIdFromFile(srcFilePath, ref fwaId, ref firmwareIdRead))
+            if (!GetFirmwareIdFromFile(srcFilePath, ref fwaId, ref errorText))
             {
                 fwaId = Path.GetFileName(srcFilePath);
             }
@@ -577,10 +573,10 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
 
         #region internal helper functions
 
-        private void OnError(byte[] buffer2)
+        private void OnError(byte[] errorPacket)
         {
             WriteDebugInfo();
-            TFTP_Data.Read.Error error = new TFTP_Data.Read.Error(buffer2);
+            TFTP_Data.Read.Error error = new TFTP_Data.Read.Error(errorPacket);
             FireOnTFTPTransferError(error.Code, error.Message);
 
             throw new TFTPException(string.Format(CultureInfo.InvariantCulture, "Error occurred on download.\nMessage : {0}", error.Message));
@@ -599,86 +595,84 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         {
             RaiseLog("Entered get information");
 
-            string TargetIPaddress_ = _ipaddress;
             Socket socket = null;
             bool onceDataReceived = false;
             try
             {
                 long bytesTransferred = 0L;
                 data = null;
-                IPAddress address = IPAddress.Parse(TargetIPaddress_);
-                IPEndPoint point = new IPEndPoint(address, 0x45);
-                EndPoint point2 = point;
-                socket = new Socket(point.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+                IPAddress address = IPAddress.Parse(_ipaddress);
+                IPEndPoint serverEndPoint = new IPEndPoint(address, 0x45);
+                EndPoint replyEndPoint = serverEndPoint;
+                socket = new Socket(serverEndPoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
                 ReceiveFromAsyncHelper helper = new ReceiveFromAsyncHelper(socket, leaseTimeout, leaseTimeout);
-                byte[] buffer = TFTP_Data.Create.RequestData(OperationCodes.RRQ, key, protocol, 0x200, 0, 10);
-                byte[] buffer2 = new byte[0x204];
+                byte[] sendPacket = TFTP_Data.Create.RequestData(OperationCodes.RRQ, key, protocol, BLOCK_SIZE, 0, TIMEOUT);
+                byte[] receiveBuffer = new byte[0x204];
                 this.WriteDebugInfo();
-                helper.SendTo(buffer, point);
-                int num3 = helper.ReceiveFrom(buffer2, ref point2);
+                helper.SendTo(sendPacket, serverEndPoint);
+                int receivedLength = helper.ReceiveFrom(receiveBuffer, ref replyEndPoint);
                 onceDataReceived = true;
-                this.WriteDebugInfo(buffer, "Sent:");
-                this.WriteDebugInfo(buffer2, "Recv:");
-                point.Port = ((IPEndPoint)point2).Port;
+                this.WriteDebugInfo(sendPacket, "Sent:");
+                this.WriteDebugInfo(receiveBuffer, "Recv:");
+                serverEndPoint.Port = ((IPEndPoint)replyEndPoint).Port;
 
                 FireOnTFTPConnect();
                 bool transferFinished = false;
                 while (!transferFinished)
                 {
-                    switch (TFTP_Data.Read.OpCode(buffer2))
+                    switch (TFTP_Data.Read.OpCode(receiveBuffer))
                     {
                         case OperationCodes.OACK:
                             WriteDebugInfo();
-                            WriteDebugInfo(buffer, "Sent:");
-                            WriteDebugInfo(buffer2, "Recv:");
-                            buffer = TFTP_Data.Create.Ack(0, 0);
+                            WriteDebugInfo(sendPacket, "Sent:");
+                            WriteDebugInfo(receiveBuffer, "Recv:");
+                            sendPacket = TFTP_Data.Create.Ack(0, 0);
                             break;
                         case OperationCodes.DATA:
                             WriteDebugInfo();
-                            WriteDebugInfo(buffer, "Sent:");
-                            WriteDebugInfo(buffer2, "Recv:");
-                            bytesTransferred += num3 - 4;
+                            WriteDebugInfo(sendPacket, "Sent:");
+                            WriteDebugInfo(receiveBuffer, "Recv:");
+                            bytesTransferred += receivedLength - 4;
                             bool cancel;
                             // The arguments here are passed in reverse order compared with the
                             // other calls: the running byte count goes in as the total, and the
                             // packet length as the transferred count.
-                            FireOnTFTPTransfer(bytesTransferred, num3, out cancel);
+                            FireOnTFTPTransfer(bytesTransferred, receivedLength, out cancel);
 
                             if (cancel)
                             {
                                 return;
                             }
 
-                            buffer = TFTP_Data.Create.Ack(buffer2[2], buffer2[3]);
+                            sendPacket = TFTP_Data.Create.Ack(receiveBuffer[2], receiveBuffer[3]);
 
-                            if (num3 >= 0x204)
+                            if (receivedLength >= 0x204)
                             {
                                 break;
                             }
-                            helper.SendTo(buffer, point);
+                            helper.SendTo(sendPacket, serverEndPoint);
                             // Only the last packet is returned, header included, so a value longer
                             // than one block loses its earlier blocks.
-                            data = buffer2;
+                            data = receiveBuffer;
                             FireOnTFTPTransferFinish(bytesTransferred);
 
                             transferFinished = true;
                             continue;
                         case OperationCodes.ERROR:
                             WriteDebugInfo();
-                            WriteDebugInfo(buffer, "Sent:");
-                            WriteDebugInfo(buffer2, "Recv:");
-                            TFTP_Data.Read.Error error = new TFTP_Data.Read.Error(buffer2);
+                            WriteDebugInfo(sendPacket, "Sent:");
+                            WriteDebugInfo(receiveBuffer, "Recv:");
+                            TFTP_Data.Read.Error error = new TFTP_Data.Read.Error(receiveBuffer);
                             FireOnTFTPTransferError(error.Code, error.Message);
 
                             throw new TFTPException(string.Format(CultureInfo.InvariantCulture, "Error occurred on download.\nMessage : {0}", error.Message));
                     }
 
-                    helper.SendTo(buffer, point);
-                    EndPoint remoteEP = point2;
-                    num3 = helper.ReceiveFrom(buffer2, ref remoteEP);
-                    point2 = remoteEP;
-                    IPEndPoint point3 = point2 as IPEndPoint;
-                    point.Port = point3.Port;
+                    helper.SendTo(sendPacket, serverEndPoint);
+                    EndPoint remoteEP = replyEndPoint;
+                    receivedLength = helper.ReceiveFrom(receiveBuffer, ref remoteEP);
+                    replyEndPoint = remoteEP;
+                    serverEndPoint.Port = (replyEndPoint as IPEndPoint).Port;
                 }
             }
             catch (SocketException e)
@@ -781,10 +775,10 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
             cancel = false;
             if (OnTFTPTransfer != null)
             {
-                TFTPDataEventArgs tFTPDataEventArgs
+                TFTPDataEventArgs eventArgs
                     = new TFTPDataEventArgs(bytesTransferred, bytesTotal);
-                OnTFTPTransfer(this, tFTPDataEventArgs);
-                cancel = tFTPDataEventArgs.Cancel;
+                OnTFTPTransfer(this, eventArgs);
+                cancel = eventArgs.Cancel;
             }
         }
 
@@ -792,10 +786,10 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         {
             if (OnTFTPTransferError != null)
             {
-                TFTPErrorEventArgs tFTPErrorEventArgs
+                TFTPErrorEventArgs eventArgs
                     = new TFTPErrorEventArgs(errorCode, errorMessage);
 
-                OnTFTPTransferError(this, tFTPErrorEventArgs);
+                OnTFTPTransferError(this, eventArgs);
             }
         }
 
@@ -803,9 +797,9 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         {
             if (OnTFTPTransferFinish != null)
             {
-                TFTPFinishEventArgs tFTPFinishEventArgs = new TFTPFinishEventArgs(bytesTotal);
+                TFTPFinishEventArgs eventArgs = new TFTPFinishEventArgs(bytesTotal);
 
-                OnTFTPTransferFinish(this, tFTPFinishEventArgs);
+                OnTFTPTransferFinish(this, eventArgs);
             }
         }
 
@@ -823,10 +817,10 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
         {
             if (bShowDebugInfos)
             {
-                string buffer = DateTime.Now.TimeOfDay + " " + infotxt;
+                string debugText = DateTime.Now.TimeOfDay + " " + infotxt;
                 for (int i = 0; i < data.Length; ++i)
                 {
-                    buffer += string.Format(CultureInfo.InvariantCulture, " {0:X2}", data[i]);
+                    debugText += string.Format(CultureInfo.InvariantCulture, " {0:X2}", data[i]);
                     if (i >= 9)
                     {
                         break;
