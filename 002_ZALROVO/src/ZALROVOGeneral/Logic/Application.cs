@@ -23,7 +23,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
         /// Error code passed to ZALROVOException whenever a call arrives before a device-side
         /// application has been attached.
         /// </summary>
-        private const int NOT_CONNECTED = -264892393;
+        private const int NOT_CONNECTED = Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED;
 
         private IConnectionContainer _connectionContainer;
         /// <summary>

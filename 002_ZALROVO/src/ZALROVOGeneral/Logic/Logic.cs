@@ -19,7 +19,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
         Interfaces.Axis.IConnectionContainer _connectionContainer;
         /// <summary>
         /// Null until SetConnectedDevice is called. Every non-simulated member checks it and throws
-        /// ZALROVOException(-264892393) instead of running into a NullReferenceException.
+        /// ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED) instead of running into a NullReferenceException.
         /// </summary>
         Interfaces.Logic.ILogic _connectedDeviceLogic = null;    // Link to the real object.
         Applications _applications = null;                       // The Logic.Applications.
@@ -59,7 +59,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                 // Every member uses this same code when no device is attached, so callers cannot
                 // tell from it which operation failed.
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetCapabilityOfOperation(operation);
@@ -87,7 +87,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetInformationOfSymbol(symbol);
@@ -113,7 +113,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetInformationOfUserType(symbol);
@@ -139,7 +139,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetNameOfApplication(index);
@@ -166,7 +166,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetNumberOfApplications();
@@ -192,7 +192,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.LoadBootApplication(file, path);
@@ -222,7 +222,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.ResetApplication(mode);
@@ -253,7 +253,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.ResetApplication(mode, timeout);
@@ -285,7 +285,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.SetCapabilityOfOperation(operation, value);
@@ -316,7 +316,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.StartApplication();
@@ -347,7 +347,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.StartApplication(timeout);
@@ -378,7 +378,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.StopApplication();
@@ -409,7 +409,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.StopApplication(timeout);
@@ -443,7 +443,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetApplication(index);
@@ -477,7 +477,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.GetAllApplicationNames();
@@ -502,7 +502,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
 
                 try
                 {
@@ -529,7 +529,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbol(symbol);
@@ -554,7 +554,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolBool8(symbol);
@@ -579,7 +579,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
           else
           {
             if (_connectedDeviceLogic == null)
-              throw new ZALROVOException(-264892393);
+              throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
             try
             {
               return _connectedDeviceLogic.ReadVariableBySymbolByte(symbol);
@@ -606,7 +606,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolSByte(symbol);
@@ -631,7 +631,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolShort(symbol);
@@ -653,7 +653,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolUShort(symbol);
@@ -675,7 +675,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolInt(symbol);
@@ -697,7 +697,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolUInt(symbol);
@@ -719,7 +719,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolLong(symbol);
@@ -741,7 +741,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolULong(symbol);
@@ -763,7 +763,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolFloat(symbol);
@@ -785,7 +785,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolDouble(symbol);
@@ -812,7 +812,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolString(symbol);
@@ -839,7 +839,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayBool8(symbol);
@@ -865,7 +865,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
           else
           {
             if (_connectedDeviceLogic == null)
-              throw new ZALROVOException(-264892393);
+              throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
             try
             {
               return _connectedDeviceLogic.ReadVariableBySymbolArrayByte(symbol);
@@ -888,7 +888,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArraySByte(symbol);
@@ -911,7 +911,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayShort(symbol);
@@ -934,7 +934,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayUShort(symbol);
@@ -957,7 +957,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayInt(symbol);
@@ -980,7 +980,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayUInt(symbol);
@@ -1003,7 +1003,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayLong(symbol);
@@ -1026,7 +1026,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayULong(symbol);
@@ -1053,7 +1053,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayFloat(symbol);
@@ -1080,7 +1080,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayDouble(symbol);
@@ -1106,7 +1106,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolArrayString(symbol);
@@ -1132,7 +1132,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
             else
             {
                 if (_connectedDeviceLogic == null)
-                    throw new ZALROVOException(-264892393);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                 try
                 {
                     return _connectedDeviceLogic.ReadVariableBySymbolAsString(symbol);
@@ -1160,7 +1160,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.WriteVariableBySymbolAsString(symbol, value);
@@ -1192,7 +1192,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.WriteVariableBySymbol(symbol, value);
@@ -1224,7 +1224,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.WriteVariableBySymbolArrayBool8(symbol, value);
@@ -1256,7 +1256,7 @@ namespace ZALROVO.ZALROVOGeneral.Logic
                     delegate()
                     {
                         if (_connectedDeviceLogic == null)
-                            throw new ZALROVOException(-264892393);
+                            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
                         try
                         {
                             _connectedDeviceLogic.WriteVariableBySymbolBool8(symbol, value);

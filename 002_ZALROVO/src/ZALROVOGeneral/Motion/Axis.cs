@@ -2564,7 +2564,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
             if (_connectedDeviceAxis == null)
             {
                 // It throws the project's exception with a fixed code and no inner exception.
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
         }
     }

@@ -52,7 +52,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
 
             // Without a connected device, callers get this not-connected error instead of a null
             // dereference.
-            if (_connctedDeviceMotion == null) throw new ZALROVOException(-264892393);
+            if (_connctedDeviceMotion == null) throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
             try
             {
                 return _connctedDeviceMotion.GetAxisUnits(Axes);
@@ -76,7 +76,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                 return null;
             }
 
-            if (_connctedDeviceMotion == null) throw new ZALROVOException(-264892393);
+            if (_connctedDeviceMotion == null) throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
             try
             {
                 return _connctedDeviceMotion.GetAxisValues(Axes);
@@ -98,7 +98,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
                 return null;
             }
 
-            if (_connctedDeviceMotion == null) throw new ZALROVOException(-264892393);
+            if (_connctedDeviceMotion == null) throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);
             try
             {
                 // The count comes from the container, not the device. Axes are taken by index from

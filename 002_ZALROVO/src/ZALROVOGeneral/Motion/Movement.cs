@@ -23,7 +23,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion
         /// Error code thrown whenever a call needs the device movement object but none has been
         /// set. Every forwarding path checks it before touching the device.
         /// </summary>
-        private const int DEVICE_HAS_NO_MOVEMENT = -264892393;
+        private const int DEVICE_HAS_NO_MOVEMENT = Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED;
         ZALROVO.Interfaces.Axis.IConnectionContainer _connectionContainer;
 		/// <summary>
 		/// Stays null until SetConnectedDevice is called. The queued methods read this field when

@@ -54,7 +54,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                     {
                         // The missing-device error is thrown before the try block, so it is not
                         // passed through CheckAndConvertException.
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
 
                     try
@@ -82,7 +82,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                     // runs rather than when the property is set.
                     if (_connectedDeviceChannel == null)
                     {
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
 
                     try
@@ -120,7 +120,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 {
                     if (_connectedDeviceChannel == null)
                     {
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
 
                     try
@@ -151,7 +151,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 {
                     if (_connectedDeviceChannel == null)
                     {
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
 
                     try
@@ -181,7 +181,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -213,7 +213,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -243,7 +243,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -273,7 +273,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -303,7 +303,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -333,7 +333,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -363,7 +363,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -395,7 +395,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try
@@ -425,7 +425,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             {
                 if (_connectedDeviceChannel == null)
                 {
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 }
 
                 try

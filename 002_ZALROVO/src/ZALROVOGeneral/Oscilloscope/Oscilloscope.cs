@@ -18,7 +18,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
         /// a device oscilloscope. Trigger uses the same value, so both report a missing device the
         /// same way.
         /// </summary>
-        private const int NoDeviceSelectedError = -264892393;
+        private const int NoDeviceSelectedError = Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED;
 
         protected Channels _channels;
         private IConnectionContainer _connectionContainer;

@@ -76,7 +76,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             TaskDelegate t = () =>
             {
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -107,7 +107,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             TaskDelegate t = () =>
             {
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -136,7 +136,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             TaskDelegate t = () =>
             {
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     _connectedDeviceOscilloscopeObject.Stop();
@@ -167,7 +167,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             TaskDelegate t = () =>
             {
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -197,7 +197,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
             TaskDelegate t = () =>
             {
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -229,7 +229,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 // Getters read the device directly on the caller's thread rather than through
                 // ExecuteTask.
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -257,7 +257,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
 
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -286,7 +286,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
 
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -309,7 +309,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 TaskDelegate t = () =>
                 {
                     if (_connectedDeviceOscilloscopeObject == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -341,7 +341,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
 
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDeviceOscilloscopeObject.MemorySize;
@@ -362,7 +362,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 TaskDelegate t = () =>
                 {
                     if (_connectedDeviceOscilloscopeObject == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -409,7 +409,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
 
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDeviceOscilloscopeObject.State;
@@ -437,7 +437,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
 
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDeviceOscilloscopeObject.Mode;
@@ -458,7 +458,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 TaskDelegate t = () =>
                 {
                     if (_connectedDeviceOscilloscopeObject == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -499,7 +499,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
 
                 if (_connectedDeviceOscilloscopeObject == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDeviceOscilloscopeObject.IsStarted;

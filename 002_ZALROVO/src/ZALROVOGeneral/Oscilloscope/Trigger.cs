@@ -17,7 +17,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
         /// Same code as Oscilloscope uses for a missing device, so callers see one error for "no
         /// device" in either place.
         /// </summary>
-        private const int NoDeviceSelectedError = -264892393;
+        private const int NoDeviceSelectedError = Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED;
 
         private IConnectionContainer _connectionContainer;
         /// <summary>

@@ -93,7 +93,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                     // error surfaces through ExecuteTask.
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -128,7 +128,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -166,7 +166,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             // callers can test for it once.
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -190,7 +190,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -212,7 +212,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -233,7 +233,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -255,7 +255,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -277,7 +277,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -298,7 +298,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -319,7 +319,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -341,7 +341,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -363,7 +363,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -384,7 +384,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -406,7 +406,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -432,7 +432,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -458,7 +458,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -479,7 +479,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -500,7 +500,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -521,7 +521,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -542,7 +542,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -564,7 +564,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -585,7 +585,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -607,7 +607,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -629,7 +629,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -651,7 +651,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -673,7 +673,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -695,7 +695,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -716,7 +716,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -738,7 +738,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -759,7 +759,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -781,7 +781,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -803,7 +803,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -825,7 +825,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -847,7 +847,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -869,7 +869,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -891,7 +891,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -916,7 +916,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -938,7 +938,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -960,7 +960,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -982,7 +982,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1004,7 +1004,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1026,7 +1026,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1048,7 +1048,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1070,7 +1070,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1091,7 +1091,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1113,7 +1113,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1135,7 +1135,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1157,7 +1157,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1179,7 +1179,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1201,7 +1201,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1223,7 +1223,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1245,7 +1245,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1267,7 +1267,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1289,7 +1289,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1311,7 +1311,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1333,7 +1333,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1355,7 +1355,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1377,7 +1377,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
             }
             if (_connectedDeviceParameter == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393, null);
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             }
 
             try
@@ -1410,7 +1410,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1442,7 +1442,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1474,7 +1474,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1513,7 +1513,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1547,7 +1547,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1590,7 +1590,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1639,7 +1639,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1677,7 +1677,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1715,7 +1715,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try
@@ -1761,7 +1761,7 @@ namespace ZALROVO.ZALROVOGeneral.Parameter
                 {
                     if (_connectedDeviceParameter == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                     }
     
                     try

@@ -48,7 +48,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
             TaskDelegate t = () =>
             {
                 if (_connectedDevicePowerSupply == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     _connectedDevicePowerSupply.SetTargetMode(mode, errorMode, timeOut);
@@ -73,7 +73,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
         {
             // Reads run directly on the caller's thread rather than through ExecuteTask.
             if (_connectedDevicePowerSupply == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             try
             {
                 return _connectedDevicePowerSupply.GetActualMode();
@@ -93,7 +93,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
             TaskDelegate t = () =>
             {
                 if (_connectedDevicePowerSupply == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     _connectedDevicePowerSupply.SetOperationMode(mode);
@@ -114,7 +114,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
         public PowerSupplyOpMode GetOperationMode()
         {
             if (_connectedDevicePowerSupply == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             try
             {
                 return _connectedDevicePowerSupply.GetOperationMode();
@@ -133,7 +133,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
             // ClearError is sent directly, unlike SetTargetMode and SetOperationMode, which go
             // through ExecuteTask.
             if (_connectedDevicePowerSupply == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             try
             {
                 _connectedDevicePowerSupply.ClearError();
@@ -152,7 +152,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
             get
             {
                 if (_connectedDevicePowerSupply == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDevicePowerSupply.IsDischargeDone;
@@ -172,7 +172,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
             get
             {
                 if (_connectedDevicePowerSupply == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDevicePowerSupply.IsError;
@@ -192,7 +192,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
             get
             {
                 if (_connectedDevicePowerSupply == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
                 try
                 {
                     return _connectedDevicePowerSupply.IsTransitionDone;
@@ -211,7 +211,7 @@ namespace ZALROVO.ZALROVOGeneral.PowerSupply
         public void Wait()
         {
             if (_connectedDevicePowerSupply == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
             try
             {
                 // Runs directly, so the caller blocks for as long as the device's Wait does.

@@ -17,7 +17,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
         /// <summary>
         /// Stays null until SetConnectedDevice is called; calls then throw ZALROVOException
-        /// (-264892393).
+        /// (Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED).
         /// </summary>
         private Interfaces.System.IFirmwareManagement _connectedFirmwareManagement = null;
 
@@ -104,7 +104,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedFirmwareManagement == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -132,7 +132,7 @@ namespace ZALROVO.ZALROVOGeneral.System
             {
                 if (_connectedFirmwareManagement == null)
                 {
-                    throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                    throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                 }
                 try
                 {

@@ -16,7 +16,7 @@ namespace ZALROVO.ZALROVOGeneral.System
         private Interfaces.Axis.IConnectionContainer _connectionContainer;
         /// <summary>
         /// Stays null until SetConnectedDevice is called. Every non-simulated call checks for null
-        /// first and throws ZALROVOException(-264892393) instead of a NullReferenceException.
+        /// first and throws ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED) instead of a NullReferenceException.
         /// </summary>
         private Interfaces.System.ISystem _connectedDeviceSystem = null;
 
@@ -54,7 +54,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -88,7 +88,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -120,7 +120,7 @@ namespace ZALROVO.ZALROVOGeneral.System
             // and never passes through CheckAndConvertException.
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -146,7 +146,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -169,7 +169,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -192,7 +192,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -217,7 +217,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); // ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); // ZALROVO_DEVICE_NI
             }
 
             try
@@ -245,7 +245,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393);// ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);// ZALROVO_DEVICE_NI
             }
             try
             {
@@ -267,7 +267,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             { 
-                throw new Exceptions.ZALROVOException(-264892393);// ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);// ZALROVO_DEVICE_NI
             }
             try
             {
@@ -289,7 +289,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             { 
-                throw new Exceptions.ZALROVOException(-264892393);// ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED);// ZALROVO_DEVICE_NI
             }
             try
             {
@@ -311,7 +311,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             { 
-                throw new Exceptions.ZALROVOException(-264892393); // ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); // ZALROVO_DEVICE_NI
             }
 
             try
@@ -334,7 +334,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -357,7 +357,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -380,7 +380,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -403,7 +403,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -426,7 +426,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -449,7 +449,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -472,7 +472,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             { 
-                throw new Exceptions.ZALROVOException(-264892393); // ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); // ZALROVO_DEVICE_NI
             }
 
             try
@@ -495,7 +495,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
             try
             {
@@ -517,7 +517,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -540,7 +540,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -563,7 +563,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -586,7 +586,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -609,7 +609,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             { 
-                throw new Exceptions.ZALROVOException(-264892393); // ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); // ZALROVO_DEVICE_NI
             }
 
             try
@@ -632,7 +632,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -655,7 +655,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -678,7 +678,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
 
             try
@@ -701,7 +701,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             {
-                throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
             }
             
             try
@@ -731,7 +731,7 @@ namespace ZALROVO.ZALROVOGeneral.System
 
             if (_connectedDeviceSystem == null)
             { 
-                throw new Exceptions.ZALROVOException(-264892393); // ZALROVO_DEVICE_NI
+                throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); // ZALROVO_DEVICE_NI
             }
             
             try
@@ -760,7 +760,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -792,7 +792,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -824,7 +824,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }         
                     try
                     {
@@ -858,7 +858,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -886,7 +886,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); // ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); // ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -914,7 +914,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     { 
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -942,7 +942,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     { 
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -970,7 +970,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     { 
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -998,7 +998,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     {
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -1026,7 +1026,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     { 
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {
@@ -1054,7 +1054,7 @@ namespace ZALROVO.ZALROVOGeneral.System
                 {
                     if (_connectedDeviceSystem == null)
                     { 
-                        throw new Exceptions.ZALROVOException(-264892393); //ZALROVO_DEVICE_NI
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED); //ZALROVO_DEVICE_NI
                     }
                     try
                     {

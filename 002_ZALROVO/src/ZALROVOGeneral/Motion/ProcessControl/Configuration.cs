@@ -60,7 +60,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 // Null is checked before the try, so an unconnected configuration raises the
                 // ZALROVOException itself and it never goes through CheckAndConvertException.
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -87,7 +87,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -123,7 +123,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -146,7 +146,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -182,7 +182,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -206,7 +206,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -239,7 +239,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -262,7 +262,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -296,7 +296,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -320,7 +320,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -354,7 +354,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -378,7 +378,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -412,7 +412,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -434,7 +434,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -468,7 +468,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -490,7 +490,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -521,7 +521,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -543,7 +543,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {
@@ -574,7 +574,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedConfiguration == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -596,7 +596,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 ZALROVOConnection.TaskDelegate taskDelegate = delegate()
                 {
                     if (_connectedConfiguration == null)
-                        throw new ZALROVOException(-264892393, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                     try
                     {

@@ -65,7 +65,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -91,7 +91,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -115,7 +115,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -139,7 +139,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -163,7 +163,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -187,7 +187,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
                 }
 
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -211,7 +211,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             }
 
             if (_connectedProcessControl == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
             try
             {
@@ -232,7 +232,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             }
 
             if (_connectedProcessControl == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
             try
             {
@@ -257,7 +257,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             }
 
             if (_connectedProcessControl == null)
-                throw new ZALROVOException(-264892393, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
             try
             {
@@ -284,7 +284,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             ZALROVOConnection.TaskDelegate taskDelegate = delegate()
             {
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -314,7 +314,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             ZALROVOConnection.TaskDelegate taskDelegate = delegate()
             {
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
@@ -342,7 +342,7 @@ namespace ZALROVO.ZALROVOGeneral.Motion.ProcessControl
             ZALROVOConnection.TaskDelegate taskDelegate = delegate()
             {
                 if (_connectedProcessControl == null)
-                    throw new ZALROVOException(-264892393, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_CONNECTION_NOT_ESTABLISHED, null);
 
                 try
                 {
