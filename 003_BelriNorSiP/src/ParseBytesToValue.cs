@@ -68,7 +68,7 @@ namespace BelriNor.SiP
                     break;
 
                 case SymbolTypeDispayFormat.Undefined:
-                    parsingError = -263979000;
+                    parsingError = SymbolHelperClass.SipSymbolUndefinedDisplayFormat;
                     return;
 
                 case SymbolTypeDispayFormat.StringAnscii:

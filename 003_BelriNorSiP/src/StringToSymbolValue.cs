@@ -105,7 +105,7 @@ namespace BelriNor.SiP
                     // instead of the method returning null.
                     if (valToWriteObj == null) // something bad has happend. do not allow further processing.
                     {
-                        err = -263979001;
+                        err = SymbolHelperClass.SipSymolParsetostringError;
                         return null;
                     }
                     readValueset.Add(valToWriteObj);

@@ -414,7 +414,7 @@ namespace ZALROVO.Axis
               selectedOpMode = OperatingModes.DriveControlledPositioning;
               break;
             default:
-              throw new ZALROVOException(-264241151, null);
+              throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_OPR_NOTSUPP, null);
           }
           return selectedOpMode;
         }
@@ -440,7 +440,7 @@ namespace ZALROVO.Axis
               bitAdvanceMode = "0bXXXX.0X11.XXXX.XXXX";
               break;
             default:
-              throw new ZALROVOException(-264241151, null);
+              throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_OPR_NOTSUPP, null);
           }
           // Only bits 11, 9 and 8 are written. Bit 10 and all other bits keep their current value.
           BitsProperty bitsProperty = new BitsProperty("P-0-4028.0.0", _connectionContainer, _axisDetails);
@@ -863,7 +863,7 @@ namespace ZALROVO.Axis
         }
         else
         {
-          throw new ZALROVOException(-264241150, null);
+          throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_UNKNOWN_CONDITION, null);
         }
       }
       else
@@ -878,7 +878,7 @@ namespace ZALROVO.Axis
         }
         else
         {
-          throw new ZALROVOException(-264241150, null);
+          throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_UNKNOWN_CONDITION, null);
         }
       }
       return condition;
@@ -1470,7 +1470,7 @@ namespace ZALROVO.Axis
           // passed through CheckAndConvertException like any other error.
           if (value == null)
           {
-            throw new ZALROVOException(-264892406, null);
+            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_NULLREFERENCE_EXP, null);
           }
           else
           {
@@ -1520,7 +1520,7 @@ namespace ZALROVO.Axis
           }
           else
           {
-            throw new ZALROVOException(-264241149, null);
+            throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_UNKNOWN_DCP_STATE01, null);
           }
           return dcpStateMode;
         }

@@ -158,7 +158,7 @@ namespace ZALROVO.Axis
                     break;
 
                 default:
-                    throw new ZALROVOException(-264241149);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_UNKNOWN_DCP_STATE01);
             }
             return dcpMode;
         }
@@ -208,13 +208,13 @@ namespace ZALROVO.Axis
                     // The pattern 11 in bits 7 and 6 matches no transition mode, so it is reported
                     // as an error.
                     default:
-                        throw new ZALROVOException(-264241148);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_UNKNOWN_TRANSITION_MODE);
                 }
             }
             else
             {
                 // This branch covers a bit-5 result that is neither 1 nor 0.
-                throw new ZALROVOException(-264241148);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_UNKNOWN_TRANSITION_MODE);
             }
             return transitionMode;
         }

@@ -127,7 +127,7 @@ namespace ZALROVO.Exceptions
                     }
                     else
                     {
-                        errorCode = -263651328 + (int)sercosError.Value;
+                        errorCode = Utils.ExceptionManager.ZALROVO_E_PARAMETER_READWRITE_ERROR_0000 + (int)sercosError.Value;
                     }
 
                     throw new NotSupportedZALROVOException(errorCode, parameterOrSymbol, axisDetails);
@@ -135,20 +135,20 @@ namespace ZALROVO.Exceptions
                 
                 // A service-specific error without a Sercos error word falls back to the default
                 // error value.
-                throw new NotSupportedZALROVOException(-264896511);
+                throw new NotSupportedZALROVOException(Utils.ExceptionManager.ZALROVO_E_FAIL);
 
             }
             else
             {
                 // All other codes throw the given exception again, which resets its stack trace,
-                // or else throw a generic ZALROVOException(-264892413).
+                // or else throw a generic ZALROVOException(Utils.ExceptionManager.ZALROVO_E_UNKNOWN_EXP01).
                 if (ex != null)
                 {
                     throw ex;
                 }
                 else
                 {
-                    throw new ZALROVOException(-264892413,null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_UNKNOWN_EXP01,null);
                 }
             }
         }

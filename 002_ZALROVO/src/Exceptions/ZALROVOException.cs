@@ -29,19 +29,19 @@ namespace ZALROVO.Exceptions
         public ZALROVOException()
         {
             // The public constructors all use -264896511 as the default error value.
-            exceptionValueInternal = -264896511;//Default ZALROVO Error value
+            exceptionValueInternal = Utils.ExceptionManager.ZALROVO_E_FAIL;//Default ZALROVO Error value
         }
 
         public ZALROVOException(string message)
             : base(message)
         {
-            exceptionValueInternal = -264896511;//Default ZALROVO Error value
+            exceptionValueInternal = Utils.ExceptionManager.ZALROVO_E_FAIL;//Default ZALROVO Error value
         }
 
         public ZALROVOException(string message, Exception innerException)
             : base(message, innerException)
         {
-            exceptionValueInternal = -264896511;//Default ZALROVO Error value
+            exceptionValueInternal = Utils.ExceptionManager.ZALROVO_E_FAIL;//Default ZALROVO Error value
         }
 
         /// <summary>

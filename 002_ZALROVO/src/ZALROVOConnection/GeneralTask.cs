@@ -23,7 +23,7 @@ namespace ZALROVO.ZALROVOConnection
         {
             if ((this._connectionContainer.TaskQueue != null) && this._connectionContainer.TaskQueue.ErrorOnQueueExecution)
             {
-                throw new ZALROVOException(-264892416, null);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_ON_Q_EXECUTION, null);
             }
         }
 

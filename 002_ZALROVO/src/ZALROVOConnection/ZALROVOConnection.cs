@@ -607,7 +607,7 @@ namespace ZALROVO.ZALROVOConnection
         {
           // The same code is matched in RebootInSync to mean "device not reachable yet, retry".
           // Both places must keep the same value.
-          throw new ZALROVOException( -264892414, null );
+          throw new ZALROVOException( ExceptionManager.ZALROVO_E_PING_FAILED, null );
         }
       }
     }
@@ -666,7 +666,7 @@ namespace ZALROVO.ZALROVOConnection
       {
         // Any error other than NoError or the 0x1001 S3 error aborts detection. ConnectSync
         // catches this ZALROVOException, so the device is then treated as non-EFC.
-        throw new ZALROVOException( -264892397, null );
+        throw new ZALROVOException( ExceptionManager.ZALROVO_E_ERROR_ON_CONNECT01, null );
       }
     }
 
@@ -843,7 +843,7 @@ namespace ZALROVO.ZALROVOConnection
         // reboot wait budget. For example, 30000 leaves 20000 ms for reconnect attempts.
         if ( timeout < 10000 )
         {
-          throw new ZALROVOException( -264892396, null );
+          throw new ZALROVOException( ExceptionManager.ZALROVO_E_ERROR_REBOOT01, null );
         }
 
         if ( _isEFCDrive )
@@ -872,7 +872,7 @@ namespace ZALROVO.ZALROVOConnection
           // that is ready or running is never reset here.
           if ( ( driveState != DriveState.PM ) && ( driveState != DriveState.Unknown ) )
           {
-            throw new ZALROVOException( -264241142, null );
+            throw new ZALROVOException( ExceptionManager.ZALROVO_MOTION_ERROR05, null );
           }
 
           // Request Reset via the received ctrl state_ for all axes
@@ -1032,7 +1032,7 @@ namespace ZALROVO.ZALROVOConnection
       {
         // The error flag is cleared before throwing, so each queue failure is reported only once.
         _taskQueue.ErrorOnQueueExecution = false;
-        throw new ZALROVOException( -264892416, null );
+        throw new ZALROVOException( ExceptionManager.ZALROVO_E_ERROR_ON_Q_EXECUTION, null );
       }
     }
 

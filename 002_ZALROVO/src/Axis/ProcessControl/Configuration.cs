@@ -114,7 +114,7 @@ namespace ZALROVO.Axis.ProcessControl
                     default:
                         // Reached if the returned string does not match the exact formatting of
                         // the four cases.
-                        throw new ZALROVOException(-264241147, null);
+                        throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_MOTION_PC01, null);
                 }
 
                 return test;

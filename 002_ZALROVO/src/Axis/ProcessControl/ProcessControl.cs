@@ -219,7 +219,7 @@ namespace ZALROVO.Axis.ProcessControl
                     bitValue = 4;
                     break;
                 default:
-                    throw new ZALROVOException(-263716845, null);
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_PARAMETER_ERROR08, null);
             }
 
             return bitValue;

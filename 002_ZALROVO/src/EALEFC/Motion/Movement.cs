@@ -218,7 +218,7 @@ namespace ZALROVO.EALEFC.Motion
                         timeout -= 500;
                 }
                 if (!driveStatus)
-                    throw new ZALROVOException(-264241140);
+                    throw new ZALROVOException(ExceptionManager.ZALROVO_MOTION_ERROR07);
 
             }
             else
@@ -239,7 +239,7 @@ namespace ZALROVO.EALEFC.Motion
                     timeout -= 500;
                 }
                 if (!driveStatus)
-                    throw new ZALROVOException(-264241139);
+                    throw new ZALROVOException(ExceptionManager.ZALROVO_MOTION_ERROR08);
             }
         }
 
@@ -330,7 +330,7 @@ namespace ZALROVO.EALEFC.Motion
                 ParameterHelper.WriteData(_connectionContainer, target_Frequency, "H0.10", true, _axisDeatails);
             }
             else
-                throw new ZALROVOException(-264892404);
+                throw new ZALROVOException(ExceptionManager.ZALROVO_E_NOT_SUPPORTED_EXP);
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace ZALROVO.EALEFC.Motion
             else if (direction == Rotation_Direction.Backward)
                 BitArrayParameter.SetBit(_connectionContainer, _axisDeatails, s, "0bXXXX.XXXX.XXXX.X1XX");
             else 
-                throw new ZALROVOException(-264892404);
+                throw new ZALROVOException(ExceptionManager.ZALROVO_E_NOT_SUPPORTED_EXP);
         }
 
         #endregion

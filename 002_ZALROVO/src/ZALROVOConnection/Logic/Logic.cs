@@ -90,7 +90,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
             // Indexes above 1 throw at once; index 1 itself passes this check and is then handled
             // by the count test below.
             if (index > 1)
-                throw new ZALROVOException(-263979003);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_ERROR01);
 
             string application_name;
 
@@ -108,7 +108,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
                 application_name = appliction.ConnectedDeviceApplication.NameOfApplication;
             }
             else
-                throw new ZALROVOException(-263979002);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_ERROR02);
 
             return application_name;
         }
@@ -555,7 +555,7 @@ namespace ZALROVO.ZALROVOConnection.Logic
         {
             // A null array is rejected before any device access.
             if (value == null)
-                throw new ZALROVOException(-264892406);
+                throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_NULLREFERENCE_EXP);
 
             var realValues = new bool[value.Length];
 

@@ -33,7 +33,7 @@ public static SERCOSStampDetails[] GetStampDetails(StreamReader textReader)
 {
 if (textReader == null)
 {
-throw new ZALROVOException(-264892406, null);
+throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_NULLREFERENCE_EXP, null);
 }
 
 List<SERCOSStampDetails> stampDetails = new List<SERCOSStampDetails>();

@@ -164,7 +164,7 @@ BitArrayParameter.SetBit(this._connectionContainer, this._axisDetails, "S-0-1720
 catch (Exception)
 {
 // Any failure, including a lost connection, is reported as this single error.
-throw new ZALROVOException(-263192575, null, "Unable to set operation mode in power supply.");
+throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_POWERSUPPLY_ERROR01, null, "Unable to set operation mode in power supply.");
 }
 }
 
@@ -835,7 +835,7 @@ actualMode = this.RecheckActualMode(recheckMode);
 if (actualMode == ActualMode.UNKNOWN_STATE)
 {
 // Reached when the recheck timed out, or when a charged-bus pattern has status bits 10.
-throw new ZALROVOException(-263192574, null, "Unknown state error in power supply");
+throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_POWERSUPPLY_ERROR02, null, "Unknown state error in power supply");
 }
 
 return actualMode;
@@ -935,7 +935,7 @@ if (stWatch.ElapsedMilliseconds >= timeout)
 {
 _bIsAlive = false;
 // Stopping the loop leaves the last control word on the device.
-throw new ZALROVOException(-263192576, null, "Timeout to reach power supply target mode");
+throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_POWERSUPPLY_TRANSITION_TIMEOUT, null, "Timeout to reach power supply target mode");
 }
 
 // Sleep before checking power supply status again

@@ -79,7 +79,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 // In simulation the setter only logs and returns before the checks below.
                 if (_connectionContainer.ApisSimulation) { _connectionContainer.WriteLog("int FetchingRate"); return; }
                 if (_connectedDeviceTrending == null)
-                    throw new NotSupportedZALROVOException(-264892405);
+                    throw new NotSupportedZALROVOException(Utils.ExceptionManager.ZALROVO_E_NOT_IMP_EXP);
 
                 // Rates below 1 are rejected, so zero and negative values never reach the device.
                 if (value >= 1)
@@ -88,7 +88,7 @@ namespace ZALROVO.ZALROVOGeneral.Oscilloscope
                 }
                 else
                 {
-                    throw new NotSupportedZALROVOException(-264892398);
+                    throw new NotSupportedZALROVOException(Utils.ExceptionManager.ZALROVO_E_ARGUIMENT_EXP);
                 }
             }
         }

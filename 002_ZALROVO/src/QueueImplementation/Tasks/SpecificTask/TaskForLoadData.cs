@@ -111,7 +111,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
             // A scalar value cannot be written to a list parameter.
             if (_attributeObj.IsList)
             {
-                throw new ZALROVOException(-263716839, null);
+                throw new ZALROVOException(ExceptionManager.ZALROVO_PARAMETER_ERROR14, null);
             }
 
             TypeCode userTypeCode = Type.GetTypeCode(_data.GetType());
@@ -134,7 +134,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                 String message = String.Format(CultureInfo.InvariantCulture,
                                                "Incompatible type : Expected - {0} , User input - {1}", systemTypeCode, userTypeCode);
                 // The same message is given both to the constructor and to SetExceptionMsg.
-                ZALROVOException ex = new ZALROVOException(-263716838, null, message);
+                ZALROVOException ex = new ZALROVOException(ExceptionManager.ZALROVO_PARAMETER_ERROR15, null, message);
                 ex.SetExceptionMsg(message);
                 throw ex;
             }
@@ -192,17 +192,17 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                     }
                     else
                     {
-                        throw new ZALROVOException(-263716841, null);
+                        throw new ZALROVOException(ExceptionManager.ZALROVO_PARAMETER_ERROR12, null);
                     }
                 }
                 else
                 {
-                    throw new ZALROVOException(-263716842, null);
+                    throw new ZALROVOException(ExceptionManager.ZALROVO_PARAMETER_ERROR11, null);
                 }
             }
             else
             {
-                throw new ZALROVOException(-263716840, null);
+                throw new ZALROVOException(ExceptionManager.ZALROVO_PARAMETER_ERROR13, null);
             }
         }
 

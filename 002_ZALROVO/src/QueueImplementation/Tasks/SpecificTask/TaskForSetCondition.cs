@@ -96,7 +96,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                     break;
 
                 default:
-                    throw new Exceptions.ZALROVOException(-263061500, null);
+                    throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_SYSTEM_ERROR03, null);
             }
             _completed = true;
         }

@@ -47,7 +47,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                 bool isInitialized = Parameter.ParameterReadWrite.BitArrayParameter.GetBitStatus("P-0-0558", 0, _connectionContainer, _axisDetails);
                 if (!isInitialized)
                 {
-                    throw new Exceptions.ZALROVOException(-264892391, null, "Please initialize before using this stop api");
+                    throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_E_ERROR_INITIALIZE_REQUIRED, null, "Please initialize before using this stop api");
                 }
 
                 // Deceleration and jerk are written before the stop bit in P-0-4028 is changed, so

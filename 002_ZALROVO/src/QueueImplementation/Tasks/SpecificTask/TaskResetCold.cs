@@ -57,7 +57,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                     }
                     if ((DateTime.Now - currentTime).TotalMilliseconds > timeout)
                     {
-                        throw new Exceptions.ZALROVOException(-263979005, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_RESETCOLD_TIMEOUT, null);
                     }
                 }
                 int sleepTime = 0;

@@ -63,7 +63,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                     }
                     if ((DateTime.Now - currentTime).TotalMilliseconds > timeout)
                     {
-                        throw new Exceptions.ZALROVOException(-263978998, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_ERROR06, null);
                     }
                 }
                 int sleepTime = 0;

@@ -60,7 +60,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                     }
                     if ((DateTime.Now - currentTime).TotalMilliseconds > timeout)
                     {
-                        throw new Exceptions.ZALROVOException(-263978997, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_ERROR07, null);
                     }
                 }
                 int sleepTime = 0;

@@ -61,7 +61,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask
                     }
                     if ((DateTime.Now - currentTime).TotalMilliseconds > timeout)
                     {
-                        throw new Exceptions.ZALROVOException(-263979007, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_START_TIMEOUT, null);
                     }
                 }
                 int sleepTime = 0;

@@ -868,7 +868,7 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                 }
                 else
                 {
-                    throw new ZALROVOException(-264896511, null, "Timeout receiving data.");
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_FAIL, null, "Timeout receiving data.");
                 }
 
                 return returnValue;
@@ -895,7 +895,7 @@ namespace ZALROVO.ZALROVOConnection.System.TFTP
                 }
                 else
                 {
-                    throw new ZALROVOException(-264896511, null, "Timeout sending data.");
+                    throw new ZALROVOException(Utils.ExceptionManager.ZALROVO_E_FAIL, null, "Timeout sending data.");
                 }
 
                 return returnValue;

@@ -59,7 +59,7 @@ namespace ZALROVO.QueueImplementation.Tasks.SpecificTask.Logic
                     }
                     if ((DateTime.Now - currentTime).TotalMilliseconds > timeout)
                     {
-                        throw new Exceptions.ZALROVOException(-263979006, null);
+                        throw new Exceptions.ZALROVOException(Utils.ExceptionManager.ZALROVO_LOGIC_STOP_TIMEOUT, null);
                     }
                 }
                 int sleepTime = 0;
