@@ -802,7 +802,7 @@ namespace ZALROVO.ZALROVOConnection.Parameter.ParameterReadWrite
             task.Execute();
         }
 
-        #region Methods to be delete for ZALROVO-SDK-03
+        #region Building the IDN text from its optional parts
 
         /// <summary>
         /// This builds the idn text from optional parts. The address may only be zero; set and
