@@ -1,38 +1,16 @@
+#pragma warning disable 1591
 namespace ZALROVO.Interfaces.Oscilloscope
 {
-    using global::System;
-    using ZALROVO.Enums;
-    using ZALROVO.Structures;
-
     /// <summary>
-    /// This interface was defined to have arguments change and use the object of oscilloscope 
-    /// .
-    /// </summary>
-    public interface IOscilloscopeWithAxes
+    /// interface to serve the user with <see cref="IOscilloscope"/> object and
+    /// <see cref="IOscilloscopeAxes"/> object.
+	/// </summary>
+    /// <para>Date: xx-10-13</para>
+    public interface IOscilloscopeWithAxes : IOscilloscope
     {
         /// <summary>
-        /// This event handles the data transfer progress of oscilloscope.
+        /// gives access to the oscilloscope axes<see cref="IOscilloscopeAxes"/> 
         /// </summary>
-        event EventHandler<OscilloscopeTransferProgressEventArgs> ExportTransferProgress;
-
-        /// <summary>
-        /// This event handles the Start indication of oscilloscope.
-        /// </summary>
-        event EventHandler StartNotification;
-
-        /// <summary>
-        /// This event handles the Recording progress indication of oscilloscope.
-        /// </summary>
-        event EventHandler<OscilloscopeRecordingStateEventArgs> RecordingState;
-
-        /// <summary>
-        /// This event handles the Stop indication of oscilloscope.
-        /// </summary>
-        event EventHandler StopNotification;
-
-        /// <summary>
-        /// This property sets the passed sample time to oscilloscope sample time.
-        /// </summary>
-        OscTimeConfiguration OscilloscopeTimeConfiguration { set; }
+        IOscilloscopeAxes Axes { get; }
     }
 }

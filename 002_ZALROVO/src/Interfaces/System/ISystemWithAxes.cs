@@ -1,42 +1,19 @@
+using ZALROVO.Interfaces.Oscilloscope;
 namespace ZALROVO.Interfaces.System
 {
-    using global::System;
-    using global::System.Diagnostics.CodeAnalysis;
-    using global::System.Runtime.InteropServices;
-    using Structures;
-
     /// <summary>
-    /// Definition of System.
+    /// Provides members to access Axes and Firmware management of a system
     /// </summary>
-    [ComVisible(true)]
-    [SuppressMessage("Microsoft.Interoperability", "CA1402:AvoidOverloadsInComVisibleInterfaces",
-        Justification = "This is kept as it is, as compatibility issue for existing users. This needs to updated for in version ZALROVO-SDK-03")]
-    public interface ISystemWithAxes
+    public interface ISystemWithAxes : ISystem
     {
         /// <summary>
-        /// This will provide diagnostics target
+        /// Gets the system axes
         /// </summary>
-        DiagnosticsTarget DiagnosticsTarget { get; set; }
+        ISystemAxes Axes { get; }
 
         /// <summary>
-        /// Renaming this member breaks existing callers.
+        /// Gets the Interface that provides the mechanism for transferring firmware and updating with new firmware.
         /// </summary>
-        [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly",
-            Justification = "This is kept as it is, as compatibility issue for existing user or zalrovo4c. This needs to updated for in version ZALROVO-SDK-03")]
-        Trace Tracing { get; }
-
-        /// <summary>
-        /// The OEM and user defaults have separate set and save methods; SetDefaultConfig has no
-        /// save counterpart.
-        /// </summary>
-        void SetDefaultConfigOEM();
-
-        void SetDefaultConfigUser();
-
-        void SetDefaultConfig();
-
-        void SaveDefaultConfigOEM();
-
-        void SaveDefaultConfigUser();
+        IFirmwareManagement FirmwareManagement { get; }
     }
 }
