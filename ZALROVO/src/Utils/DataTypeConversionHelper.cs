@@ -522,112 +522,59 @@ namespace ZALROVO.Utils
             Array arrayObj = userData as Array;
             if (requiredDataType == TypeCode.SByte)
             {
-                sbyte[] value = new sbyte[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    // The unboxing cast needs exactly sbyte. The scalar SByte path always returns
-                    // a boxed sbyte for a scalar element, so this cast holds for such elements.
-                    value[i] = (sbyte)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<sbyte>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.Int16)
             {
-                short[] value = new short[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    // The scalar Int16 path returns a boxed short, matching this unboxing cast.
-                    value[i] = (short)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<short>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.Int32)
             {
-                int[] value = new int[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    // The scalar Int32 path returns a boxed int, matching this unboxing cast.
-                    value[i] = (int)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<int>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.Byte)
             {
-                byte[] value = new byte[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    // The scalar Byte path returns a boxed byte, matching this unboxing cast.
-                    value[i] = (byte)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<byte>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.UInt16)
             {
-                ushort[] value = new ushort[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    // The scalar UInt16 path returns a boxed ushort, matching this unboxing cast.
-                    value[i] = (ushort)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<ushort>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.UInt32)
             {
-                uint[] value = new uint[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    // The scalar UInt32 path returns a boxed uint, matching this unboxing cast.
-                    value[i] = (uint)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<uint>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.Int64)
             {
-                long[] value = new long[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    value[i] = (long)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<long>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.UInt64)
             {
-                ulong[] value = new ulong[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    value[i] = (ulong)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<ulong>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.Single)
             {
-                float[] value = new float[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    value[i] = (float)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<float>(arrayObj, requiredDataType);
             }
             else if (requiredDataType == TypeCode.Double)
             {
-                double[] value = new double[arrayObj.Length];
-                for (int i = 0; i < arrayObj.Length; i++)
-                {
-                    object convertValue = ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
-                    value[i] = (double)convertValue;
-                }
-                newData = value;
+                newData = ConvertElements<double>(arrayObj, requiredDataType);
             }
             return newData;
+        }
+
+        /// <summary>
+        /// The scalar path returns each element boxed as exactly the required type, which the
+        /// unboxing cast to T relies on.
+        /// </summary>
+        private static T[] ConvertElements<T>(Array arrayObj, TypeCode requiredDataType)
+        {
+            T[] value = new T[arrayObj.Length];
+            for (int i = 0; i < arrayObj.Length; i++)
+            {
+                value[i] = (T)ConvertUserDataToRequiredDataType(arrayObj.GetValue(i), requiredDataType);
+            }
+            return value;
         }
 
         /// <summary>
