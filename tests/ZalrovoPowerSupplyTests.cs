@@ -101,6 +101,17 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AStatusWordOfNoKnownModeIsAnUnknownStateAfterTheRecheck()
+        {
+            _standIn.Device.Set("S-0-1720.0.2", "0b1010.0000.1111.0000");
+            using (IEALConnection connection = _standIn.ConnectDrive())
+            {
+                var unknown = Assert.Throws<ZALROVOException>(() => connection.PowerSupply.GetActualMode());
+                Assert.Equal(ExceptionManager.ZALROVO_POWERSUPPLY_ERROR02, unknown.ExceptionValue);
+            }
+        }
+
         /// <summary>
         /// Status bits 15-14 (DC bus), 13 (error), 7-4 (ready bits) and the control word's discharge
         /// bit 10 give the actual mode.

@@ -79,6 +79,11 @@ private bool _bIsAlive;
 /// </summary>
 private Exception _transitionError;
 
+/// <summary>
+/// Set while RecheckActualMode polls.
+/// </summary>
+private bool _bRechecking;
+
 internal PowerSupply(IConnectionContainer connectionContainer, IAxisDetails axisDetails)
 {
 _connectionContainer = connectionContainer;
@@ -194,6 +199,8 @@ else
 // The lambda reads the fields when the thread starts, not the values at this call.
 ThreadStart ts = () => this.SetTargetModeInSync(currentTargetMode, currentErrorMode);
 _transitionError = null;
+// Marked alive before the thread starts, so a second call meanwhile only changes the target.
+_bIsAlive = true;
 _tTransition = new Thread(ts);
 _tTransition.Start();
 }
@@ -211,8 +218,6 @@ bool bPowerEnable = false; // PS130022000 Bit 13: 1 = FC4 + (FC3); 0 = Deactivat
 string controlWord = "";
 
 initFlag = true;
-// The thread is marked alive only here, so a second SetTargetMode called before it runs can start
-// a second thread.
 targetMode = mode;
 ErrorMode activeErrorMode = errorMode;
 _bTransitionDone = false;
@@ -825,6 +830,11 @@ else if (errorBit == '1')
 actualMode = ActualMode.ERROR;
 }
 }
+else if (_bRechecking)
+{
+// A poll of the recheck below reports the pattern back to it instead of starting another recheck.
+return ActualMode.UNKNOWN_STATE;
+}
 else
 {
 ActualMode recheckMode = ActualMode.UNKNOWN_STATE;
@@ -872,8 +882,7 @@ return data;
 }
 
 /// <summary>
-/// Each GetActualMode call may recurse into this method again, so an unknown state lasting a long
-/// time stacks nested polls.
+/// While it polls, GetActualMode returns an unknown pattern to it instead of rechecking again.
 /// </summary>
 private ActualMode RecheckActualMode(ActualMode actualMode)
 {
@@ -883,12 +892,20 @@ if (actualMode == ActualMode.UNKNOWN_STATE)
 Stopwatch sw = new Stopwatch();
 // recheck the result after 50 ms until get the correct state of the machine
 sw.Start();
+_bRechecking = true;
+try
+{
 do
 {
 result = this.GetActualMode();
 Thread.Sleep(50);
 }
 while (result == ActualMode.UNKNOWN_STATE && sw.ElapsedMilliseconds <= 3000);
+}
+finally
+{
+_bRechecking = false;
+}
 }
 
 return result;
