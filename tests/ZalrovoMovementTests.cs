@@ -168,6 +168,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AHomingDuringWhichTheDriveRaisesItsErrorBitFails()
+        {
+            using (IEALConnection connection = Powered())
+            {
+                IMovement movement = connection.Motion.Axes[0].Movement;
+                movement.Home();
+                _standIn.Device.Set("P-0-0115.0.0", "0b1110.0000.0000.0000");
+                Assert.Equal(ExceptionManager.ZALROVO_PARAMETER_CMD_EXECUTION_FAILED, Assert.Throws<ZALROVOException>(() => movement.Wait(3000)).ExceptionValue);
+                Assert.Equal("0", connection.Parameter.ReadDataAsString("S-0-0148.0.0"));
+            }
+        }
+
+        [Fact]
         public void AHomingWaitThatTimesOutClearsTheCommand()
         {
             using (IEALConnection connection = Powered())

@@ -925,13 +925,15 @@ namespace ZALROVO.Axis
                         {
                             break;
                         }
-                        // A drive error (bit 13 of P-0-0115) ends monitoring the same way as
-                        // success. The command is cleared and no exception is stored.
+                        // A drive error (bit 13 of P-0-0115) clears the command and fails the
+                        // homing like status 15.
                         _isError = BitArrayParameter.GetBitStatus("P-0-0115.0.0", 13,
                             _connectionContainer, _axisDetails);
                         if (_isError)
                         {
-                            break;
+                            IntegerParameter.SetValue(_connectionContainer, _axisDetails,
+                                "S-0-0148", 0);
+                            throw new ZALROVOException(ErroMessageIndex.HomingFailed);
                         }
 
                         ushort state = ParameterHelper.ReadDataDirectStatus(_connectionContainer,
@@ -973,7 +975,7 @@ namespace ZALROVO.Axis
                         }
                         Thread.Sleep(50);
                     }
-                    // Clears the homing command after success, a drive error or a timed-out Wait,
+                    // Clears the homing command after success or a timed-out Wait,
                     // so that the next Home starts from 0.
                     IntegerParameter.SetValue(_connectionContainer, _axisDetails,
                         "S-0-0148", 0);
