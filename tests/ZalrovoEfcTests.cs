@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using BelriNor.SiP;
 using Xunit;
 using ZALROVO.Enums;
@@ -286,6 +287,15 @@ namespace Tests
                 finally
                 {
                     ConnectionBase.SiPPort = (ushort)_standIn.Device.Port;
+                }
+
+                // Pings sent at once each answer for their own host.
+                for (int i = 0; i < 10; i++)
+                {
+                    var served = Task.Run(() => ping.Send("127.0.0.1", 3000));
+                    var refused = Task.Run(() => ping.Send("127.0.0.2", 3000));
+                    Assert.Equal(EALIPStatus.Success, served.Result.ZALROVOStatus);
+                    Assert.Equal(ZALROVO.Enums.CommonErrorCode.CONNECTION_ERROR, refused.Result.CommonErrorCode);
                 }
             }
         }

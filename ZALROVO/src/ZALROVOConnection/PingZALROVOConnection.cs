@@ -12,7 +12,6 @@ namespace ZALROVO.ZALROVOConnection
     public sealed partial class PingZALROVOConnection : IPingZALROVOConnection, IDisposable
     {
         private List<AutoResetEvent> _eventsList = new List<AutoResetEvent>();
-        private object _parameter = null;
         private List<Thread> _threadLst = new List<Thread>();
 
         /// <summary>
@@ -26,10 +25,10 @@ namespace ZALROVO.ZALROVOConnection
                 ArrayList args = new ArrayList();
                 using (AutoResetEvent eventObject = new AutoResetEvent(false))
                 {
-                    Thread item = new Thread(new ThreadStart(this.CheckConection)) {
+                    Thread item = new Thread(new ParameterizedThreadStart(this.CheckConection)) {
                         IsBackground = true
                     };
-                    // The worker reads this list through _parameter; the order thread, event,
+                    // The worker is handed this list when it starts; the order thread, event,
                     // host, timeout fixes the slots, and the worker is expected to fill slots 4 to
                     // 6 with status, message types and error code.
                     args.Add(item);
@@ -41,10 +40,7 @@ namespace ZALROVO.ZALROVOConnection
                         this._threadLst.Add(item);
                         this._eventsList.Add(eventObject);
                     }
-                    // Shared field, so concurrent Send calls can overwrite each other's arguments
-                    // before the worker reads them.
-                    this._parameter = args;
-                    item.Start();
+                    item.Start(args);
                     if (!eventObject.WaitOne(timeout, true))
                     {
                         EALIPStatus status = EALIPStatus.Timeout;

@@ -13,9 +13,9 @@ namespace ZALROVO.ZALROVOConnection
         /// timeout, then adds the status, the message types the drive serves and the common error
         /// code of the ping as slots 4 to 6, and signals the event.
         /// </summary>
-        private void CheckConection()
+        private void CheckConection(object parameter)
         {
-            ArrayList args = (ArrayList)_parameter;
+            ArrayList args = (ArrayList)parameter;
             uint timeout = (uint)(int)args[3];
             EALIPStatus status = EALIPStatus.Unknown;
             ZALROVO.Enums.MessageType[] messageTypes = null;
