@@ -64,6 +64,7 @@ namespace Tests
                 job.End(out CommonErrorCode error, out uint sercosError, out ushort type, out ushort access, out uint typeSize, out uint dimension, out SymbolDimensionDetails[] dimensions);
                 Assert.Equal(new object[] { (ushort)3, (ushort)3, 2u, 2u }, new object[] { type, access, typeSize, dimension });
                 Assert.Equal(new[] { new SymbolDimensionDetails(0, 1), new SymbolDimensionDetails(1, 3) }, dimensions);
+                Assert.Equal(dimensions, SymbolDimensionDetails.ParseFromByteArray(SymbolDimensionDetails.ParseToByteArray(dimensions), 0));
                 job.Begin(connection, Main + "grid[1,2]", 0, null, null);
                 job.End(out error, out sercosError, out type, out access, out typeSize, out dimension, out dimensions);
                 Assert.Equal(new object[] { (ushort)3, 2u, 0u }, new object[] { type, typeSize, dimension });

@@ -56,7 +56,7 @@ namespace BelriNor.SiP
             return result.ToArray();
         }
 
-        internal static void ParseToByteArray(SymbolDimensionDetails[] dimensionDetails)
+        internal static byte[] ParseToByteArray(SymbolDimensionDetails[] dimensionDetails)
         {
             // Each dimension takes 8 bytes, 4 for its start and 4 for its end.
             byte[] buffer = new byte[dimensionDetails.Length * 8];
@@ -66,6 +66,7 @@ namespace BelriNor.SiP
                 count += SiPCoding.Encode(dimensionDetails[i].StartIndex, buffer, count);
                 count += SiPCoding.Encode(dimensionDetails[i].EndIndex, buffer, count);
             }
+            return buffer;
         }
 
         private readonly int _startIndex;
