@@ -18,7 +18,7 @@ namespace ZALROVO.Interfaces.PropertyInterface
         /// Sets the new value.
         /// </summary>
         /// <param name="newValue"></param>
-        void SetNewValue(bool newValue);
+        void SetNewValue(int newValue);
         /// <summary>
         /// Gets the value of Property.
         /// </summary>
