@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
+using BelriNor.SiP;
 using Xunit;
 using ZALROVO.Interfaces;
 
@@ -67,6 +69,9 @@ namespace Tests
                     form.Answer(DialogResult.OK, () => form.Click("btnStart")));
                 form.Get<Timer>("timer_30s").Stop(); // its ticks are run here
                 Assert.Equal(new[] { "1", "10.0", "200.0" }, Drive("P-0-1401.0.0", "P-0-1403.0.0", "P-0-1404.0.0"));
+                // A tick before the drive shows its torque leaves it starting.
+                Assert.Empty(form.Answer(DialogResult.OK, () => form.Call("timer_30s_Tick")));
+                Assert.Equal("Stop Drive", form.Get<Button>("btnStart").Text);
                 Until(form, () => form.Get<Label>("label319").Text == "Drive with torque" && form.Get<TextBox>("txtrpm").Text == "180");
 
                 for (int i = 0; i < 29; i++) form.Call("timer_30s_Tick");
@@ -82,6 +87,34 @@ namespace Tests
                 form.Click("btnStart");
                 Assert.Equal("Start Drive", form.Get<Button>("btnStart").Text);
                 Assert.Equal(new[] { "0" }, Drive("P-0-1401.0.0"));
+            }
+        }
+
+        [Fact]
+        public void AStopTheDriveRefusesIsShownAndTheDriveStaysOn()
+        {
+            string dataFile = Path.Combine(FormDriver.Home, "refusing.txt");
+            File.WriteAllText(dataFile, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "parameters.txt"))
+                .Replace("P-0-1401.0.0 | Drive enable | 0x00110001 | | 0 | 1 |", "P-0-1401.0.0 | Drive enable | 0x00110001 | | 1 | 1 |"));
+            using (var refusing = new SipDevice.Device(IPAddress.Loopback, 0, dataFile))
+            {
+                refusing.Start();
+                ConnectionBase.SiPPort = (ushort)refusing.Port;
+                try
+                {
+                    using (FormDriver form = Connected())
+                    {
+                        form.Answer(DialogResult.OK, () => form.Click("btnStart"));
+                        form.Get<Timer>("timer_30s").Stop();
+                        Assert.Equal(new[] { "Error: Stop Drive wasn't successful" }, form.Answer(DialogResult.OK, () => form.Click("btnStart")));
+                        Assert.Equal("Stop Drive", form.Get<Button>("btnStart").Text);
+                        form.Answer(DialogResult.OK, () => form.Form.Close());
+                    }
+                }
+                finally
+                {
+                    ConnectionBase.SiPPort = (ushort)_standIn.Device.Port;
+                }
             }
         }
 

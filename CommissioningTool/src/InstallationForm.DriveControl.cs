@@ -405,8 +405,9 @@ namespace Commissioning_Tool.Forms
             }
 
             // The countdown only advances on ticks where the drive has torque and the speed is
-            // above 100 rpm. Slower ticks neither advance nor reset it. Any tick without torque
-            // stops the drive, once per start, including a tick that comes before the drive is up.
+            // above 100 rpm. Slower ticks neither advance nor reset it. The fourth tick without
+            // torque stops the drive, once per start; the earlier ones give the drive time to come
+            // up.
             if (label319.Text == "Drive with torque")
             {
                 if (rpm > 100)
@@ -443,12 +444,13 @@ namespace Commissioning_Tool.Forms
             }
             else
             {
-                if (ErrorConnect == 0)
+                if (ErrorConnect == 0 && notorque == 3)
                 {
                     ErrorConnect = 1;
                     Stop_Drive();
                     MessageBox.Show("Unable to start drive. Please check connection and error messages on the drive display.", "Error: Unable to start drive", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                notorque++;
             }
         }
 
@@ -663,6 +665,7 @@ namespace Commissioning_Tool.Forms
                         // show again and the count starts fresh from 30.
                         ErrorRotate = 0;
                         rpmtoolow = 0;
+                        notorque = 0;
                         ErrorConnect = 0;
 
                         timer_30s.Stop();
@@ -869,7 +872,13 @@ namespace Commissioning_Tool.Forms
             {
                 TextBox TBox = txtP1401;
                 txtP1401.Text = "1";
+                txtP1401.ResetBackColor();
                 Edit_TextBox(TBox);
+                // Edit_TextBox turns the box red when the write fails, instead of throwing.
+                if (txtP1401.BackColor == Color.Red)
+                {
+                    throw new Exception();
+                }
 
                 // The button text changes only once the P1401 write has succeeded.
                 btnStart.Text = "Stop Drive";
@@ -941,8 +950,9 @@ namespace Commissioning_Tool.Forms
         }
 
         /// <summary>
-        /// Failures here are silent. If the P0120 write throws, timer_30s keeps running, polling is
-        /// not restarted and drive_active stays true.
+        /// A failed stop (P1401) is shown and leaves the buttons at "Stop Drive"; the other
+        /// failures are silent. If the P0120 write throws, timer_30s keeps running, polling is not
+        /// restarted and drive_active stays true.
         /// </summary>
         private void Stop_Drive()
         {
@@ -950,13 +960,20 @@ namespace Commissioning_Tool.Forms
             {
                 TextBox TBox = txtP1401;
                 txtP1401.Text = "0";
+                txtP1401.ResetBackColor();
                 Edit_TextBox(TBox);
+                // Edit_TextBox turns the box red when the write fails, instead of throwing.
+                if (txtP1401.BackColor == Color.Red)
+                {
+                    throw new Exception();
+                }
                 btnStart.Text = "Start Drive";
                 btnStop.Text = "Start Drive";
                 txtPressure.BackColor = Color.FromArgb(242, 244, 246);
             }
             catch (Exception)
             {
+                MessageBox.Show("Error: Stop Drive wasn't successful");
             }
 
             try

@@ -23,6 +23,7 @@ namespace Commissioning_Tool.Forms
         private string length = "byte";
         private int breakFunc = 0;
         private int rpmtoolow = 0;
+        private int notorque = 0;
         private bool drive_active = false;
         private bool panelopen = false;
         private bool bleedingDone = false;
