@@ -872,10 +872,7 @@ namespace Commissioning_Tool.Forms
             {
                 TextBox TBox = txtP1401;
                 txtP1401.Text = "1";
-                txtP1401.ResetBackColor();
-                Edit_TextBox(TBox);
-                // Edit_TextBox turns the box red when the write fails, instead of throwing.
-                if (txtP1401.BackColor == Color.Red)
+                if (!Edit_TextBox(TBox))
                 {
                     throw new Exception();
                 }
@@ -960,10 +957,7 @@ namespace Commissioning_Tool.Forms
             {
                 TextBox TBox = txtP1401;
                 txtP1401.Text = "0";
-                txtP1401.ResetBackColor();
-                Edit_TextBox(TBox);
-                // Edit_TextBox turns the box red when the write fails, instead of throwing.
-                if (txtP1401.BackColor == Color.Red)
+                if (!Edit_TextBox(TBox))
                 {
                     throw new Exception();
                 }

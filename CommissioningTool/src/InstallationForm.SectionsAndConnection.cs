@@ -1080,7 +1080,10 @@ namespace Commissioning_Tool.Forms
 
         #region ParameterExchange
         
-        private void Edit_TextBox(TextBox textBox)
+        /// <summary>
+        /// Writes the box's text to its parameter; returns false when that write failed.
+        /// </summary>
+        private bool Edit_TextBox(TextBox textBox)
         {
             if (textBox.Text != null)
             {
@@ -1126,16 +1129,17 @@ namespace Commissioning_Tool.Forms
 
                             catch (Exception)
                             {
-                                // A failed conversion, read or write marks the box red and moves
-                                // on to the next property. Only one property can carry that name,
-                                // so the loop then ends without writing.
+                                // A failed conversion, read or write marks the box red and is
+                                // reported. Only one property can carry that name, so no other
+                                // property is left unwritten.
                                 textBox.BackColor = Color.Red;
-                                continue;
+                                return false;
                             }
                         }
                     }
                 }
             }
+            return true;
         }
 
         #endregion
